@@ -1,0 +1,82 @@
+namespace QUAVANO.ExcelLinker
+{
+    using System.Collections.Generic;
+    using System.ServiceModel;
+    using System;
+    using QUAVANO.Enums;
+    using QUAVANO.Common.Lib;
+    using QUAVANO.Common.Lib.Persistence;
+
+    /// <summary>
+    /// Single instance mode makes every client share one client list.
+    /// </summary>
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class ELServer : IRTDServer
+    {
+        private List<IRTDClient> _clients;
+        private ILogger _logger;
+
+        public ELServer(ILogger logger)
+        {            
+            _logger = logger;
+
+            _clients= new List<IRTDClient>();
+        }
+
+        /// <summary>
+        /// i advances only on success; a failing client is removed, so the same index then points
+        /// at the next client.
+        /// </summary>
+        public void SendData(string x)
+        {            
+            int i = 0;
+            while (i < _clients.Count)
+            {
+                IRTDClient tTemp = _clients[i];
+                try
+                {
+                    tTemp.SendValue(x);
+                    i++;
+                }
+                catch (Exception e)
+                {
+                    Unregister(tTemp);
+                    _logger.WriteLine(LogType.Fatal, new MessageFetcher(() => { return "Error in SendData() of ELServer Class. Error: " + e.Message; }));
+                }
+            }
+        }
+
+        public void Register()
+        {
+            try {
+                IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
+                // A client that registers twice still gets each update only once.
+                if (!_clients.Contains(tCallback)) {
+                    _clients.Add(tCallback);                    
+                }
+            }
+            catch (Exception e) {
+                _logger.WriteLine(LogType.Fatal, new MessageFetcher(() => { return "Error in Register() of ELServer class. Error: " + e.Message; }));
+                _logger.WriteLine(e);
+            }
+        }
+
+        /// <summary>
+        /// Only the calling client's own channel is removed.
+        /// </summary>
+        public void UnRegister()
+        {
+            IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
+            Unregister(tCallback);
+        }
+
+        private void Unregister(IRTDClient callback)
+        {            
+            if (_clients.Contains(callback))
+            {
+                _clients.Remove(callback);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,726 @@
+namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.IO;
+    using System.IO.Compression;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using QUAVANO.SELDAREX.DefaultAlgoPlugIn.Properties;
+    using QUAVANO.SELDAREX.PlugIn.Common;
+    using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
+    using QUAVANO.SELDAREX.PlugIn.Common.Converter;
+    using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+    using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
+    using QUAVANO.SELDAREX.PlugIn.Common.Response;
+    using PlugInLogType = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType;
+    using PlugInInstanceState = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInInstanceState;
+    using PlugInLoggingLevel = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLoggingLevel;
+
+    public delegate void AddEditViewInstanceHandler(object sender, AlgogenericAddEditViewArg e);
+    public delegate void AddCloneViewInstanceHandler(object sender, AlgoGenericAddCloneViewArg e);
+    public delegate void RemoveInstancesHandler(object sender, RemoveInstanceArg e);
+    public delegate void StartInstancesHandler(object sender, StartInstanceArg e);
+    public delegate void StopInstancesHandler(object sender, StopInstanceArg e);
+    public delegate void ReportViewHandler(object sender, ProdPlugInViewReportArg e);
+    public delegate void PluginLogHandler(object sender, AlgoGenericPlugInLoggerArg e);
+    public delegate void SignOffPlugInHandler(object sender, SignOffPlugInHandlerArg e);
+    public delegate void BulkImportHandler(object sender, BulkImportHandlerArg e);
+    public delegate void BulkExportHandler(object sender, BulkExportHandlerArg e);
+    public delegate void BulkTemplateHandler(object sender, BulkTemplateHandlerArg e);
+
+
+
+    public partial class AlgoGenericView : UserControl, IPlugInParent
+    {
+
+        double GetClientWiseMTM(string ClientId)
+        {
+            double clientWiseMTM = 0;
+            if (_positionInfo != null)
+            {
+                List<IPlugInPositionInfo> positionInfoList = _positionInfo.FindAll(x => x.ClientID == ClientId);
+                if (positionInfoList != null)
+                {
+
+                    foreach (var positionInfo in positionInfoList)
+                    {
+                        clientWiseMTM += GetUnrealizedMTM(positionInfo) + GetRealizedMTM(positionInfo);
+                    }
+
+                    return Math.Round(clientWiseMTM, 2);
+                }
+            }
+            return clientWiseMTM;
+        }
+
+
+        double GetTodaysClientWiseMTM(string ClientId)
+        {
+            double clientWiseMTM = 0;
+            if (_positionInfo != null)
+            {
+                List<IPlugInPositionInfo> positionInfoList = _positionInfo.FindAll(x => x.ClientID == ClientId);
+                if (positionInfoList != null)
+                {
+
+                    foreach (var positionInfo in positionInfoList)
+                    {
+                        clientWiseMTM += GetTodaysUnrealizedMTM(positionInfo) + GetTodaysRealizedMTM(positionInfo);
+                    }
+
+                    return Math.Round(clientWiseMTM, 2);
+                }
+            }
+            return clientWiseMTM;
+        }
+        double GetUnrealizedMTM(IPlugInPositionInfo positionInfoResponse)
+        {
+            double totalUnrealized = 0;
+            Symbol symbol = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+            PlugInMarketDepthEventMessage marketData = AlgoGenericPlugInLauncher.Instance.PlugInMarketDataMnager.GetMarketDepthEventMessage(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+            double ltp = marketData?.LastPrice ?? 0;
+
+
+
+            if (positionInfoResponse.NetPosition > 0)
+            {
+                // With NetPosition > 0 and LongPosition 0, the integer-typed sums would divide by
+                // zero rather than giving NaN; the NaN check only covers a 0/0 in floating point.
+                // Example: buy sum 1000 over 10 long gives average 100; net 4 at last price 105
+                // with multiplier 1 gives 4 * 5 = 20.
+                var buyAvg = positionInfoResponse.SumOfTradedQuantityAndPriceBuy / positionInfoResponse.LongPosition;
+                if (double.IsNaN(buyAvg)) buyAvg = 0;
+                // The absolute net quantity is used so that long and short branches both yield a
+                // positive figure when price moves in the position's favour. A missing market tick
+                // makes the last price 0, which values the open quantity at zero price.
+                totalUnrealized = Math.Abs((double)positionInfoResponse.NetPosition) * (ltp - buyAvg) * symbol.Multiplier;
+            }
+            else if (positionInfoResponse.NetPosition < 0)
+            {
+                // Both operands are cast to double, so a zero short quantity gives NaN or infinity
+                // instead of throwing; only NaN is reset to 0 here, so an infinite average can
+                // pass through. Example: sell sum 2000 over 20 short gives average 100; net -5 at
+                // last price 98 gives 5 * 2 = 10.
+                var sellAvg = (double)positionInfoResponse.SumOfTradedQuantityAndPriceSell / (double)positionInfoResponse.ShortPosition;
+                if (double.IsNaN(sellAvg)) sellAvg = 0;
+                totalUnrealized = Math.Abs((double)positionInfoResponse.NetPosition) * (sellAvg - ltp) * symbol.Multiplier;
+            }
+
+
+            // Flat positions (net zero) return 0 and never touch the symbol, so a missing symbol
+            // only matters when a position is open.
+            return totalUnrealized;
+        }
+
+        /// <summary>
+        /// Realized profit counts only the quantity matched on both sides, today plus yesterday, at
+        /// the difference of the average sell and average buy prices.
+        /// </summary>
+        double GetRealizedMTM(IPlugInPositionInfo positionInfoResponse)
+        {
+            Symbol symbol = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+
+            int openPosition = positionInfoResponse.TodayLongPosition + positionInfoResponse.YesterdayLongPosition;
+            int closePosition = positionInfoResponse.TodayShortPosition + positionInfoResponse.YesterdayShortPosition;
+            double closePositionValue = Convert.ToDouble(positionInfoResponse.TodaySumOfTradedQuantityAndPriceSell + positionInfoResponse.YesterdaySumOfTradedQuantityAndPriceSell);
+            double openPositionValue = Convert.ToDouble(positionInfoResponse.TodaySumOfTradedQuantityAndPriceBuy + positionInfoResponse.YesterdaySumOfTradedQuantityAndPriceBuy);
+            // Example: 10 bought at 100 and 6 sold at 105 gives quantity 6 and 6 * (105 - 100) =
+            // 30 per unit of multiplier; the 4 unmatched units are left to the unrealized figure.
+            int quantity = Math.Min(openPosition, closePosition);
+            double sellAverage = closePositionValue / (double)closePosition;
+            double buyAverage = openPositionValue / (double)openPosition;
+            // A side with no fills divides by zero; resetting its average to 0 is harmless because
+            // the matched quantity is then 0 as well.
+            if (double.IsNaN(buyAverage) || double.IsInfinity(buyAverage)) buyAverage = 0;
+            if (double.IsNaN(sellAverage) || double.IsInfinity(sellAverage)) sellAverage = 0;
+
+            return (double)quantity * (sellAverage - buyAverage) * symbol.Multiplier;
+        }
+
+
+        /// <summary>
+        /// Same formula as the overall unrealized figure but using only today's net position and
+        /// today's fills, so carried-over quantity is excluded.
+        /// </summary>
+        double GetTodaysUnrealizedMTM(IPlugInPositionInfo positionInfoResponse)
+        {
+            double totalUnrealised = 0;
+            Symbol symbol = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+            PlugInMarketDepthEventMessage marketData = AlgoGenericPlugInLauncher.Instance.PlugInMarketDataMnager.GetMarketDepthEventMessage(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+            double ltp = marketData?.LastPrice ?? 0;
+
+
+            if (positionInfoResponse.TodayNetPosition > 0)
+            {
+                // As in the overall version, a zero today-long quantity with a positive today-net
+                // quantity would only be caught here if the division is in floating point.
+                var buyAvg = positionInfoResponse.TodaySumOfTradedQuantityAndPriceBuy / positionInfoResponse.TodayLongPosition;
+                if (double.IsNaN(buyAvg)) buyAvg = 0;
+                totalUnrealised = Math.Abs((double)positionInfoResponse.TodayNetPosition) * (ltp - buyAvg) * symbol.Multiplier;
+            }
+            else if (positionInfoResponse.TodayNetPosition < 0)
+            {
+                var shortAvg = (double)positionInfoResponse.TodaySumOfTradedQuantityAndPriceSell / (double)positionInfoResponse.TodayShortPosition;
+                if (double.IsNaN(shortAvg)) shortAvg = 0;
+                totalUnrealised = Math.Abs((double)positionInfoResponse.TodayNetPosition) * (shortAvg - ltp) * symbol.Multiplier;
+            }
+
+            return totalUnrealised;
+        }
+        double GetTodaysRealizedMTM(IPlugInPositionInfo positionInfoResponse)
+        {
+            Symbol symbol = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(positionInfoResponse.ExchangeSegment, positionInfoResponse.ExchangeInstrumentID);
+
+            // Only today's matched quantity counts; a buy yesterday closed by a sell today is not
+            // realized here.
+            int quantity = Math.Min(positionInfoResponse.TodayLongPosition, positionInfoResponse.TodayShortPosition);
+            var shortAvg = (double)positionInfoResponse.TodaySumOfTradedQuantityAndPriceSell / (double)positionInfoResponse.TodayShortPosition;
+            var longAvg = (double)positionInfoResponse.TodaySumOfTradedQuantityAndPriceBuy / (double)positionInfoResponse.TodayLongPosition;
+            if (double.IsNaN(longAvg) || double.IsInfinity(longAvg)) longAvg = 0;
+            if (double.IsNaN(shortAvg) || double.IsInfinity(shortAvg)) shortAvg = 0;
+            return quantity * (shortAvg - longAvg) * symbol.Multiplier;
+        }
+
+        /// <summary>
+        /// Adds every position's total figure into the shared portfolio total; the row index is not
+        /// used, and calling twice for the same instance adds it twice.
+        /// </summary>
+        public void UpdateMTMOfIntsance(int rowIndex, long instanceId)
+        {
+
+            List<IPlugInPositionInfo> positionInfoResponse = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
+
+            if (positionInfoResponse != null)
+            {
+                // A failure on one position stops the loop, leaving the portfolio total holding
+                // only the positions summed before it.
+                try
+                {
+                    foreach (var positionInfo in positionInfoResponse)
+                    {
+                        double mtm = GetUnrealizedMTM(positionInfo) + GetRealizedMTM(positionInfo);
+                        _portfolioMTM += mtm;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateMTMOfIntsance");
+                    _logger.WriteAlgoLogLine(ex);
+
+                }
+            }
+
+        }
+
+        public void UpdateTodaysMTMOfIntsance(int rowIndex, long instanceId)
+        {
+
+            List<IPlugInPositionInfo> positionInfoResponse = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
+
+            if (positionInfoResponse != null)
+            {
+                try
+                {
+                    foreach (var positionInfo in positionInfoResponse)
+                    {
+                        // The computed value is not stored anywhere, so this method only exercises
+                        // the calculation and logs failures.
+                        double mtm = GetTodaysUnrealizedMTM(positionInfo) + GetTodaysRealizedMTM(positionInfo);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateTodaysMTMOfIntsance");
+                    _logger.WriteAlgoLogLine(ex);
+
+                }
+            }
+
+        }
+
+        private void gridSymbols_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+
+        private void algoInstanceGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+
+        }
+
+        private void algoInstanceGridView_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // Remembered so the Start button acts on the row the mouse last went down on,
+            // including header clicks that give -1.
+            _prevSelectedRowIndex = e.RowIndex;
+        }
+        private bool LoadAvailableAddIns()
+        {
+            bool retValue = false;
+
+            // Only DLLs directly in the add-in folder are scanned, in the order the file system
+            // returns them; the first one that loads stops the scan.
+            String lsPath = $"{_assemblyPath}{Path.DirectorySeparatorChar}{_plugInDirectory}";
+
+            DirectoryInfo loDirectoryInfo = new DirectoryInfo(lsPath);
+            if (loDirectoryInfo != null)
+            {
+                // A missing folder makes GetFiles throw, which is not caught here.
+                FileInfo[] loFileInfos = loDirectoryInfo.GetFiles("*.dll").ToArray();
+                for (int loIndex = 0; loIndex < loFileInfos.Length; loIndex++)
+                {
+                    retValue = LoadAddIn(loFileInfos[loIndex].FullName);
+                    if (retValue == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+
+            return retValue;
+        }
+
+        /// <summary>
+        /// Loads the add-in from the supplied assembly file path.
+        /// </summary>
+        /// <param name="filePath"></param>
+        private bool LoadAddIn(string filePath)
+        {
+            bool retValue = false;
+            string lsSELDAREXPlugInBuildVersion;
+            try
+            {
+                 // LoadFile loads the exact file into the current domain; it cannot be unloaded
+                 // again, so every DLL tried here stays loaded even when rejected.
+                 Assembly loSELDAREXPlugInAssembly = Assembly.LoadFile(filePath);
+
+
+                SELDAREXPlugInAssemblyAttribute loSELDAREXPlugInAssemblyAttribute = (SELDAREXPlugInAssemblyAttribute)Attribute.GetCustomAttribute(loSELDAREXPlugInAssembly, typeof(SELDAREXPlugInAssemblyAttribute));
+                lsSELDAREXPlugInBuildVersion = loSELDAREXPlugInAssembly.GetName().Version.ToString();
+                if (loSELDAREXPlugInAssemblyAttribute == null)
+                {
+                    _logger.WriteLine(PlugInLogType.Error, () => $"Supplied PlugIn [{filePath}] does not contains defined assemblyAttribute.");
+                    return retValue;
+                }
+
+                // The entry class name is matched ignoring case and a missing type yields null
+                // rather than an exception.
+                Type loSELDAREXPlugInEntryType = loSELDAREXPlugInAssembly.GetType(loSELDAREXPlugInAssemblyAttribute.EntryClass, false, true);
+                if (loSELDAREXPlugInEntryType == null)
+                {
+                    _logger.WriteLine(PlugInLogType.Error, () => $"Supplied PlugIn [{loSELDAREXPlugInAssembly.GetName().Name}] does not contains defined EntryClass [{loSELDAREXPlugInAssemblyAttribute.EntryClass}].");
+                    return retValue;
+                }
+
+                String targetVersion = loSELDAREXPlugInAssembly.GetName().Version.ToString();
+                // The default add-in's version is recorded before the algo-id check, so it is set
+                // even if that add-in is not the one chosen.
+                if(loSELDAREXPlugInAssembly!= null && loSELDAREXPlugInAssembly.GetName().Name.ToString().Equals(SELDAREX_DEFAULT_PLUGIN_NAME, StringComparison.OrdinalIgnoreCase))
+                {
+                    _defaultplugInVer = targetVersion;
+                }
+
+                // Extract SELDAREX PlugInCreateInstanceAttribute
+                PlugInCreateInstanceAttributes loPlugInCreateInstanceAttributes;
+                loPlugInCreateInstanceAttributes = loSELDAREXPlugInEntryType.GetCustomAttribute<PlugInCreateInstanceAttributes>(false);
+                if (loPlugInCreateInstanceAttributes == null)
+                {
+                    _logger.WriteLine(PlugInLogType.Error, () => $"EntryClass [{loSELDAREXPlugInAssemblyAttribute.EntryClass}] does not contains AlgoPlugIn Attribute for supplied PlugIn [{loSELDAREXPlugInAssembly.GetName().Name}].");
+                    return retValue;
+                }
+                {
+                    string messageString = string.Empty;
+                    // The message is logged at Error level whether or not the version check
+                    // passed.
+                    bool IsValid = PlugInAPIVersionInfo.VerifyPlugInAPIVersion(loPlugInCreateInstanceAttributes.APIVersion, loSELDAREXPlugInAssembly.GetName().Name, ref messageString);
+                    _logger.WriteLine(PlugInLogType.Error, () => messageString);
+                    if (!IsValid)
+                    {
+                        return retValue;
+                    }
+                }
+
+
+                // Add-ins for other algorithms are skipped silently so the scan can move on to the
+                // next file.
+                if (loPlugInCreateInstanceAttributes.UniqueID != _algo.AlgoId)
+                {
+                    return retValue;
+                }
+
+                if (!typeof(PlugInCreateInstanceBase).IsAssignableFrom(loSELDAREXPlugInEntryType))
+                {
+                    _logger.WriteLine(PlugInLogType.Error, () => $"EntryClass [{loSELDAREXPlugInAssemblyAttribute.EntryClass}] does not implement AlgoPlugInBase for supplied PlugIn [{loSELDAREXPlugInAssembly.GetName().Name}].");
+                    return retValue;
+                }
+
+                {
+                    // The entry type needs a public parameterless constructor; Init must run
+                    // before the instance is stored so callers never see an uninitialised add-in.
+                    PlugInCreateInstanceBase plugInCreateInstance = (PlugInCreateInstanceBase)Activator.CreateInstance(loSELDAREXPlugInEntryType);
+                    plugInCreateInstance.Init(_symbolcontainer, _logger, _algo.AllowedSegments, _algo,
+                        _portfolioID, _instanceManager, _clientManager, AlgoGenericPlugInLauncher.Instance.PlugInMarketDataMnager, this, _serverResponseCreateInstance, AlgoGenericPlugInLauncher.Instance.RestServerManager);
+                    _plugInCreateInstance = plugInCreateInstance;
+                    _plugInVer = lsSELDAREXPlugInBuildVersion;
+                }
+                retValue = true;
+
+            }
+            catch (Exception)
+            {
+                // Any load failure, including a non-.NET DLL in the folder, is logged and treated
+                // as not matching, letting the scan continue.
+                _logger.WriteLine(PlugInLogType.Error, () => $"Error occured while loading AddIn from [{filePath}].");
+            }
+
+            return retValue;
+        }
+
+        private void buttonRemoveAll_Click(object sender, EventArgs e)
+        {
+
+
+        }
+
+        private void algoInstanceGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            if (e.ColumnIndex < 0) return;
+
+            // Column 1 is the selection check box; the click toggles it by hand, and the Start and
+            // Pause tool buttons read the same column.
+            if (e.ColumnIndex == 1)
+            {
+                algoInstanceGridView[e.ColumnIndex, e.RowIndex].Value = !Convert.ToBoolean(algoInstanceGridView[e.ColumnIndex, e.RowIndex].Value);
+            }
+        }
+
+        public PlugInCreateInstanceBase GetPlugInCreateFormUsingAlgoID(string algoId)
+        {
+            return _plugInCreateInstance;
+        }
+
+
+        public void UpdateToGrid(long instanceId)
+        {
+
+        }
+
+        public void UpdateToDataGrid(long instanceId)
+        {
+            // Grid updates are queued so callers on other threads do not touch the control; the
+            // queue's processor marshals onto the UI thread.
+            _uIUpdateQueue.EnqueueItem(instanceId);
+        }
+
+        private void UpdateDataInGrid(long instanceId, string instanceKey)
+        {
+
+            try
+            {
+                var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+                if (algoInstanceInfo == null) return;
+                _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Instance Created successfully " + algoInstanceInfo.InstanceId.ToString());
+
+                // An instance already shown is never added twice; the key is algo id, portfolio id
+                // and instance id joined by '|'.
+                if (_instanceDataCollection.ContainsKey(instanceKey)) return;
+                _instanceDataCollection.TryAdd(instanceKey, algoInstanceInfo);
+
+                var valueOfInInstanceData = (IPlugInInstanceData)algoInstanceInfo;
+                if (algoInstanceInfo.AlgoSymbolMap != null)
+                {
+                    _algoSymbolsMap = algoInstanceInfo.AlgoSymbolMap.ToList();
+                }
+                else
+                {
+                    _algoSymbolsMap = new List<IPlugInAlgoSymbolMap>();
+                    _logger.WriteAlgoLogLine(PlugInLogType.Error, () => "AlgoSymbolMap is empty or null for instance " + instanceKey);
+
+                }
+
+
+
+
+                cmbLogLevel.SelectedItem = (PlugInLoggingLevel)algoInstanceInfo.GetLogLevel();
+                chkOrderRouting.Checked = algoInstanceInfo.IsOrderRouting();
+                PublishInterval.Value = (decimal)algoInstanceInfo.GetPublishInterval();
+                _mappedClients = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetMappedClients(_algo.AlgoId, algoInstanceInfo.InstanceId);
+
+                //Set instance Name
+                lblInstanceName.Text = string.Format(lblInstanceName.Tag.ToString(), algoInstanceInfo.Name);
+
+                // The row must already exist; UpdateToGrid1 grows RowCount before calling this
+                // with the next free index.
+                UpdateGridWithDefaultValues(algoInstanceInfo, _instanceRowCount, instanceKey);
+
+                DataGridViewImageCell algoStartButtonCell = new DataGridViewImageCell();
+                algoStartButtonCell.Value = Resources.algo_stop;
+                ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Cells["ColSelect"].Value = false;
+
+                // Update Required Params which can not be update by Algo instance parameters.
+                UpdatePeripheralParams(_instanceRowCount);
+            }
+            catch (Exception ex)
+            {
+                _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occured in UpdateToGrid()");
+                _logger.WriteAlgoLogLine(ex);
+            }
+        }
+
+        /// <summary>
+        /// Invoke blocks the queue thread until the grid is updated, keeping rows added in queue
+        /// order.
+        /// </summary>
+        private void ProcessOutboundMessageQueueItem(long instanceId, int unprocessedItemCount)
+        {
+            if (algoInstanceGridView.InvokeRequired)
+                algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateToGrid1(instanceId)));
+            else
+                UpdateToGrid1(instanceId);
+        }
+
+        private void HandleOutboundMessageException(long currentQueueItem, Exception oEx)
+        {
+            _logger.WriteAlgoLogLine(oEx);
+        }
+
+        public void UpdateToGrid1(long instanceId)
+        {
+            List<long> itemsInQueue = new List<long>();
+            // Everything still queued is handled in this pass, so later queue items may find their
+            // instance already shown and do nothing.
+            long[] tempQueue = _uIUpdateQueue.GetQueuedItemList();
+            if (tempQueue != null)
+            {
+                itemsInQueue.AddRange(tempQueue);
+            }
+            if (!itemsInQueue.Contains(instanceId)) itemsInQueue.Add(instanceId);
+
+
+
+
+            string instanceKey = null;
+            int newInstanceAdded = 0;
+            for (int loInstanceIdIndex = 0; loInstanceIdIndex < itemsInQueue.Count; loInstanceIdIndex++)
+            {
+                instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
+
+                if (_instanceDataCollection.ContainsKey(instanceKey))
+                {
+                    continue;
+                }
+
+                newInstanceAdded++;
+            }
+
+
+            // Rows are counted first and RowCount is raised once, so each new instance gets a
+            // consecutive index starting at the old row count.
+            if (newInstanceAdded == 0) return;
+            int algoInstanceGridViewRowCount = ((DataGridView)algoInstanceGridView).RowCount;
+            ((DataGridView)algoInstanceGridView).RowCount += newInstanceAdded;
+
+
+            for (int loInstanceIdIndex = 0; loInstanceIdIndex < itemsInQueue.Count; loInstanceIdIndex++)
+            {
+                instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
+
+                if (_instanceDataCollection.ContainsKey(instanceKey))
+                {
+                    continue;
+                }
+
+
+
+                // The target row is passed through the shared field, so it must be set immediately
+                // before each call.
+                _instanceRowCount = algoInstanceGridViewRowCount;
+                UpdateDataInGrid(itemsInQueue[loInstanceIdIndex], instanceKey);
+                algoInstanceGridViewRowCount++;
+            }
+        }
+
+        /// <summary>
+        /// Fills the row with the instance key values and the matching instance parameters.
+        /// </summary>
+        /// <param name="instanceData"></param>
+        /// <param name="rowIndex"></param>
+        /// <param name="instanceKey"></param>
+        private void UpdateGridWithOnlyInstanceKeyValues(IPlugInInstanceData instanceData, int rowIndex, string instanceKey)
+        {
+            try
+            {
+                DataGridViewRow currentGridDataRow = ((DataGridView)algoInstanceGridView).Rows[rowIndex];
+
+                currentGridDataRow.Cells["ColSelect"].Value = false;
+
+                currentGridDataRow.Cells["algoAction"].Value = Resources.algo_stop;
+
+                currentGridDataRow.Cells["algoInstanceName"].Value = instanceData.Name;
+                currentGridDataRow.Cells["algoInstanceKey"].Value = instanceKey;
+
+                bool isStrategySet = _pluginUserSetting.Strategy.IsSet;
+                // Symbols that cannot be resolved are left out rather than shown blank.
+                string finalMappedSymbols = string.Join("|", _algoSymbolsMap.Select(item =>
+                    AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(item.ExchangeSegment, item.InstrumentId)?.Description)
+                              .Where(description => description != null));
+                string finalMappedclients = string.Join("|", _mappedClients);
+                currentGridDataRow.Cells[ParamName_MappedSymbols].Value = finalMappedSymbols;
+                currentGridDataRow.Cells[ParamName_MappedClients].Value = finalMappedclients;
+                currentGridDataRow.Cells[ParamName_PortfolioName].Value = _portfolioInfo.PortfolioName;
+
+                for (int loColumnIndex = 0; loColumnIndex < ((DataGridView)algoInstanceGridView).Columns.Count; loColumnIndex++)
+                {
+                    IPlugInAlgoInstanceParamInfo algoInstanceParam = instanceData.GetAlgoInstanceParam(((DataGridView)algoInstanceGridView).Columns[loColumnIndex].Name);
+
+
+                    // Only columns whose names match an instance parameter with a value are
+                    // filled; other cells keep what was set above.
+                    if (algoInstanceParam?.Value != null)
+                    {
+                        currentGridDataRow.Cells[loColumnIndex].Value = algoInstanceParam.Value;
+                    }
+                }
+            }
+            catch (Exception loEx)
+            {
+
+            }
+        }
+
+        public void UpdateImportedValues(long instanceId)
+        {
+            string instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{instanceId}";
+            var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+
+            // An unknown key makes the instance null and this line throws outside the try block.
+            _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Instance Created successfully " + algoInstanceInfo.InstanceId.ToString());
+            bool doesItemExists = false;
+            try
+            {
+                if (!_instanceDataCollection.ContainsKey(instanceKey))
+                {
+                    _instanceDataCollection.TryAdd(instanceKey, algoInstanceInfo);
+                }
+                else
+                {
+                    // Re-importing an existing instance replaces the stored data and reuses the
+                    // current row index instead of adding a row.
+                    _instanceDataCollection[instanceKey] = algoInstanceInfo;
+                    doesItemExists = true;
+                }
+
+                _algoSymbolsMap = algoInstanceInfo.AlgoSymbolMap.ToList();
+                cmbLogLevel.SelectedItem = (PlugInLoggingLevel)algoInstanceInfo.GetLogLevel();
+                chkOrderRouting.Checked = algoInstanceInfo.IsOrderRouting();
+                PublishInterval.Value = (decimal)algoInstanceInfo.GetPublishInterval();
+                _mappedClients = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetMappedClients(_algo.AlgoId, algoInstanceInfo.InstanceId);
+
+                //Set instance Name
+                lblInstanceName.Text = string.Format(lblInstanceName.Tag.ToString(),algoInstanceInfo.Name);
+                ((DataGridView)algoInstanceGridView).Refresh();
+                ((DataGridView)algoInstanceGridView).SelectionChanged -= new System.EventHandler(algoInstanceGridView_SelectionChanged);
+                // The selection handler is detached while the row is added and selected, so
+                // programmatic selection does not fire it.
+                if (!doesItemExists)
+                {
+                    ((DataGridView)algoInstanceGridView).Rows.Add();
+                    _instanceRowCount = ((DataGridView)algoInstanceGridView).RowCount - 1;
+                }
+                UpdateGridWithDefaultValues(algoInstanceInfo, _instanceRowCount, instanceKey);
+
+                ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Selected = true;
+
+                ((DataGridView)algoInstanceGridView).CurrentCell = ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Cells["ColSelect"];
+                UpdatePeripheralParams(_instanceRowCount);
+                ((DataGridView)algoInstanceGridView).SelectionChanged += new System.EventHandler(algoInstanceGridView_SelectionChanged);
+            }
+            catch (Exception ex)
+            {
+                _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occured in UpdateToGrid()");
+                _logger.WriteAlgoLogLine(ex);
+            }
+        }
+
+        private void buttonStart_Click(object sender, EventArgs e)
+        {
+            if (_prevSelectedRowIndex < 0) return;
+
+            // Throws if the remembered row has no instance key or was removed.
+            string instanceKey = algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells["algoInstanceKey"].Value.ToString();
+
+            var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+            long instanceId = algoInstanceInfo.InstanceId;
+
+            if (AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Started, out string lsErrorMessage) == true)
+            {
+                _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Start instance " + instanceId.ToString());
+            }
+        }
+
+        private void buttonPause_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void toolStripButtonStart_Click(object sender, EventArgs e)
+        {
+            for (int loRowIndex = 0; loRowIndex < ((DataGridView)algoInstanceGridView).RowCount; loRowIndex++)
+            {
+                // Only checked rows are acted on; the check box is cleared afterwards whether or
+                // not the request succeeded.
+                if (!Convert.ToBoolean(((DataGridView)algoInstanceGridView)[1, loRowIndex].Value)) continue;
+
+
+
+                string instanceKey = algoInstanceGridView.Rows[loRowIndex].Cells["algoInstanceKey"].Value.ToString();
+
+                var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+                long instanceId = algoInstanceInfo.InstanceId;
+
+                // The result and error message are ignored, so a refused request is still logged
+                // as a click.
+                AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Started, out string lsErrorMessage);
+
+
+
+                ((DataGridView)algoInstanceGridView)[1, loRowIndex].Value = false;
+
+
+                _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Start instance " + instanceId.ToString());
+            }
+        }
+
+        private void toolStripButtonPause_Click(object sender, EventArgs e)
+        {
+            for (int loRowIndex = 0; loRowIndex < ((DataGridView)algoInstanceGridView).RowCount; loRowIndex++)
+            {
+                if (!Convert.ToBoolean(((DataGridView)algoInstanceGridView)[1, loRowIndex].Value)) continue;
+
+
+                string instanceKey = algoInstanceGridView.Rows[loRowIndex].Cells["algoInstanceKey"].Value.ToString();
+
+                var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+                long instanceId = algoInstanceInfo.InstanceId;
+
+                // Same pattern as Start, requesting the Paused state for each checked row.
+                AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Paused, out string lsErrorMessage);
+
+
+
+
+                ((DataGridView)algoInstanceGridView)[1, loRowIndex].Value = false;
+
+
+                _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Pause instance " + instanceId.ToString());
+            }
+        }
+    }
+}
