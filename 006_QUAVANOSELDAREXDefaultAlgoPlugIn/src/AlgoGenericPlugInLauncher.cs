@@ -6,6 +6,7 @@ using QUAVANO.SELDAREX.PlugIn.Common.Enums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using QUAVANO.SELDAREX.PlugIn.HostManager;
 using QUAVANO.SELDAREX.PlugIn.HostManager.Interfaces;
+using QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using System.Windows.Forms;
 using System.Linq;
 using Newtonsoft.Json;

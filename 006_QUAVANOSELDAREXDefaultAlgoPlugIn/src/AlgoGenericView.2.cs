@@ -8,18 +8,12 @@ using System.Text;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
-using QUAVANO.SELDAREX.PlugIn.Common.ControlLib;
-using QUAVANO.SELDAREX.PlugIn.Common.ControlLib.DGV;
 using Common = QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
-using QUAVANO.SELDAREX.PlugIn.Common.Events;
-using QUAVANO.SELDAREX.PlugIn.Common.Helper;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using QUAVANO.SELDAREX.PlugIn.HostManager;
 using Enums = QUAVANO.SELDAREX.PlugIn.Common.Enums;
-using QUAVANO.SELDAREX.PlugIn.Common.ControlLib.Win32;
-using ExchangeSegment = QUAVANO.Common.Lib.Realtime.ExchangeSegment;
 
 
 namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn

@@ -1,24 +1,16 @@
 #region NameSpaces
 
-using Obleria.Models.Instruments;
-using Obleria.Models.Result;
-using Obleria.Models.Result.Broadcast;
-using Obleria.Models.Result.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using QUAVANO.Common.Lib.Enums;
-using QUAVANO.Common.Lib.Meta;
-using QUAVANO.SELDAREX.AddIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using QUAVANO.SELDAREX.PlugIn.HostManager;
-using QUAVANO.SELDAREX.PlugIn.Common.ControlLib.DGV;
-using static QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
+using QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
 #endregion
 

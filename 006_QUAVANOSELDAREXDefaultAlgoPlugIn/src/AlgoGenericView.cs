@@ -13,10 +13,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
     using QUAVANO.SELDAREX.DefaultAlgoPlugIn.Properties;
     using QUAVANO.SELDAREX.PlugIn.Common;
     using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
-    using QUAVANO.SELDAREX.PlugIn.Common.Converter;
     using QUAVANO.SELDAREX.PlugIn.Common.Enums;
     using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
-    using QUAVANO.SELDAREX.PlugIn.Common.Response;
     using PlugInLogType = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType;
     using PlugInInstanceState = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInInstanceState;
     using PlugInLoggingLevel = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLoggingLevel;

@@ -1,4 +1,3 @@
-using QUAVANO.Common.Lib;
 
 namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 {
