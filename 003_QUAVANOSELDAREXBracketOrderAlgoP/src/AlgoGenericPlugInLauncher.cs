@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.BracketOrderAlgoPlugIn.AlgoGenericPlugInLauncher")]
+
 namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 {
     /// <summary>

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
-using QUAVANO.SELDAREX.PlugIn.Common.Algo.AlgoParam;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
@@ -63,7 +63,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             {
                 _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
-                MarketDepthEventMessage marketDepthEventMessage = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                PlugInMarketDepthEventMessage marketDepthEventMessage = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
                 if (marketDepthEventMessage != null)
                 {
                     double lastPrice = marketDepthEventMessage.LastPrice;
@@ -208,7 +208,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
                 // errorString is passed by ref here and reused by SubscribeClient below. It holds
                 // only the last call's message.
-                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, algoInstanceSymbol, _cProvider.ClientManager.UserID, algoInstanceParamInfo.ToArray(), algoSymbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.TradingDown, ref errorString);
+                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, algoInstanceSymbol, _cProvider.ClientManager.UserID, algoInstanceParamInfo.ToArray(), algoSymbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Automatic, ref errorString);
                 if (!response.IsSuccess)
                 {
                     MessageBox.Show("Error while creating Instance " + response.ErrorString);

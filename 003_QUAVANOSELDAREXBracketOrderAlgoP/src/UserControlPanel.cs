@@ -138,7 +138,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                     {
                         sym = _cProvider.SymbolContainer.GetAllEquitySymbols(ex).ToList().Find(delegate (EquitySymbol iterator)
                         {
-                            return iterator.Series.Equals((ex == Exchange.NSE) ? "EQ" : "A", StringComparison.InvariantCultureIgnoreCase)
+                            return iterator.Series.Equals((ex == Exchange.NSECM) ? "EQ" : "A", StringComparison.InvariantCultureIgnoreCase)
                             && iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase);
                         });
                     }
@@ -260,7 +260,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
 
                     IPlugInCreateInstanceResponse resp = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID,
-                                                      instance_display_tag, _cProvider.ClientManager.UserID, param.ToArray(), symMap.ToArray(), Common.Enums.AlgoEnums.PlugInAlgoInstanceMode.Normal, ref errorString);
+                                                      instance_display_tag, _cProvider.ClientManager.UserID, param.ToArray(), symMap.ToArray(), Common.Enums.AlgoEnums.PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                     // A failed create ends the whole load. Later lines are not processed, and the
                     // read-error message at the end is not shown.
@@ -272,12 +272,12 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                     PlugInClientDetails plugInClient = new PlugInClientDetails(symbolFileToken[0], 1);
                     if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, resp.InstanceID, plugInClient, ref errorString))
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Information, delegate
+                        _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Info, delegate
                         {
                             return plugInClient.ClientID + " Client mapped successfully";
                         }, "", "");
                         string instanceKey = string.Format("{0}|{1}|{2}", _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, resp.InstanceID);
-                        _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Information, delegate
+                        _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Info, delegate
                         {
                             return "Instance Created successfully " + instanceKey;
                         }, "", "");
@@ -328,7 +328,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             string message = null;
             if (MessageBox.Show("Are you sure to SquareOff All ??", "Confirm SquareOff!!", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Information, delegate
+                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Info, delegate
                 {
                     return "SQareOff All";
                 }, "", "");
@@ -344,7 +344,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                         {
                             if (_cProvider.InstanceManager.SendActionCommandRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceId, _cProvider.PluginAlgoInfo.ActionCommands[i], ref message))
                             {
-                                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Information, delegate
+                                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Info, delegate
                                 {
                                     return "Clicked on Square instance " + instanceId.ToString();
                                 }, "", "");
@@ -362,7 +362,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             }
             else
             {
-                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Information, delegate
+                _cProvider.Logger.WriteAlgoLogLine(Common.Enums.AlgoEnums.PlugInLogType.Info, delegate
                 {
                     return "SQareOff Aborted";
                 }, "", "");

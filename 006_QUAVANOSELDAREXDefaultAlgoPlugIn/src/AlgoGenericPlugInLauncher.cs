@@ -228,9 +228,10 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             try
             {
+                // No file yet: the portfolio starts with default settings.
                 if (!File.Exists(_jsonPath))
                 {
-                    return null;
+                    return new PluginUserSetting { PortfolioID = portfolioId };
                 }
                 string jsonText = File.ReadAllText(_jsonPath);
                 // Replaces the whole in-memory settings map with the file contents. The dictionary
@@ -241,30 +242,29 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 // SaveSettingsInJson recreates the map if it is null.
                 if (_portfolioUserSetting == null || _portfolioUserSetting.Count == 0)
                 {
-                    PlugInLogger.WriteLine(PlugInLogType.Information, () => "Problem in Reading JSON.");
-                    PlugInLogger.WriteLine(PlugInLogType.Information, () => "_portfolioUserSetting not created in AlgoGenericPluginLauncher -> GetPortfolioSettings().");
+                    PlugInLogger.WriteLine(PlugInLogType.Info, () => "Problem in Reading JSON.");
+                    PlugInLogger.WriteLine(PlugInLogType.Info, () => "_portfolioUserSetting not created in AlgoGenericPluginLauncher -> GetPortfolioSettings().");
                     return null;
                 }
                 if (_portfolioUserSetting.TryGetValue(algoId, out var settingsList))
                 {
                     // Stores the result in the shared portfolioSettings field as well as returning
-                    // it, so the last lookup overwrites it.
-                    portfolioSettings = settingsList.FirstOrDefault(p => p.PortfolioID == portfolioId);
+                    // it, so the last lookup overwrites it. A portfolio with no entry yet gets a
+                    // fresh default setting.
+                    portfolioSettings = settingsList.FirstOrDefault(p => p.PortfolioID == portfolioId) ?? new PluginUserSetting { PortfolioID = portfolioId };
                 }
                 else
                 {
-                    // An algo id that is not in the file gets a fresh default setting. A known
-                    // algo id with no entry for this portfolio gets null from FirstOrDefault
-                    // instead.
-                    portfolioSettings = new PluginUserSetting();
+                    // An algo id that is not in the file gets a fresh default setting.
+                    portfolioSettings = new PluginUserSetting { PortfolioID = portfolioId };
                 }
                 return portfolioSettings;
             }
 
             catch (Exception ex)
             {
-                PlugInLogger.WriteLine(PlugInLogType.Information, () => "Error Occured in AlgoGenericPluginLauncher -> GetPortfolioSettings() .");
-                PlugInLogger.WriteLine(PlugInLogType.Information, () => "Error Message : " + ex.Message.ToString());
+                PlugInLogger.WriteLine(PlugInLogType.Info, () => "Error Occured in AlgoGenericPluginLauncher -> GetPortfolioSettings() .");
+                PlugInLogger.WriteLine(PlugInLogType.Info, () => "Error Message : " + ex.Message.ToString());
                 return null;
             }
 

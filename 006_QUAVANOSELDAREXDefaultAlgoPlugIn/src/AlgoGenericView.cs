@@ -18,6 +18,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
     using PlugInLogType = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType;
     using PlugInInstanceState = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInInstanceState;
     using PlugInLoggingLevel = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLoggingLevel;
+    using PlugInAlgoState = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInAlgoState;
 
     public delegate void AddEditViewInstanceHandler(object sender, AlgogenericAddEditViewArg e);
     public delegate void AddCloneViewInstanceHandler(object sender, AlgoGenericAddCloneViewArg e);
@@ -407,7 +408,122 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         public void UpdateToGrid(long instanceId)
         {
+            // An add-in's UpdateGrid lands here, on the UI thread; the row is added as the queue would.
+            if (algoInstanceGridView.InvokeRequired)
+                algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateToGrid1(instanceId)));
+            else
+                UpdateToGrid1(instanceId);
+        }
 
+        public bool AddInContextMenu(string menuName, OnContextMenuClientEvent onClick)
+        {
+            if (string.IsNullOrEmpty(menuName) || onClick == null || _contextMenuCollection.ContainsKey(menuName)) return false;
+            _contextMenuCollection.Add(menuName, onClick);
+            ToolStripMenuItem menuItem = new ToolStripMenuItem(menuName) { Name = menuName };
+            menuItem.Click += new EventHandler(ToolStripMenuItemUser_Click);
+            contextMenuGrid.Items.Add(menuItem);
+            return true;
+        }
+
+        /// <summary>
+        /// Instance id of the row last clicked, 0 when there is none.
+        /// </summary>
+        public long GetSelectedInstanceFromGrid
+        {
+            get
+            {
+                if (_prevSelectedRowIndex < 0 || _prevSelectedRowIndex >= algoInstanceGridView.RowCount) return 0;
+                string instanceKey = Convert.ToString(algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells["algoInstanceKey"].Value);
+                return _instanceDataCollection.TryGetValue(instanceKey, out IPlugInInstanceData instanceData) ? instanceData.InstanceId : 0;
+            }
+        }
+
+        private int RowIndexOf(string instanceKey)
+        {
+            for (int i = 0; i < algoInstanceGridView.RowCount; i++)
+                if (Convert.ToString(algoInstanceGridView.Rows[i].Cells["algoInstanceKey"].Value) == instanceKey) return i;
+            return -1;
+        }
+
+        /// <summary>
+        /// Reads the instance again from the server and rewrites its row.
+        /// </summary>
+        private void RefreshInstance(long instanceId)
+        {
+            if (algoInstanceGridView.InvokeRequired)
+            {
+                algoInstanceGridView.Invoke(new MethodInvoker(() => RefreshInstance(instanceId)));
+                return;
+            }
+            string instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{instanceId}";
+            int rowIndex = RowIndexOf(instanceKey);
+            IPlugInInstanceData instanceData = _instanceManager.GetPlugInInstance(instanceKey);
+            if (rowIndex < 0 || instanceData == null) return;
+            _instanceDataCollection[instanceKey] = instanceData;
+            _algoSymbolsMap = instanceData.AlgoSymbolMap.ToList();
+            _mappedClients = _instanceManager.GetMappedClients(_algo.AlgoId, instanceId);
+            UpdateGridWithDefaultValues(instanceData, rowIndex, instanceKey);
+            if (rowIndex == _prevSelectedRowIndex) UpdatePeripheralParams(rowIndex);
+        }
+
+        public void UpdateInParameters(long instanceId)
+        {
+            RefreshInstance(instanceId);
+        }
+
+        public void UpdateDynamicSymbol(long instanceId, IPlugInAlgoSymbol dynamicSymbol)
+        {
+            RefreshInstance(instanceId);
+        }
+
+        public void UpdateMappedClient()
+        {
+            foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
+                RefreshInstance(instanceData.InstanceId);
+        }
+
+        public void AddRemoveTradingClient(string clientId, PlugInClientAction plugInClientAction)
+        {
+            _logger.WriteAlgoLogLine(PlugInLogType.Info, () => $"Trading client {clientId} {plugInClientAction}");
+            UpdateMappedClient();
+        }
+
+        public void RemoveInstance(long instanceId)
+        {
+            if (algoInstanceGridView.InvokeRequired)
+            {
+                algoInstanceGridView.Invoke(new MethodInvoker(() => RemoveInstance(instanceId)));
+                return;
+            }
+            string instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{instanceId}";
+            int rowIndex = RowIndexOf(instanceKey);
+            _instanceDataCollection.TryRemove(instanceKey, out IPlugInInstanceData removed);
+            if (rowIndex >= 0) algoInstanceGridView.Rows.RemoveAt(rowIndex);
+            if (_prevSelectedRowIndex >= algoInstanceGridView.RowCount) _prevSelectedRowIndex = algoInstanceGridView.RowCount - 1;
+        }
+
+        public void UpdateOrderRejectedStats(long instanceId)
+        {
+            _logger.WriteAlgoLogLine(PlugInLogType.Warn, () => $"Order rejected for instance {instanceId}");
+            ShowOrderStatus($"Order rejected: instance {instanceId}");
+        }
+
+        public void UpdateInstanceStats(long instanceId, IPlugInAlgoInstanceStats plugInAlgoInstanceStats)
+        {
+            // The statistics update refreshes the positions and the portfolio's MTM.
+            _positionInfo = _instanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
+            _portfolioMTM = 0;
+            foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
+                UpdateMTMOfIntsance(RowIndexOf($"{_algo.AlgoId}|{_portfolioID}|{instanceData.InstanceId}"), instanceData.InstanceId);
+            ShowOrderStatus($"Trade: instance {instanceId}   Portfolio MTM: {_portfolioMTM:0.00}");
+        }
+
+        private void ShowOrderStatus(string text)
+        {
+            if (toolStrip2.InvokeRequired)
+                toolStrip2.Invoke(new MethodInvoker(() => ShowOrderStatus(text)));
+            else
+                toolStripLabelOrderStatus.Text = text;
         }
 
         public void UpdateToDataGrid(long instanceId)
@@ -551,7 +667,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         /// <param name="instanceData"></param>
         /// <param name="rowIndex"></param>
         /// <param name="instanceKey"></param>
-        private void UpdateGridWithOnlyInstanceKeyValues(IPlugInInstanceData instanceData, int rowIndex, string instanceKey)
+        private void UpdateGridWithDefaultValues(IPlugInInstanceData instanceData, int rowIndex, string instanceKey)
         {
             try
             {
@@ -665,7 +781,127 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         private void buttonPause_Click(object sender, EventArgs e)
         {
+            if (_prevSelectedRowIndex < 0) return;
 
+            string instanceKey = algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells["algoInstanceKey"].Value.ToString();
+
+            var algoInstanceInfo = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPlugInInstance(instanceKey);
+            long instanceId = algoInstanceInfo.InstanceId;
+
+            if (AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Paused, out string lsErrorMessage) == true)
+            {
+                _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Pause instance " + instanceId.ToString());
+            }
+            ShowState(_prevSelectedRowIndex);
+        }
+
+        /// <summary>
+        /// Starts the instance of the last clicked row (the grid's menu, and a double click on a
+        /// stopped instance's action cell).
+        /// </summary>
+        private void MnuStart_Click(object sender, EventArgs e)
+        {
+            buttonStart_Click(sender, e);
+        }
+
+        private void MnuStop_Click(object sender, EventArgs e)
+        {
+            buttonPause_Click(sender, e);
+        }
+
+        /// <summary>
+        /// The action cell shows the instance's state on the server.
+        /// </summary>
+        private void ShowState(int rowIndex)
+        {
+            if (rowIndex < 0 || rowIndex >= algoInstanceGridView.RowCount) return;
+            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.Rows[rowIndex].Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            PlugInAlgoState state = _instanceManager.GetAlgoStateOfInstance(_algo.AlgoId, _portfolioID, instanceData.InstanceId);
+            DataGridViewCell actionCell = algoInstanceGridView.Rows[rowIndex].Cells["algoAction"];
+            actionCell.Value = state == PlugInAlgoState.Running ? Resources.algo_start : Resources.algo_stop;
+            actionCell.ToolTipText = state.ToString();
+        }
+
+        /// <summary>
+        /// Opens the add-in's create-instance form; with no add-in for the algo, the generic form.
+        /// </summary>
+        private void toolStripButtonCreate_Click(object sender, EventArgs e)
+        {
+            if (_plugInCreateInstance != null)
+            {
+                Form createForm = _plugInCreateInstance.OnCreateInstance();
+                if (createForm != null) createForm.ShowDialog(this);
+                return;
+            }
+            using (FormCreateInstance formCreateInstance = new FormCreateInstance())
+            {
+                formCreateInstance.Init(_symbolcontainer, _logger, _algo.AllowedSegments, _algo, _portfolioID, this);
+                formCreateInstance.ShowDialog(this);
+            }
+        }
+
+        private void algoInstanceGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            if (algoInstanceGridView.CurrentRow == null) return;
+            _prevSelectedRowIndex = algoInstanceGridView.CurrentRow.Index;
+            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.CurrentRow.Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            _algoSymbolsMap = instanceData.AlgoSymbolMap.ToList();
+            _mappedClients = _instanceManager.GetMappedClients(_algo.AlgoId, instanceData.InstanceId);
+            cmbLogLevel.SelectedItem = (PlugInLoggingLevel)instanceData.GetLogLevel();
+            chkOrderRouting.Checked = instanceData.IsOrderRouting();
+            PublishInterval.Value = (decimal)instanceData.GetPublishInterval();
+            lblInstanceName.Text = string.Format(lblInstanceName.Tag.ToString(), instanceData.Name);
+            UpdatePeripheralParams(_prevSelectedRowIndex);
+        }
+
+        /// <summary>
+        /// Shows the symbols and clients of the current instance (_algoSymbolsMap, _mappedClients) in
+        /// the lower grids, and its state in the row.
+        /// </summary>
+        private void UpdatePeripheralParams(int rowIndex)
+        {
+            dggridSymbols.Rows.Clear();
+            foreach (IPlugInAlgoSymbolMap symbolMap in _algoSymbolsMap)
+            {
+                Symbol symbol = _symbolcontainer.GetSymbol(symbolMap.ExchangeSegment, symbolMap.InstrumentId);
+                PlugInMarketDepthEventMessage marketData = AlgoGenericPlugInLauncher.Instance.PlugInMarketDataMnager.GetMarketDepthEventMessage(symbolMap.ExchangeSegment, symbolMap.InstrumentId);
+                dggridSymbols.Rows.Add(symbolMap.Name, symbolMap.ExchangeSegment, symbolMap.InstrumentId, symbol?.Description, marketData?.LastPrice);
+            }
+            gridMappedClients.Rows.Clear();
+            foreach (string clientId in _mappedClients)
+                gridMappedClients.Rows.Add(clientId);
+            ShowState(rowIndex);
+        }
+
+        /// <summary>
+        /// Finds the instrument an exported symbol names: "Series-Name" for an equity, "Series-Name-Expiry"
+        /// for a future and "Series-Name-Expiry-OptionType-Strike" for an option, the expiry as yyyyMMdd.
+        /// </summary>
+        private Symbol GetSelectedInstrument(Exchange exchangeSegment, string series, string name, string expiry, string optionType, string strike)
+        {
+            foreach (string seriesName in _symbolcontainer.GetAllSeries(exchangeSegment))
+            {
+                if (seriesName != series) continue;
+                foreach (Symbol symbol in _symbolcontainer.GetAllInstrumentsForSeries(exchangeSegment, SymbolSet.All, series))
+                {
+                    if (symbol.Name != name) continue;
+                    if (symbol is OptionSymbol optionSymbol)
+                    {
+                        if (ConvertDateString(optionSymbol.ContractExpirationString) == expiry && optionSymbol.OptionSymbolType.ToString() == optionType && optionSymbol.StrikePrice.ToString() == strike)
+                            return symbol;
+                    }
+                    else if (symbol is FutureSymbol futureSymbol)
+                    {
+                        if (ConvertDateString(futureSymbol.ContractExpirationString) == expiry)
+                            return symbol;
+                    }
+                    else if (expiry == null)
+                    {
+                        return symbol;
+                    }
+                }
+            }
+            return null;
         }
 
         private void toolStripButtonStart_Click(object sender, EventArgs e)

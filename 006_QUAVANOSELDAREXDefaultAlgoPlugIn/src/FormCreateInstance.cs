@@ -7,6 +7,7 @@ using QUAVANO.SELDAREX.DefaultAlgoPlugIn.Properties;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
