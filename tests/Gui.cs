@@ -85,7 +85,9 @@ namespace QUAVANO.Tests
                     seen.Add(form);
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) texts.Add((string)text.GetValue(form));
-                    form.DialogResult = pending.Count > 0 ? pending.Dequeue()(form) : DialogResult.OK;
+                    var answer = pending.Count > 0 ? pending.Dequeue() : Reply(DialogResult.OK);
+                    // Answered outside the timer's tick, so that a dialog the answer opens is answered too.
+                    form.BeginInvoke(new Action(() => form.DialogResult = answer(form)));
                 }
             };
             timer.Start();

@@ -327,10 +327,12 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     }
                     clientDetails.Add(clients);
 
-                    // Only the first symbol's instrument is looked up, and its Series and trading
-                    // format are then applied to every symbol in the map.
-                    long exchangeInstrumentId = instance.AlgoSymbolMap.Select(symbol => symbol.InstrumentId).FirstOrDefault();
-                    Exchange exchange = instance.AlgoSymbolMap.Select(symbol => symbol.ExchangeSegment).FirstOrDefault();
+                    // Each symbol's own instrument gives its Series and trading format.
+                    List<string> symbolTexts = new List<string>();
+                    foreach (IPlugInAlgoSymbolMap symbolMap in instance.AlgoSymbolMap)
+                    {
+                    long exchangeInstrumentId = symbolMap.InstrumentId;
+                    Exchange exchange = symbolMap.ExchangeSegment;
 
                     if (exchangeInstrumentId == 0 || exchange == 0)
                     {
@@ -354,8 +356,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                         tradingSymFormat = instrument.Name;
                     }
                     // Convert AlgoSymbolMap to a string format for CSV
-                    string registeredSymbols = string.Join(";", instance.AlgoSymbolMap
-                        .Select(symbol => $"{symbol.Name}|{symbol.ExchangeSegment}|{instrument.Series}" + $"-" + tradingSymFormat));
+                    symbolTexts.Add($"{symbolMap.Name}|{symbolMap.ExchangeSegment}|{instrument.Series}" + $"-" + tradingSymFormat);
+                    }
+                    string registeredSymbols = string.Join(";", symbolTexts);
 
                     // Convert AlgoInstanceParams to a string format for CSV
                     string inputParameters = string.Join(";", instance.AlgoInstanceParams

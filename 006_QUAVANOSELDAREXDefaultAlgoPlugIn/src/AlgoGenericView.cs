@@ -88,11 +88,10 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
             if (positionInfoResponse.NetPosition > 0)
             {
-                // With NetPosition > 0 and LongPosition 0, the integer-typed sums would divide by
-                // zero rather than giving NaN; the NaN check only covers a 0/0 in floating point.
-                // Example: buy sum 1000 over 10 long gives average 100; net 4 at last price 105
-                // with multiplier 1 gives 4 * 5 = 20.
-                var buyAvg = positionInfoResponse.SumOfTradedQuantityAndPriceBuy / positionInfoResponse.LongPosition;
+                // Both operands are cast to double, as on the short side. Example: buy sum 1000
+                // over 10 long gives average 100; net 4 at last price 105 with multiplier 1 gives
+                // 4 * 5 = 20.
+                var buyAvg = (double)positionInfoResponse.SumOfTradedQuantityAndPriceBuy / (double)positionInfoResponse.LongPosition;
                 if (double.IsNaN(buyAvg)) buyAvg = 0;
                 // The absolute net quantity is used so that long and short branches both yield a
                 // positive figure when price moves in the position's favour. A missing market tick
@@ -156,9 +155,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
             if (positionInfoResponse.TodayNetPosition > 0)
             {
-                // As in the overall version, a zero today-long quantity with a positive today-net
-                // quantity would only be caught here if the division is in floating point.
-                var buyAvg = positionInfoResponse.TodaySumOfTradedQuantityAndPriceBuy / positionInfoResponse.TodayLongPosition;
+                var buyAvg = (double)positionInfoResponse.TodaySumOfTradedQuantityAndPriceBuy / (double)positionInfoResponse.TodayLongPosition;
                 if (double.IsNaN(buyAvg)) buyAvg = 0;
                 totalUnrealised = Math.Abs((double)positionInfoResponse.TodayNetPosition) * (ltp - buyAvg) * symbol.Multiplier;
             }
@@ -247,9 +244,18 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         }
 
+        /// <summary>
+        /// A double click on a row's mapped clients opens the client mapping of that instance.
+        /// </summary>
         private void algoInstanceGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || algoInstanceGridView.Columns[e.ColumnIndex].Name != ParamName_MappedClients) return;
+            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.Rows[e.RowIndex].Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            using (FormUpdateClient formUpdateClient = new FormUpdateClient(_logger, this))
+            {
+                formUpdateClient.Init(_algo.AlgoId, _portfolioID, instanceData.InstanceId, _clientManager);
+                formUpdateClient.ShowDialog(this);
+            }
         }
 
         private void algoInstanceGridView_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
@@ -381,10 +387,17 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             return retValue;
         }
 
+        /// <summary>
+        /// Asks the server to remove every instance of this algo and portfolio; each row leaves when
+        /// the server's removal event arrives.
+        /// </summary>
         private void buttonRemoveAll_Click(object sender, EventArgs e)
         {
-
-
+            foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
+            {
+                if (!_instanceManager.SendRemoveInstanceRequest(_algo.AlgoId, _portfolioID, instanceData.InstanceId, out string errorMessage))
+                    _logger.WriteAlgoLogLine(PlugInLogType.Error, () => $"Instance {instanceData.Name} not removed: {errorMessage}");
+            }
         }
 
         private void algoInstanceGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -626,7 +639,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             {
                 instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
 
-                if (_instanceDataCollection.ContainsKey(instanceKey))
+                // An instance the server does not know gets no row.
+                if (_instanceDataCollection.ContainsKey(instanceKey) || _instanceManager.GetPlugInInstance(instanceKey) == null)
                 {
                     continue;
                 }
@@ -646,7 +660,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             {
                 instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
 
-                if (_instanceDataCollection.ContainsKey(instanceKey))
+                if (_instanceDataCollection.ContainsKey(instanceKey) || _instanceManager.GetPlugInInstance(instanceKey) == null)
                 {
                     continue;
                 }
@@ -725,10 +739,11 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 }
                 else
                 {
-                    // Re-importing an existing instance replaces the stored data and reuses the
-                    // current row index instead of adding a row.
+                    // Re-importing an existing instance replaces the stored data and rewrites its
+                    // own row instead of adding a row.
                     _instanceDataCollection[instanceKey] = algoInstanceInfo;
                     doesItemExists = true;
+                    _instanceRowCount = RowIndexOf(instanceKey);
                 }
 
                 _algoSymbolsMap = algoInstanceInfo.AlgoSymbolMap.ToList();
@@ -777,6 +792,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             {
                 _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Start instance " + instanceId.ToString());
             }
+            ShowState(_prevSelectedRowIndex);
         }
 
         private void buttonPause_Click(object sender, EventArgs e)
@@ -922,6 +938,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 // The result and error message are ignored, so a refused request is still logged
                 // as a click.
                 AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Started, out string lsErrorMessage);
+                ShowState(loRowIndex);
 
 
 
@@ -946,6 +963,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
                 // Same pattern as Start, requesting the Paused state for each checked row.
                 AlgoGenericPlugInLauncher.Instance.InstanceManager.SendStateChangeRequest(_algo.AlgoId, _portfolioID, instanceId, PlugInInstanceState.Paused, out string lsErrorMessage);
+                ShowState(loRowIndex);
 
 
 

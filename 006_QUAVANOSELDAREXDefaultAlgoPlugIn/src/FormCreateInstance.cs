@@ -257,8 +257,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                                 instanceParam = param.SetValue(this.chkOrderRouting.Checked);
                                 break;
                             case "PublishInterval":
-                                    // Passes the control's decimal Value, not an int.
-                                    instanceParam = param.SetValue(this.PublishInterval.Value);
+                                    instanceParam = param.SetValue((int)this.PublishInterval.Value);
                                 break;
                             case "LogLevel":
                                 // The combo was filled from Enum.GetNames of this enum in Init, so

@@ -2,6 +2,8 @@
 // it can't be had). This one keeps, in memory, the algo definitions of stubs/data and the instances
 // created on them: name, parameters, symbol maps, mode, mapped clients and state. It answers the
 // plug-ins' queries, applies their requests, and raises the server events of ServerResponseManager.
+// It runs no algo: starting an instance stands for its first order, which trades when the instance's
+// OrderRouting is on and is rejected when it is off; positions are not kept.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,6 +88,11 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         public override string ToString() { return Name; }
     }
 
+    public class InstanceStats : IPlugInAlgoInstanceStats
+    {
+        public int TradedOrders { get; set; }
+    }
+
     public class CreateInstanceResponse : IPlugInCreateInstanceResponse
     {
         public bool IsSuccess { get; set; }
@@ -107,6 +114,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         public List<PlugInClientDetails> Clients { get; } = new List<PlugInClientDetails>();
         /// <summary>Action commands received, in order.</summary>
         public List<string> ActionsReceived { get; } = new List<string>();
+        public int TradedOrders { get; set; }
 
         public long AlgoInstanceId { get { return InstanceId; } }
         public IEnumerable<IPlugInAlgoSymbolMap> AlgoSymbolMap { get { return SymbolMaps; } }
@@ -236,7 +244,35 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
             var instance = Find(algoId, portfolioId, instanceId);
             if (instance == null) { error = $"Instance {instanceId} not found"; return false; }
             instance.State = state == PlugInInstanceState.Started ? PlugInAlgoState.Running : PlugInAlgoState.Paused;
+            if (state == PlugInInstanceState.Started && instance.IsOrderRouting())
+                ServerResponseManager.Handler(algoId).RaiseTradesStats(algoId, portfolioId, instanceId, new InstanceStats { TradedOrders = ++instance.TradedOrders });
+            else if (state == PlugInInstanceState.Started)
+                ServerResponseManager.Handler(algoId).RaiseRejectedStats(algoId, portfolioId, instanceId);
             return true;
+        }
+
+        public bool SendRemoveInstanceRequest(string algoId, int portfolioId, long instanceId, out string error)
+        {
+            error = string.Empty;
+            if (!_instances.Remove($"{algoId}|{portfolioId}|{instanceId}")) { error = $"Instance {instanceId} not found"; return false; }
+            ServerResponseManager.Handler(algoId).RaiseRemoveInstance(algoId, portfolioId, instanceId);
+            return true;
+        }
+
+        /// <summary>The dealer gets or loses a trading client; every algo's screens are told.</summary>
+        public void AddRemoveTradingClient(string clientId, PlugInClientAction action)
+        {
+            ((ClientManager)_clientManager).Update(clientId, action);
+            foreach (var handler in ServerResponseManager.Handlers) handler.RaiseTradingClient(clientId, action);
+        }
+
+        /// <summary>A running algo adds a symbol to its instance.</summary>
+        public void AddDynamicSymbol(string algoId, int portfolioId, long instanceId, string symbolName, Exchange exchangeSegment, long instrumentId)
+        {
+            var instance = Find(algoId, portfolioId, instanceId);
+            var symbol = new AlgoSymbol { Name = symbolName, SymbolType = SymbolCategory.All };
+            instance.SymbolMaps.Add(symbol.CreateMap(exchangeSegment, instrumentId));
+            ServerResponseManager.Handler(algoId).RaiseDynamicSymbol(algoId, portfolioId, instanceId, symbol);
         }
 
         public PlugInAlgoState GetAlgoStateOfInstance(string algoId, int portfolioId, long instanceId)

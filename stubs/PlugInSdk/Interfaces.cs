@@ -160,6 +160,7 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Interfaces
         IPlugInInstanceData GetPlugInInstance(string instanceKey);
         IPlugInCreateInstanceResponse CreateAlgoInstanceRequest(string algoId, int portfolioId, string instanceName, string userId, IPlugInAlgoInstanceParamInfo[] parameters, IPlugInAlgoSymbolMap[] symbolMaps, PlugInAlgoInstanceMode mode, ref string error);
         bool UpdateInstanceParameter(string algoId, int portfolioId, long instanceId, IPlugInAlgoInstanceParamInfo[] parameters, ref string error);
+        bool SendRemoveInstanceRequest(string algoId, int portfolioId, long instanceId, out string error);
         bool SendStateChangeRequest(string algoId, int portfolioId, long instanceId, PlugInInstanceState state, out string error);
         PlugInAlgoState GetAlgoStateOfInstance(string algoId, int portfolioId, long instanceId);
         bool SendActionCommandRequest(string algoId, int portfolioId, long instanceId, IPlugInActionCommand command, ref string error);

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using QUAVANO.SELDAREX.PlugIn.Common;
+using QUAVANO.SELDAREX.PlugIn.Common.Enums;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
@@ -98,10 +99,19 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
 
     public class ClientManager : IPlugInClientManager
     {
-        private readonly string[] _clients;
-        public ClientManager(string userId, string[] clients) { UserID = userId; _clients = clients; }
+        private readonly List<string> _clients;
+        public ClientManager(string userId, string[] clients) { UserID = userId; _clients = clients.ToList(); }
         public string UserID { get; }
-        public string[] GetClientIDs() { return (string[])_clients.Clone(); }
+        public string[] GetClientIDs() { lock (_clients) return _clients.ToArray(); }
+
+        internal void Update(string clientId, PlugInClientAction action)
+        {
+            lock (_clients)
+            {
+                _clients.Remove(clientId);
+                if (action == PlugInClientAction.Add) _clients.Add(clientId);
+            }
+        }
     }
 
     public class PlugInLogger : IPlugInLogger

@@ -49,6 +49,11 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
 
         internal void RaiseCreateInstance(string algoId, int portfolioId, long instanceId) { OnCreateInstanceEvent?.Invoke(algoId, portfolioId, instanceId); }
         internal void RaiseUpdateParametersIn(string algoId, int portfolioId, long instanceId, IPlugInAlgoInstanceParamInfo[] parameters) { OnUpdateParametersInEvent?.Invoke(algoId, portfolioId, instanceId, parameters); }
+        internal void RaiseRemoveInstance(string algoId, int portfolioId, long instanceId) { OnRemoveInstanceEvent?.Invoke(algoId, portfolioId, instanceId); }
+        internal void RaiseTradesStats(string algoId, int portfolioId, long instanceId, IPlugInAlgoInstanceStats stats) { OnUpdateOrderTradesStatsEvent?.Invoke(algoId, portfolioId, instanceId, stats); }
+        internal void RaiseRejectedStats(string algoId, int portfolioId, long instanceId) { OnUpdateOrderRejectedStatsEvent?.Invoke(algoId, portfolioId, instanceId); }
+        internal void RaiseTradingClient(string clientId, PlugInClientAction action) { OnAddRemoveTradingClientEvent?.Invoke(clientId, action); }
+        internal void RaiseDynamicSymbol(string algoId, int portfolioId, long instanceId, IPlugInAlgoSymbol symbol) { OnUpdateDynamicSymbolEvent?.Invoke(algoId, portfolioId, instanceId, symbol); }
         internal void RaiseSubscribeClient(string algoId, int portfolioId, long instanceId, string clientId) { OnSubscribeClient?.Invoke(algoId, portfolioId, instanceId, clientId); }
     }
 
@@ -60,6 +65,8 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         internal static void Register(string algoId) { _handlers[algoId] = new ServerEventHandler(); }
 
         internal static ServerEventHandler Handler(string algoId) { return _handlers[algoId]; }
+
+        internal static System.Collections.Generic.IEnumerable<ServerEventHandler> Handlers { get { return _handlers.Values; } }
 
         public static IPlugInServerEventHandler GetEventHandler(string algoID)
         {
