@@ -135,5 +135,154 @@ namespace QUAVANO.Tests
             Assert.True(a.IsOrderRouting());
             Assert.Equal(1500, grid.Rows[0].Cells["PublishInterval"].Value);
         }
+    
+        [Fact]
+        public void ExportedInstancesImportIntoAnotherPortfolioWithTheirSymbolsParametersAndClients()
+        {
+            var (portfolio, view) = Screen("A", "B");
+            string csv = Path.GetTempFileName() + ".csv";
+            Gui.Answering(() => Click(view, "toolStripButtonExport"), Gui.PickFile(csv), Gui.Reply(DialogResult.OK));
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("Leg1|NSECM|EQ-RELIANCE;Leg2|NSEFO|OPTIDX-NIFTY-20261224-CE-17500", lines[1]);
+            Assert.EndsWith(",CL001|2", lines[1]);
+
+            var (target, targetView) = Screen();
+            var messages = Gui.Answering(() => Click(targetView, "toolStripButtonImport"), Gui.PickFile(csv), Gui.Reply(DialogResult.OK));
+
+            Assert.Equal(new[] { "2 Instance(s) imported successfully out of 2 Instance(s) in CSV." }, messages);
+            var imported = Instance(target, "B");
+            Assert.Equal(new long[] { 2885, 35006 }, imported.SymbolMaps.Select(m => m.InstrumentId));
+            Assert.Equal(5, imported.GetAlgoInstanceParam("Quantity").Value);
+            Assert.Equal(2, imported.Clients.Single(c => c.ClientID == "CL001").AlgoInstanceClientMappingDetails.QtyMultiplier);
+            Assert.Equal(2, Gui.Grid(targetView).RowCount);
+        }
+
+        [Fact]
+        public void ImportRefusesAndCountsLinesOfAnotherAlgoVersionOrAnUnknownClient()
+        {
+            var (portfolio, view) = Screen("A");
+            string csv = Path.GetTempFileName() + ".csv";
+            Gui.Answering(() => Click(view, "toolStripButtonExport"), Gui.PickFile(csv), Gui.Reply(DialogResult.OK));
+            string[] lines = File.ReadAllLines(csv);
+            string line = lines[1];
+            File.WriteAllLines(csv, new[] { lines[0], line.Replace(",A,", ",C1,").Replace("CL001|2", "CL999|1"), line.Replace(",1.0,", ",2.0,").Replace(",A,", ",C2,"),
+                line.Replace(Algo.AlgoId, "{00000000-0000-0000-0000-000000000000}").Replace(",A,", ",C3,"), line.Replace(",A,", ",C4,") });
+
+            var (target, targetView) = Screen();
+            var messages = Gui.Answering(() => Click(targetView, "toolStripButtonImport"), Gui.PickFile(csv), Gui.Reply(DialogResult.OK));
+
+            Assert.Equal(new[] { "1 Instance(s) imported successfully out of 4 Instance(s) in CSV." }, messages);
+            Assert.Equal(new[] { "C4" }, Server.Instances(Algo.AlgoId, target.PortfolioID).Select(i => i.Name));
+        }
+
+        [Fact]
+        public void CopyMakesANewInstanceWithTheSameParametersSymbolsAndClients()
+        {
+            var (portfolio, view) = Screen("A");
+            Select(view, 0);
+            Gui.Answering(() => Click(view, "toolStripButtonCopyInstance"), form =>
+            {
+                Gui.Find<TextBox>(form, "txtInstanceName").Text = "A2";
+                Gui.Find<Button>(form, "btnCopy").PerformClick();
+                return form.DialogResult;
+            });
+            var copy = Instance(portfolio, "A2");
+            Assert.Equal(5, copy.GetAlgoInstanceParam("Quantity").Value);
+            Assert.Equal(new long[] { 2885, 35006 }, copy.SymbolMaps.Select(m => m.InstrumentId));
+            Assert.Equal(new[] { "CL001" }, copy.Clients.Select(c => c.ClientID));
+            Assert.Equal(2, Gui.Grid(view).RowCount);
+        }
+
+        [Fact]
+        public void DisplaySettingsApplyToTheScreenAndAreSavedForThePortfolio()
+        {
+            var (portfolio, view) = Screen("A");
+            Gui.Answering(() => Click(view, "toolStripButtonUserSettings"), form =>
+            {
+                Gui.Find<CheckBox>(form, "chkMappedSymbols").Checked = false;
+                Gui.Find<CheckBox>(form, "chkStrategyColours").Checked = true;
+                Gui.Find<Panel>(form, "panelBackgroundOut").BackColor = Color.Yellow;
+                Gui.Find<Button>(form, "btnSave").PerformClick();
+                return DialogResult.OK;
+            });
+            Assert.True(Gui.Find<SplitContainer>(view, "splitterInstanceDetails").Panel1Collapsed);
+            var grid = Gui.Grid(view);
+            var args = new DataGridViewCellFormattingEventArgs(grid.Columns["Quantity"].Index, 0, null, typeof(string), new DataGridViewCellStyle());
+            Gui.Invoke(view, "algoInstanceGridView_CellFormatting", grid, args);
+            Assert.Equal(Color.Yellow.ToArgb(), grid.Rows[0].Cells["Quantity"].Style.BackColor.ToArgb());
+
+            Gui.Find<SplitContainer>(view, "splitterMain").SplitterDistance = 222;
+            var saved = Gui.Launcher.GetPortfolioSettings(Algo.AlgoId, portfolio.PortfolioID);
+            Assert.False(saved.General.ShowMappedSymbols);
+            Assert.Equal(Color.Yellow.ToArgb(), saved.Strategy.StratBackgroundOut);
+            Assert.Equal(222, saved.MainSplitter.SplitterDistance);
+        }
+
+        [Fact]
+        public void ClientsAreMappedAndUnmappedFromTheMappedClientsCell()
+        {
+            var (portfolio, view) = Screen("A");
+            var grid = Gui.Grid(view);
+            Func<Form, DialogResult> map = form =>
+            {
+                var clients = Gui.Find<DataGridView>(form, "gridViewClientMapping");
+                clients.CurrentCell = clients.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "CL003").Cells[0];
+                Gui.Find<NumericUpDown>(form, "numQtyMultiplier").Value = 4;
+                Gui.Find<Button>(form, "btnUpdate").PerformClick();
+                Gui.Find<CheckBox>(form, "chkShowMappedClients").Checked = true;
+                clients.CurrentCell = clients.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "CL001").Cells[0];
+                Gui.Find<Button>(form, "btnUnMap").PerformClick();
+                return DialogResult.OK;
+            };
+            var cell = grid.Rows[0].Cells["MappedClients"];
+            var messages = Gui.Answering(() => Gui.Invoke(view, "algoInstanceGridView_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(cell.ColumnIndex, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))), map);
+
+            Assert.Equal(new[] { "CL003 Client mapped successfully", "CL001 has been Un-mapped successfully" }, messages);
+            Assert.Equal(4, Instance(portfolio, "A").Clients.Single().AlgoInstanceClientMappingDetails.QtyMultiplier);
+            Assert.Equal("CL003", cell.Value);
+        }
+
+        [Fact]
+        public void ServerEventsReachTheScreen()
+        {
+            var (portfolio, view) = Screen("A", "B");
+            var grid = Gui.Grid(view);
+            var a = Instance(portfolio, "A");
+            string error = "";
+            Server.UpdateInstanceParameter(Algo.AlgoId, portfolio.PortfolioID, a.InstanceId, new[] { Algo.Parameters.First(p => p.Name == "Quantity").SetValue("8") }, ref error);
+            Assert.Equal(8, grid.Rows[0].Cells["Quantity"].Value);
+
+            Server.AddDynamicSymbol(Algo.AlgoId, portfolio.PortfolioID, a.InstanceId, "Dynamic", Exchange.NSECM, 3045);
+            Assert.Equal("RELIANCE-EQ|NIFTY26DEC17500CE|SBIN-EQ", grid.Rows[0].Cells["MappedSymbols"].Value);
+
+            var status = Gui.Find<ToolStrip>(view, "toolStrip2").Items[0];
+            Select(view, 0);
+            Gui.Find<Button>(view, "buttonStart").PerformClick();
+            Assert.StartsWith("Order rejected: instance " + a.InstanceId, status.Text);
+            Server.UpdateInstanceParameter(Algo.AlgoId, portfolio.PortfolioID, a.InstanceId, new[] { Algo.Parameters.First(p => p.Name == "OrderRouting").SetValue(true) }, ref error);
+            Gui.Find<Button>(view, "buttonStart").PerformClick();
+            Assert.StartsWith("Trade: instance " + a.InstanceId, status.Text);
+
+            Server.AddRemoveTradingClient("CL004", PlugInClientAction.Add);
+            Assert.Contains("CL004", Gui.Host.ClientManager.GetClientIDs());
+            Assert.Contains(Gui.Host.Logger.Lines, l => l.Contains("Trading client CL004 Add"));
+            Server.AddRemoveTradingClient("CL004", PlugInClientAction.Remove);
+
+            Gui.Find<Button>(view, "buttonRemoveAll").PerformClick();
+            Assert.Empty(Server.Instances(Algo.AlgoId, portfolio.PortfolioID));
+            Assert.Equal(0, grid.RowCount);
+        }
+
+        [Fact]
+        public void AnAddInsMenuItemRunsWithTheSelectedInstance()
+        {
+            var (portfolio, view) = Screen("A", "B");
+            long clicked = 0;
+            Assert.True(view.AddInContextMenu("Inspect", (menu, instanceId) => clicked = instanceId));
+            Select(view, 1);
+            Gui.Find<DataGridView>(view, "algoInstanceGridView").ContextMenuStrip.Items["Inspect"].PerformClick();
+            Assert.Equal(Instance(portfolio, "B").InstanceId, clicked);
+        }
     }
 }

@@ -104,8 +104,8 @@ namespace QUAVANO.Tests
             return form =>
             {
                 var all = Descendants(form).ToList();
-                all.OfType<ComboBox>().First().Text = path;
-                all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                all.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 return form.DialogResult;
             };
         }
