@@ -16,7 +16,7 @@ namespace QUAVANO.Tests
     /// </summary>
     public static class Gui
     {
-        public static readonly string TerminalDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Terminal"));
+        public static readonly string TerminalDirectory = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Gui).Assembly.Location), "..", "Terminal"));
         private static readonly Lazy<PlugInHost> _host = new Lazy<PlugInHost>(() =>
         {
             var host = new PlugInHost(Path.Combine(TerminalDirectory, "data"));
@@ -82,7 +82,7 @@ namespace QUAVANO.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!form.Visible || !form.Modal || seen.Contains(form)) continue;
-                    seen.Add(form);
+                    seen.Add(form); if (Environment.GetEnvironmentVariable("GUI_DEBUG") != null) Console.WriteLine("DIALOG " + form.GetType().Name + " " + form.Text);
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) texts.Add((string)text.GetValue(form));
                     var answer = pending.Count > 0 ? pending.Dequeue() : Reply(DialogResult.OK);
@@ -103,6 +103,7 @@ namespace QUAVANO.Tests
         {
             return form =>
             {
+                Pump(() => false, 400); // the dialog lists the folder first
                 var all = Descendants(form).ToList();
                 all.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                 all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();

@@ -4,7 +4,7 @@ set -eo pipefail
 cd "$(dirname "$0")/.."
 dotnet build QUAVANO.sln -nologo -clp:ErrorsOnly
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console" -path '*tools/net48/xunit.console.exe' | sort | tail -n 1)
-run=(timeout 1500 mono "$runner" build/Tests/QUAVANO.Tests.dll -noshadow -parallel none "$@")
+run=(timeout 1500 mono "$runner" build/Tests/QUAVANO.Tests.dll -noshadow -appdomains denied -parallel none "$@")
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
 export MONO_IOMAP=all
 "${run[@]}" 2>&1 | tee build/test-output.txt

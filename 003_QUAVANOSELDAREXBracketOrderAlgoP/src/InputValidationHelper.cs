@@ -8,8 +8,8 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
     internal static class InputValidationHelper
     {
 
-        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("[NRML+MIS+CNC]");
-        public static Regex isSide = new Regex("[SELL+BUY]");
-        public static Regex isOrderType = new Regex("[LIMIT+STOPLOSS]");
+        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("^(NRML|MIS|CNC)$");
+        public static Regex isSide = new Regex("^(SELL|BUY)$");
+        public static Regex isOrderType = new Regex("^(LIMIT|STOPLOSS)$");
     }
 }

@@ -9,10 +9,10 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
     {
         #region Patterns
 
-        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("[NRML+MIS+CNC]");
+        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("^(NRML|MIS|CNC)$");
         
-        public static Regex isSide = new Regex("[SELL+BUY]");
-        public static Regex isOrderType = new Regex("[LIMIT+STOPLOSS]");
+        public static Regex isSide = new Regex("^(SELL|BUY)$");
+        public static Regex isOrderType = new Regex("^(LIMIT|STOPLOSS)$");
 
         #endregion
     }

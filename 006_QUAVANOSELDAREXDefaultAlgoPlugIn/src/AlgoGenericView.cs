@@ -845,8 +845,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             if (_plugInCreateInstance != null)
             {
-                Form createForm = _plugInCreateInstance.OnCreateInstance();
-                if (createForm != null) createForm.ShowDialog(this);
+                using (Form createForm = _plugInCreateInstance.OnCreateInstance())
+                    if (createForm != null) createForm.ShowDialog(this);
                 return;
             }
             using (FormCreateInstance formCreateInstance = new FormCreateInstance())

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using System.Windows.Forms;
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn.AlgoGenericPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 {
@@ -28,7 +31,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             bool changeparameteroption = AddInContextMenu("Changeparameter", OnChangeparameterClick);
             // The message is passed as a delegate, so the string is only formatted when the logger
             // invokes it.
-            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => String.Format("ChangeParameter res:{0}", changeparameteroption), "", "");
+            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => String.Format("ChangeParameter res:{0}", changeparameteroption), "", "");
             return leftMenUC;
         }
 

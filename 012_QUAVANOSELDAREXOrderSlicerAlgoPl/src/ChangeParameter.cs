@@ -56,8 +56,8 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             iplugInAlgoInstanceParamInfos.Add(this._cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "TickSize").SetValue(numericUpDownTickSize.Value));
             iplugInAlgoInstanceParamInfos.Add(this._cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "LowerLimit").SetValue(textBoxLowerLimit.Text));
             iplugInAlgoInstanceParamInfos.Add(this._cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "UpperLimit").SetValue(textBoxUpperLimit.Text));
-            String message;
-            this._cProvider.InstanceManager.UpdateInstanceParameter(this._cProvider.PluginAlgoInfo.AlgoId, this._cProvider.PortfolioID, this.instanceid, iplugInAlgoInstanceParamInfos.ToArray(), out message);
+            String message = string.Empty;
+            this._cProvider.InstanceManager.UpdateInstanceParameter(this._cProvider.PluginAlgoInfo.AlgoId, this._cProvider.PortfolioID, this.instanceid, iplugInAlgoInstanceParamInfos.ToArray(), ref message);
             this.Close();
         }
 

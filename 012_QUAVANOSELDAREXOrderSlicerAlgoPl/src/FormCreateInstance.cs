@@ -147,7 +147,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             }
             catch (Exception ex)
             {
-                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.DetailsLog, () => "Error occured in  CreateInstance.btnClose_Click()");
+                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Error, () => "Error occured in  CreateInstance.btnClose_Click()");
                 _cProvider.Logger.WriteAlgoLogLine(ex);
             }
         }
@@ -173,7 +173,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 // Rejects a band whose lower limit is above the upper limit. Equal limits pass.
                 if (Convert.ToDouble(textBoxLowerLimit.Text) > Convert.ToDouble(textBoxUpperLimit.Text))
                 {
-                    MessageBox.Show("Upper limit is greater than Lower Limit");
+                    MessageBox.Show("Lower limit is greater than Upper Limit");
                     return;
                 }
 
@@ -221,7 +221,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 // The same error string is passed on by ref to the create call and then to the
                 // client subscription.
                 IPlugInCreateInstanceResponse invokeInstanceResponse = this._cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID,
-                    instanceAlias, _cProvider.ClientManager.UserID, instanceParamMap.ToArray(), symbolMap.ToArray(), PlugInAlgoInstanceMode.Write, ref strErrorString);
+                    instanceAlias, _cProvider.ClientManager.UserID, instanceParamMap.ToArray(), symbolMap.ToArray(), PlugInAlgoInstanceMode.Automatic, ref strErrorString);
                 if (!invokeInstanceResponse.IsSuccess)
                 {
                     MessageBox.Show("Error while creating Instance " + invokeInstanceResponse.ErrorString);
@@ -236,7 +236,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                         if (this._cProvider.InstanceManager.SubscribeClient(this._cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID,
                             invokeInstanceResponse.InstanceID, plugInClient, ref strErrorString))
                         {
-                            this._cProvider.Logger.WriteAlgoLogLine(PlugInLogType.TraceLog, () => plugInClient.ClientID + " Client mapped successfully");
+                            this._cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => plugInClient.ClientID + " Client mapped successfully");
                             // The grid is refreshed only after the client is mapped.
                             this._cProvider.UpdateGrid(invokeInstanceResponse.InstanceID);
 
@@ -247,7 +247,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                         else
                         {
                             MessageBox.Show("Could not map client : " + plugInClient.ClientID + " Reason -" + strErrorString);
-                            this._cProvider.Logger.WriteAlgoLogLine(PlugInLogType.DetailsLog, () => "Could not map client : " + plugInClient.ClientID + " Reason -" + strErrorString);
+                            this._cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Error, () => "Could not map client : " + plugInClient.ClientID + " Reason -" + strErrorString);
                         }
                     }
                     // The dialog reports OK once the instance exists, even when client mapping
@@ -382,7 +382,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 QUAVANO.SELDAREX.PlugIn.Common.Exchange exchangeSegment = getExchange(comboBoxExchange.Text);
 
 
-                List<string> seriesNames = _cProvider.SymbolContainer.GetAllSeries(exchangeSegment, QUAVANO.SELDAREX.PlugIn.Common.SymbolSet.NORMAL).ToList();
+                List<string> seriesNames = _cProvider.SymbolContainer.GetAllSeries(exchangeSegment, QUAVANO.SELDAREX.PlugIn.Common.SymbolSet.All).ToList();
                 seriesNames.Sort();
                 this.comboBoxSegment.Items.AddRange(seriesNames.ToArray());
                 if (this.comboBoxSegment.Items.Count != 0)
@@ -417,7 +417,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
                 var exchangeSegment = getExchange(comboBoxExchange.Text);
 
-                filteredList = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchangeSegment, QUAVANO.SELDAREX.PlugIn.Common.SymbolSet.NORMAL, comboBoxSegment.Text)
+                filteredList = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchangeSegment, QUAVANO.SELDAREX.PlugIn.Common.SymbolSet.All, comboBoxSegment.Text)
                     .ToList()
                     .Select(p => p.Name)
                     .Distinct();
@@ -551,7 +551,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 QUAVANO.SELDAREX.PlugIn.Common.Exchange exchangeSegment = getExchange(comboBoxExchange.Text);
                 selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchangeSegment).ToList()
                     .Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text &&
-                    x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? QUAVANO.SELDAREX.PlugIn.Common.OptionType.CE : QUAVANO.SELDAREX.PlugIn.Common.OptionType.PE)
+                    x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? QUAVANO.SELDAREX.PlugIn.Common.OptionSymbolType.CE : QUAVANO.SELDAREX.PlugIn.Common.OptionSymbolType.PE)
                     && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
                 if (selectedInstrument != null)
@@ -569,7 +569,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 QUAVANO.SELDAREX.PlugIn.Common.Exchange exchangeSegment = getExchange(comboBoxExchange.Text);
                 selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchangeSegment).ToList()
                     .Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text &&
-                    x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? QUAVANO.SELDAREX.PlugIn.Common.OptionType.CE : QUAVANO.SELDAREX.PlugIn.Common.OptionType.PE)
+                    x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? QUAVANO.SELDAREX.PlugIn.Common.OptionSymbolType.CE : QUAVANO.SELDAREX.PlugIn.Common.OptionSymbolType.PE)
                     && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
@@ -147,7 +148,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     if (symbolFileToken[3].Equals("NA"))//non Derivatives mode
                     {
 
-                        symbol = _cProvider.SymbolContainer.GetAllEquitySymbols(ex).ToList().Find((iterator) => iterator.Series.Equals((ex == Exchange.NSE ? "EQ" : "A") as string, StringComparison.InvariantCultureIgnoreCase)
+                        symbol = _cProvider.SymbolContainer.GetAllEquitySymbols(ex).ToList().Find((iterator) => iterator.Series.Equals((ex == Exchange.NSECM ? "EQ" : "A") as string, StringComparison.InvariantCultureIgnoreCase)
                              && iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
                              );
                     }
@@ -210,7 +211,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     _instanceParamInfo.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find((iterator) => iterator.Name == "UpperLimit").SetValue((Double)upper));
 
                     IPlugInCreateInstanceResponse instanceCreationResponse = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceKey,
-                      _cProvider.ClientManager.UserID, _instanceParamInfo.ToArray(), symbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Simulation, ref errors);
+                      _cProvider.ClientManager.UserID, _instanceParamInfo.ToArray(), symbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Paper, ref errors);
                     if (!instanceCreationResponse.IsSuccess)
                     {
                         MessageBox.Show("Error while creating Instance " + instanceCreationResponse.ErrorString);

@@ -3,7 +3,10 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.TrendTraderAlgoPlugIn.AlgoGenericPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 {
@@ -29,7 +32,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             // The result is only written to the log, and the panel is returned whether or not the
             // entry was added.
             bool t = AddInContextMenu("Changeparameter",this.OnChangeparameterClick);
-            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Information,()=>string.Format("ChangeParameter res:{0}",t),"","");
+            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info,()=>string.Format("ChangeParameter res:{0}",t),"","");
             return u;
         }
         private void openBuyWindow(Exchange segment, long exchangeInstrumentId)

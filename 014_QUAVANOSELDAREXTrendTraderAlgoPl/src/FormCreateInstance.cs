@@ -287,7 +287,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 
 
                 //called Service
-                IPlugInCreateInstanceResponse creInstance = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, strategyName, _cProvider.ClientManager.UserID, InstanceAllParamInfo.ToArray(), clientmarketmapall.ToArray(), PlugInAlgoInstanceMode.Implementation, out errorString);
+                IPlugInCreateInstanceResponse creInstance = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, strategyName, _cProvider.ClientManager.UserID, InstanceAllParamInfo.ToArray(), clientmarketmapall.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                 if (!creInstance.IsSuccess)
                 {
@@ -295,7 +295,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                     return;
                 }
                 PlugInClientDetails plugInClient = new PlugInClientDetails(comboBoxAccounts.Text, 1);
-                if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, creInstance.InstanceID, plugInClient, out errorString))
+                if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, creInstance.InstanceID, plugInClient, ref errorString))
                 {
                     _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Debug, () => plugInClient.ClientID + " Client mapped successfully");
                     _cProvider.UpdateGrid(creInstance.InstanceID);
@@ -428,7 +428,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 
         /// <summary>
         /// The match is exact and case-sensitive. Any other name, including null, maps to
-        /// Exchange.Unknown, and the SymbolContainer lookups then receive that value.
+        /// Exchange.None, and the SymbolContainer lookups then receive that value.
         /// </summary>
         public static QUAVANO.SELDAREX.PlugIn.Common.Exchange getExchange(string exchangeName)
         {
@@ -468,7 +468,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                     t_exc = QUAVANO.SELDAREX.PlugIn.Common.Exchange.BSECD;
                     break;
                 default:
-                    t_exc = QUAVANO.SELDAREX.PlugIn.Common.Exchange.Unknown;
+                    t_exc = QUAVANO.SELDAREX.PlugIn.Common.Exchange.None;
                     break;
             }
             return t_exc;
@@ -542,7 +542,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 QUAVANO.SELDAREX.PlugIn.Common.Exchange exc = getExchange(comboBoxExchange.Text);
                 // Several contracts share a name (different expiries and strikes), so names are
                 // de-duplicated before sorting.
-                names = (_cProvider.SymbolContainer.GetAllInstrumentsForSeries(exc, SymbolSet.Complete, comboBoxSegment.Text)).ToList().Select(p => p.Name).Distinct();
+                names = (_cProvider.SymbolContainer.GetAllInstrumentsForSeries(exc, SymbolSet.All, comboBoxSegment.Text)).ToList().Select(p => p.Name).Distinct();
 
                 if (names != null)
                 {

@@ -7,10 +7,10 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
   /// Shared regex patterns for order input fields; each is built once and reused by all callers.
   /// </summary>
   internal static class InputValidationHelper
-  {internal static readonly Regex PRODUCTYPE_PATTERN = new Regex(@"[NRML+MIS+CNC]"); 
-   public static Regex isSide = new Regex(@"[SELL+BUY]"); 
-   public static Regex isOrderType = new Regex(@"[LIMIT+STOPLOSS]"); 
-   public static Regex isSLOption = new Regex(@"[AveragePrice+LastPrice]"); 
+  {internal static readonly Regex PRODUCTYPE_PATTERN = new Regex(@"^(NRML|MIS|CNC)$"); 
+   public static Regex isSide = new Regex(@"^(SELL|BUY)$"); 
+   public static Regex isOrderType = new Regex(@"^(LIMIT|STOPLOSS)$"); 
+   public static Regex isSLOption = new Regex(@"^(AveragePrice|LastPrice)$"); 
 
   }
 }

@@ -5,6 +5,7 @@ using System.Data;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using System.Drawing;
 using System.IO;

@@ -333,6 +333,21 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
             return new List<IPlugInPositionInfo>();
         }
 
+        private readonly Dictionary<System.Windows.Forms.Keys, Action<Exchange, long>> _shortcuts = new Dictionary<System.Windows.Forms.Keys, Action<Exchange, long>>();
+
+        public void CreateMarketwatchShortcutAction(string algoId, System.Windows.Forms.Keys hotkey, Action<Exchange, long> action)
+        {
+            _shortcuts[hotkey] = action;
+        }
+
+        /// <summary>The terminal's market watch got a key on an instrument: runs the shortcut registered for it.</summary>
+        public bool RunMarketwatchShortcut(System.Windows.Forms.Keys keys, Exchange exchangeSegment, long instrumentId)
+        {
+            if (!_shortcuts.TryGetValue(keys, out var action)) return false;
+            action(exchangeSegment, instrumentId);
+            return true;
+        }
+
         public int GetNumOfInstancesAllowed(string algoId, string userId)
         {
             return userId == _clientManager.UserID ? _instancesAllowed : 0;

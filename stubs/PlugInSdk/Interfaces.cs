@@ -171,5 +171,7 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Interfaces
         List<PlugInClientDetails> GetMappedClientDetails(string algoId, long instanceId);
         List<IPlugInPositionInfo> GetPositionInfo(string algoId, int portfolioId, long instanceId);
         int GetNumOfInstancesAllowed(string algoId, string userId);
+        /// <summary>Registers a hotkey of the terminal's market watch; it gets the selected instrument.</summary>
+        void CreateMarketwatchShortcutAction(string algoId, Keys hotkey, Action<Exchange, long> action);
     }
 }

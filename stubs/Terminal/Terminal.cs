@@ -55,6 +55,12 @@ namespace SELDAREX.Terminal
                 var depth = _host.MarketData.GetMarketDepthEventMessage(symbol.ExchangeSegment, symbol.ExchangeInstrumentID);
                 _marketWatch.Items.Add(new ListViewItem(new[] { symbol.ExchangeSegment.ToString(), symbol.ExchangeInstrumentID.ToString(), symbol.Description, depth.LastPrice.ToString(), depth.BestBidPrice.ToString(), depth.BestAskPrice.ToString() }) { Tag = symbol });
             }
+            _marketWatch.KeyDown += (s, e) =>
+            {
+                if (_marketWatch.SelectedItems.Count == 0) return;
+                var symbol = (Symbol)_marketWatch.SelectedItems[0].Tag;
+                e.Handled = _host.Server.RunMarketwatchShortcut(e.KeyData, symbol.ExchangeSegment, symbol.ExchangeInstrumentID);
+            };
             _open.Click += (s, e) => OpenAlgoScreen();
             _algos.DoubleClick += (s, e) => OpenAlgoScreen();
         }

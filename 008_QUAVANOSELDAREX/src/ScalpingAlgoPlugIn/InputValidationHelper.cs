@@ -10,10 +10,10 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
     static class InputValidationHelper
     {
         /// <summary>
-        /// Unanchored, so IsMatch succeeds when any position in the input matches.
+        /// Each matches exactly one of its words.
         /// </summary>
-        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("[NRML+MIS+CNC]");
-        public static Regex isSide = new Regex("[SELL+BUY]");
+        internal static readonly Regex PRODUCTYPE_PATTERN = new Regex("^(NRML|MIS|CNC)$");
+        public static Regex isSide = new Regex("^(SELL|BUY)$");
     }
     
 }
