@@ -75,23 +75,33 @@ namespace QUAVANO.Tests
         {
             var texts = new List<string>();
             var pending = new Queue<Func<Form, DialogResult>>(answers);
+            int answered = 0;
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Visible || !form.Modal || seen.Contains(form)) continue;
+                    if (!form.Visible || seen.Contains(form)) continue;
                     seen.Add(form); if (Environment.GetEnvironmentVariable("GUI_DEBUG") != null) Console.WriteLine("DIALOG " + form.GetType().Name + " " + form.Text);
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) texts.Add((string)text.GetValue(form));
                     var answer = pending.Count > 0 ? pending.Dequeue() : Reply(DialogResult.OK);
                     // Answered outside the timer's tick, so that a dialog the answer opens is answered too.
-                    form.BeginInvoke(new Action(() => form.DialogResult = answer(form)));
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        DialogResult result = answer(form);
+                        if (form.Modal) form.DialogResult = result;
+                        answered++;
+                    }));
                 }
             };
             timer.Start();
-            try { action(); }
+            try
+            {
+                action();
+                Pump(() => answered >= answers.Length); // a form shown without waiting is answered after the action returns
+            }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
         }
