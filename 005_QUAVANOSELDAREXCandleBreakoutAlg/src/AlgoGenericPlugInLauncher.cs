@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn.AlgoGenericPlugInLauncher")]
+
 namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 {
     [QUAVANO.SELDAREX.PlugIn.Common.Attributes.PlugInCreateInstanceAttributes("Symphony", "{FD4E133C-ACCE-43F6-B413-B77C2429EF33}", "QUAVANO Candle Breakout", "1.1")]
@@ -17,7 +19,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             // The result is only logged, so if the host refuses the menu entry the panel is still
             // returned and nothing else changes.
             bool res = this.AddInContextMenu("Changeparameter", new OnContextMenuClientEvent(OnChangeparameterClick));
-            this.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Information, () => string.Format("ChangeParameter res:{0}",res));
+            this.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => string.Format("ChangeParameter res:{0}",res));
             return container;
         }
         /// <summary>

@@ -83,7 +83,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             }
             catch (System.Exception ex)
             {
-                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.ERROR, new PlugInMessageFetcher(() => "Error occured in  CreateInstance.btnClose_Click()"), "", "");
+                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Error, new PlugInMessageFetcher(() => "Error occured in  CreateInstance.btnClose_Click()"), "", "");
                 _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
@@ -140,10 +140,11 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 instanceData.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ProductType").SetValue(comboBoxProductType.Text));
                 instanceData.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ReEntry").SetValue(checkBoxReEntry.Checked));
                 instanceData.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EndTimeSquareOff").SetValue(checkBoxEndTimeSquareOff.Checked));
-                // The instance is created in AlgoRun mode. On failure the message shows
-                // result.ErrorString. The out errorString is reused below by SubscribeClient.
+                // The instance is created in Automatic mode. On failure the message shows
+                // result.ErrorString. errorString is reused below by SubscribeClient.
+                string errorString = string.Empty;
                 var result = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID,
-                     instantIdentifier, _cProvider.ClientManager.UserID, instanceData.ToArray(), algorithmSymbolData.ToArray(), PlugInAlgoInstanceMode.AlgoRun, out string errorString);
+                     instantIdentifier, _cProvider.ClientManager.UserID, instanceData.ToArray(), algorithmSymbolData.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                 if (!result.IsSuccess)
                 {
@@ -156,15 +157,15 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 
                 // The client is mapped only after the instance exists. The grid is refreshed only
                 // when mapping succeeds.
-                if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, result.InstanceID, plugInClient, out errorString))
+                if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, result.InstanceID, plugInClient, ref errorString))
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.INFO, new PlugInMessageFetcher(() => plugInClient.ClientID + " Client mapped successfully"), "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, new PlugInMessageFetcher(() => plugInClient.ClientID + " Client mapped successfully"), "", "");
                     _cProvider.UpdateGrid(result.InstanceID);
                 }
                 else
                 {
                     MessageBox.Show("Could not map client : " + plugInClient.ClientID + " Reason -" + errorString);
-                    _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.ERROR, new PlugInMessageFetcher(() => "Could not map client : " + plugInClient.ClientID + " Reason -" + errorString), "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Error, new PlugInMessageFetcher(() => "Could not map client : " + plugInClient.ClientID + " Reason -" + errorString), "", "");
                 }
                 // The dialog closes with OK even when client mapping failed, because the instance
                 // was already created.
@@ -242,7 +243,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         }
 
         /// <summary>
-        /// Exact, case-sensitive match on the exchange text. Any other name gives Exchange.Default.
+        /// Exact, case-sensitive match on the exchange text. Any other name gives Exchange.None.
         /// </summary>
         public static Exchange getExchange(string exchangeName)
         {
@@ -257,7 +258,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 case "NSECO": return Exchange.NSECO;
                 case "BSECD": return Exchange.BSECD;
             }
-            return Exchange.Default;
+            return Exchange.None;
         }
 
         /// <summary>
@@ -288,7 +289,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             comboBoxStrikePrice.Enabled = false;
 
             Exchange _segment = getExchange(comboBoxExchange.Text);
-            string[] allSeries = _cProvider.SymbolContainer.GetAllSeries(_segment, SymbolSet.Default);
+            string[] allSeries = _cProvider.SymbolContainer.GetAllSeries(_segment, SymbolSet.All);
             List<string> symbols = allSeries.ToList();
             symbols.Sort();
             comboBoxSegment.Items.AddRange(symbols.ToArray());
@@ -338,7 +339,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             IEnumerable<string> symbolNames = null;
             Exchange _segment = getExchange(comboBoxExchange.Text);
             // Several contracts share one name, so names are de-duplicated before sorting.
-            symbolNames = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(_segment, SymbolSet.Default, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
+            symbolNames = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(_segment, SymbolSet.All, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
 
             if (symbolNames != null)
             {

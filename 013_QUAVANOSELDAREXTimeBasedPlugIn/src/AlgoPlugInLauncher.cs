@@ -10,6 +10,8 @@ using System.Linq;
 using System.Collections.Generic;
 using PlugInLogType = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType;
 using PlugInAlgoInstanceMode = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInAlgoInstanceMode;
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.TimeBasedPlugIn.AlgoPlugInLauncher")]
+
 namespace QUAVANO.SELDAREX.TimeBasedPlugIn
 {
     [PlugInCreateInstanceAttributes("Symphony", "{1746628C-8D54-4C8C-B3C9-A96C50999082}", "TimeBasedStrategy", "1.0.0.0")]
@@ -22,12 +24,12 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
         /// rejected.
         /// </summary>
         private Dictionary<string, Exchange> _IndexSegmentExDetails = new Dictionary<string, Exchange>(){
-            {nameof(Indices.NIFTY),Exchange.NSE_FO},
-            {nameof(Indices.BANKNIFTY),Exchange.NSE_FO},
-            {nameof(Indices.FINNIFTY),Exchange.NSE_FO},
-            {nameof(Indices.MIDCPNIFTY),Exchange.NSE_FO},
-            {nameof(Indices.SENSEX),Exchange.BSE_FO},
-            {nameof(Indices.BANKEX),Exchange.BSE_FO},
+            {nameof(Indices.NIFTY),Exchange.NSEFO},
+            {nameof(Indices.BANKNIFTY),Exchange.NSEFO},
+            {nameof(Indices.FINNIFTY),Exchange.NSEFO},
+            {nameof(Indices.MIDCPNIFTY),Exchange.NSEFO},
+            {nameof(Indices.SENSEX),Exchange.BSEFO},
+            {nameof(Indices.BANKEX),Exchange.BSEFO},
         };
         public override Form OnCreateInstance()
         {
@@ -202,7 +204,7 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                         continue;
                     }
                     var instanceName = GetNewInstanceName();
-                    IPlugInCreateInstanceResponse response = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID, instanceName, ClientManager.UserID, InputParams.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.LiveOrder, ref errorString);
+                    IPlugInCreateInstanceResponse response = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID, instanceName, ClientManager.UserID, InputParams.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.Automatic, ref errorString);
                     if(!response.IsSuccess)
                     {
                         MessageBox.Show($"Error while creating Instance {response.ErrorString} for Line Number {index}");
@@ -255,7 +257,7 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 }
                 double FreezeQty = (futureSymbols[0] as Symbol).FreezeQty;
                 int LotSize = (futureSymbols[0] as Symbol).LotSize;
-                var enableBuffer = _IndexSegmentExDetails[symbolName] == Exchange.BSE_FO ? 1 : 0;
+                var enableBuffer = _IndexSegmentExDetails[symbolName] == Exchange.BSEFO ? 1 : 0;
                 // Maximum lots per order is the freeze quantity divided by lot size, using the
                 // nearest-expiry future. For BSE_FO one unit is taken off the freeze quantity
                 // first, so with freeze 1000 and lot 10 the result is 99.9 lots, not 100. NSE_FO

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
-using QUAVANO.SELDAREX.PlugIn.Common.Utils;
+using PlugInLogType = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType;
+using PlugInAlgoInstanceMode = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInAlgoInstanceMode;
 using System.Linq;
 
 namespace QUAVANO.SELDAREX.TimeBasedPlugIn
@@ -160,7 +161,7 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 string errorString = string.Empty;
                 string instanceName = _pluginLauncher.GetNewInstanceName();
                 // Passes an empty symbol map array.
-                IPlugInCreateInstanceResponse response = _pluginLauncher.InstanceManager.CreateAlgoInstanceRequest(_pluginLauncher.PluginAlgoInfo.AlgoId, _pluginLauncher.PortfolioID, instanceName, _pluginLauncher.ClientManager.UserID, paramInfos.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.LiveTrading, ref errorString);
+                IPlugInCreateInstanceResponse response = _pluginLauncher.InstanceManager.CreateAlgoInstanceRequest(_pluginLauncher.PluginAlgoInfo.AlgoId, _pluginLauncher.PortfolioID, instanceName, _pluginLauncher.ClientManager.UserID, paramInfos.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.Automatic, ref errorString);
                 // On failure the dialog stays open with its fields intact, so the user can edit
                 // and press Create again.
                 if (response.IsSuccess == false)

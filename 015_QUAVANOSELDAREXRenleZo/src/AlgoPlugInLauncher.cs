@@ -8,7 +8,10 @@ using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.RenleZo.AlgoPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.RenleZo
 {
@@ -151,9 +154,9 @@ namespace QUAVANO.SELDAREX.RenleZo
                     PlugInClientDetails plugInClient = new PlugInClientDetails(symbolFileToken[0], 1);
                     if (InstanceManager.SubscribeClient(PluginAlgoInfo.AlgoId, this.PortfolioID, createInstanceRequest.InstanceID, plugInClient, ref errorString))
                     {
-                        Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Information, () => $"{plugInClient.ClientID} Client mapped successfully");
+                        Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"{plugInClient.ClientID} Client mapped successfully");
                         string instanceKey = $"{PluginAlgoInfo.AlgoId}|{PortfolioID}|{createInstanceRequest.InstanceID}";
-                        Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Information, () => $"Instance Created successfully {instanceKey}");
+                        Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"Instance Created successfully {instanceKey}");
                         UpdateGrid(createInstanceRequest.InstanceID);
                     }
                     else

@@ -2,10 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QUAVANO.SELDAREX.PlugIn.Common.Contracts;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
-using QUAVANO.SELDAREX.PlugIn.Common.Utilities.ConfigAccess;
 
 namespace QUAVANO.SELDAREX.RenleZo
 {
@@ -42,7 +41,7 @@ namespace QUAVANO.SELDAREX.RenleZo
             // Nothing is sent unless the user answers Yes. A No is logged as an abort.
             if( (MessageBox.Show("Are you sure to SquareOff All ??", "Confirm SquareOff!!", MessageBoxButtons.YesNo) == DialogResult.Yes))
             {
-                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Activity
+                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info
                         , () => "SQareOff All Ev"
                         , ""
                         , "");
@@ -65,7 +64,7 @@ namespace QUAVANO.SELDAREX.RenleZo
                         {
                             if (_pluginLauncher.InstanceManager.SendActionCommandRequest(_pluginLauncher.PluginAlgoInfo.AlgoId, _pluginLauncher.PortfolioID, instanceId, _pluginLauncher.PluginAlgoInfo.ActionCommands[i], ref errorString))
                             {
-                                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Activity
+                                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info
                                         , () => "Clicked on Square instance " + instanceId.ToString()
                                         , ""
                                         , "");
@@ -75,7 +74,7 @@ namespace QUAVANO.SELDAREX.RenleZo
                             }
                             else
                             { 
-                                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Activity
+                                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info
                                                 , () => "Error in action command " + errorString
                                                 , ""
                                                 , "");
@@ -87,7 +86,7 @@ namespace QUAVANO.SELDAREX.RenleZo
             }
             else
             {
-                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Activity
+                _pluginLauncher.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info
                         , () => "SQareOff Aborted"
                         , ""
                         , "");
