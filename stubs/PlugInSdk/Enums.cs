@@ -16,6 +16,8 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Enums
     public enum PlugInAlgoParamDirection { In, Out }
 
     public enum PlugInClientAction { Add, Remove }
+
+    public enum DebugLevel : short { Normal = 0 }
 }
 
 namespace QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums

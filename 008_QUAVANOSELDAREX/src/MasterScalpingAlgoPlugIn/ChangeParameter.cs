@@ -8,6 +8,7 @@ using QUAVANO.SELDAREX.ScalpingAlgoPlugIn;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using System.Linq;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
 namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
 {
@@ -71,7 +72,7 @@ namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
 
         private void buttonSubmit_Click(object sender, EventArgs e)
         {
-            string errorString;
+            string errorString = string.Empty;
             List<IPlugInAlgoInstanceParamInfo> list = new List<IPlugInAlgoInstanceParamInfo>();
 
             // New values go onto the algo's parameter definitions under the same seven names that
@@ -86,7 +87,7 @@ namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
             list.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ExitDiff").SetValue(numericUpDownExitDiff.Value));
             list.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
 
-            bool flag = _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid,list.ToArray(), out errorString);
+            bool flag = _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid,list.ToArray(), ref errorString);
             if (!flag)
             {
                 // The message is built by a lambda, so it is only evaluated when the logger uses

@@ -153,15 +153,15 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "MaxOpenLot").SetValue(numericUpDownMaxOpenLot.Value));
                 algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
                 algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "SqOffPer").SetValue(numericUpDownSqOffPer.Value));
-                // The instance is always created in Live mode.
-                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, uniqueID, _cProvider.ClientManager.UserID, algoParams.ToArray(), symbolMaps.ToArray(), PlugInAlgoInstanceMode.Live, out errorString);
+                // The instance is always created in Automatic mode, under the name built above.
+                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID, algoParams.ToArray(), symbolMaps.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                 // Once the instance exists, the dialog closes with OK even if client mapping
                 // fails. In that case the failure is only shown and logged.
                 if (response.IsSuccess)
                 {
                     PlugInClientDetails plugInClient = new PlugInClientDetails(ClientID, 1);
-                    if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, response.InstanceID, plugInClient, out errorString))
+                    if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, response.InstanceID, plugInClient, ref errorString))
                     {
                         _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => plugInClient.ClientID + " Client mapped successfully", "", "");
                         // The grid is refreshed only after a successful mapping.
@@ -287,7 +287,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
 
         /// <summary>
         /// Maps an exchange name to the enum by exact, case-sensitive match. Any other text gives
-        /// Exchange.Unknown.
+        /// Exchange.None.
         /// </summary>
         public static Exchange getExchange(string exchangeName)
         {
@@ -310,7 +310,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 case "BSECD":
                     return Exchange.BSECD;
                 default:
-                    return Exchange.Unknown;
+                    return Exchange.None;
             }
         }
 
@@ -508,7 +508,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             {
                 Exchange exchange = getExchange(comboBoxExchange.Text);
                 selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text &&
-                                                                                        x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.Ceopt : OptionSymbolType.Peopt) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+                                                                                        x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
                 if (selectedInstrument != null) _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
             }
         }
@@ -519,7 +519,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             {
                 Exchange exchange = getExchange(comboBoxExchange.Text);
                 selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text &&
-                                                                                        x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.Ceopt : OptionSymbolType.Peopt) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+                                                                                        x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
                 if (selectedInstrument != null) _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
             }
         }
