@@ -3,9 +3,12 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 using Timer = System.Timers.Timer;
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.MultilegAlgoPlugIn.AlgoGenericPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
 {
@@ -44,7 +47,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             // logged.
             var res=AddInContextMenu("ChangeParam", OnChangeParamMenu);
 
-            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Information, () => $"c6ntex res:{res}");
+            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"c6ntex res:{res}");
             return userPanel;
         }
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
@@ -68,14 +69,14 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
 
 
 
-            string error;
+            string error = string.Empty;
             var _result = _cProvider.InstanceManager.UpdateInstanceParameter( _cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,
-    _instanceId,paramList.ToArray(),out error);
+    _instanceId,paramList.ToArray(),ref error);
 
             // The dialog closes whether or not the update succeeded; only success is logged.
             if (_result)
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Information, () => $"Changed param successfully");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"Changed param successfully");
             }
             this.Close();
 

@@ -313,7 +313,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
                 Exchange exchange = MultiLegStrategyUI.getExchange(comboBoxExchange.Text);
 
                 //Segments are added first, because symbols are filled through events in the same sequence as the segment items
-                comboBoxSegment.Items.AddRange(_symbolContainer.GetAllSeries(exchange, SymbolSet.Open));
+                comboBoxSegment.Items.AddRange(_symbolContainer.GetAllSeries(exchange, SymbolSet.All));
 
                 // Assigning SelectedItem or SelectedIndex here raises
                 // comboBoxSegment_SelectedIndexChanged, and that cascade fills the symbol list.
@@ -369,7 +369,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
 
                 // Several contracts share one name (different expiries or strikes), so names are
                 // made distinct before filling the list.
-                symbols = (_symbolContainer.GetAllInstrumentsForSeries(exchSegment, SymbolSet.Open, comboBoxSegment.Text).ToList())
+                symbols = (_symbolContainer.GetAllInstrumentsForSeries(exchSegment, SymbolSet.All, comboBoxSegment.Text).ToList())
                                 .Select(p => p.Name).Distinct();
                 if (symbols != null)
                 {
@@ -503,7 +503,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
                     comboBoxStrikePrice.Items.Clear();
                     // Strikes are gathered by symbol and expiry only, for both CE and PE. They are
                     // sorted numerically before boxing, so the list runs from lowest to highest.
-                    var strikePriceArray = _symbolContainer.GetAllOptionSymbols(exchange, SymbolSet.Open, comboBoxSymbol.SelectedItem.ToString(),
+                    var strikePriceArray = _symbolContainer.GetAllOptionSymbols(exchange, SymbolSet.All, comboBoxSymbol.SelectedItem.ToString(),
                         comboBoxExpiry.Text).OrderBy(x => x.StrikePrice).ToArray().Select(i => i.StrikePrice as object).ToArray();
                     // Distinct on boxed doubles compares by value, so a strike shared by CE and PE
                     // appears once.
@@ -523,7 +523,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
                 Exchange exchange = MultiLegStrategyUI.getExchange(comboBoxExchange.Text);
                 //Option symbol
                 selectedInstrument = _symbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text
-                                                    && x.ContractExpirationString == comboBoxExpiry.Text && (int) x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? (int) OptionType.CE : (int) OptionType.PE)
+                                                    && x.ContractExpirationString == comboBoxExpiry.Text && (int) x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? (int) OptionSymbolType.CE : (int) OptionSymbolType.PE)
                                                     && x.StrikePrice == System.Convert.ToDouble(comboBoxStrikePrice.Text));
                 if (selectedInstrument != null)
                     _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
@@ -544,7 +544,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
                 Exchange exchange = MultiLegStrategyUI.getExchange(comboBoxExchange.Text);
                 //Option symbol
                 selectedInstrument = _symbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text
-                                                    && x.ContractExpirationString == comboBoxExpiry.Text && (int) x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? (int) OptionType.CE : (int) OptionType.PE)
+                                                    && x.ContractExpirationString == comboBoxExpiry.Text && (int) x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? (int) OptionSymbolType.CE : (int) OptionSymbolType.PE)
                                                     && x.StrikePrice == System.Convert.ToDouble(comboBoxStrikePrice.Text));
                 if (selectedInstrument != null)
                     _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn.AlgoGenericPlugInLauncher")]
+
 namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 {
     [PlugInCreateInstanceAttributes("Symphony", "{E7253447-02D4-4C83-9E82-1AEE013B4C38}", "QUAVANO Multileg Scalping", "1.0.0.0")]

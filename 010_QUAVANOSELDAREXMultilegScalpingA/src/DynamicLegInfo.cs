@@ -293,7 +293,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
             Exchange exchange = MultilegScalpingStrategy.getExchange(comboBoxExchange.Text);
 
-            string[] allSeries = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllSeries(exchange);
+            string[] allSeries = _symbolContainer.GetAllSeries(exchange);
             List<string> series = allSeries.ToList(); series.Sort();
 
             comboBoxSegment.Items.AddRange(series.ToArray());
@@ -332,7 +332,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             Exchange exchange = MultilegScalpingStrategy.getExchange(comboBoxExchange.Text);
 
             // Several contracts share one underlying name, so Distinct keeps one entry per name.
-            underlyings = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchange, 0, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
+            underlyings = _symbolContainer.GetAllInstrumentsForSeries(exchange, 0, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
 
             if (underlyings != null)
             {
@@ -371,12 +371,12 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 comboBoxOptionType.Enabled = false;
                 comboBoxStrikePrice.Enabled = false;
 
-                selectedInstrument = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllEquitySymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text);
+                selectedInstrument = _symbolContainer.GetAllEquitySymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text);
 
                 if (selectedInstrument != null)
                 {
-                    MultilegScalpingStrategy._cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-                    PlugInMarketDepthEventMessage eventMessageReceived = MultilegScalpingStrategy._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment,
+                    _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                    PlugInMarketDepthEventMessage eventMessageReceived = _marketdataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment,
                                                     selectedInstrument.ExchangeInstrumentID);
                 }
 
@@ -388,7 +388,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 // must agree.
                 if (comboBoxSegment.Text.Contains("FUT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("F")))
                 {
-                    var expiryDates = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllFutureSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).ToList().Select(p => p.ContractExpirationString).Distinct();
+                    var expiryDates = _symbolContainer.GetAllFutureSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).ToList().Select(p => p.ContractExpirationString).Distinct();
                     // Expiries are sorted by parsed date, not as strings. Every
                     // ContractExpirationString must parse with DateTime.Parse under the current
                     // culture, or this ordering throws.
@@ -402,7 +402,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 }
                 else if (comboBoxSegment.Text.Contains("OPT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("O")))
                 {
-                    var expiryDates = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).ToList().Select(p => p.ContractExpirationString).Distinct();
+                    var expiryDates = _symbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).ToList().Select(p => p.ContractExpirationString).Distinct();
                     var dayList = expiryDates.OrderBy(expiry => DateTime.Parse(expiry));
 
                     comboBoxExpiry.Enabled = true;
@@ -431,20 +431,20 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
             if (comboBoxSegment.Text.Contains("FUT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("F")))
             {
-                selectedInstrument = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllFutureSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text);
+                selectedInstrument = _symbolContainer.GetAllFutureSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text);
 
                 comboBoxOptionType.Enabled = false;
                 comboBoxStrikePrice.Enabled = false;
 
 
                 if (selectedInstrument != null)
-                    MultilegScalpingStrategy._cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                    _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
             }
             else if (comboBoxSegment.Text.Contains("OPT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("O")))
             {
                 // Strikes are collected across both calls and puts for this expiry, then ordered
                 // numerically.
-                var strikePrices = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text).ToList().Select(p => p.StrikePrice).Distinct();
+                var strikePrices = _symbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text).ToList().Select(p => p.StrikePrice).Distinct();
 
                 var possibleStrikePrices = strikePrices.OrderBy(sp => sp);
 
@@ -481,10 +481,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             // The strike text is converted to a double and compared with exact equality. This
             // matches when the text comes from a listed StrikePrice item, but a typed value that
             // does not convert throws.
-            selectedInstrument = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CallsOrCaats : OptionSymbolType.PutsOrPutts) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+            selectedInstrument = _symbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
             if (selectedInstrument != null)
-                MultilegScalpingStrategy._cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
         }
 
         /// <summary>
@@ -498,10 +498,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
             Exchange exchange = MultilegScalpingStrategy.getExchange(comboBoxExchange.Text);
 
-            selectedInstrument = MultilegScalpingStrategy._cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CallsOrCaats : OptionSymbolType.PutsOrPutts) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+            selectedInstrument = _symbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
             if (selectedInstrument != null)
-                MultilegScalpingStrategy._cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                _marketdataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
         }
     }
 }

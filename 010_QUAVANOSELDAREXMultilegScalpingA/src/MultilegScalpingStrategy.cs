@@ -327,7 +327,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 //On Create Instance  Click
 
                 IPlugInCreateInstanceResponse createResponse = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, strInstanceName,
-                _cProvider.ClientManager.UserID, ltAlgoInstanceParam.ToArray(), new IPlugInAlgoSymbolMap[] { }, PlugInAlgoInstanceMode.Auto, ref errorString);
+                _cProvider.ClientManager.UserID, ltAlgoInstanceParam.ToArray(), new IPlugInAlgoSymbolMap[] { }, PlugInAlgoInstanceMode.Automatic, ref errorString);
                 if (!createResponse.IsSuccess)
                 {
                     MessageBox.Show("Error while creating Instance " + createResponse.ErrorString + " for Instance " + strInstanceName);
@@ -374,7 +374,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
 
         /// <summary>
-        /// Names must match exactly, including case. Any other text maps to Exchange.Invalid.
+        /// Names must match exactly, including case. Any other text maps to Exchange.None.
         /// </summary>
         public static Exchange getExchange(string exchangeName)
         {
@@ -404,7 +404,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 case "BSECD":
                     return Exchange.BSECD;
                 default:
-                    return Exchange.Invalid;
+                    return Exchange.None;
             }
         }
 

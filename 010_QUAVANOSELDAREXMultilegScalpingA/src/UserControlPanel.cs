@@ -31,7 +31,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             string errorString = null;
             if (dr == DialogResult.Yes)
             {
-                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Normal, () => "SQareOff All", String.Empty, String.Empty);
+                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => "SQareOff All", String.Empty, String.Empty);
                 // The instance list is fetched once, before any square-off is sent.
                 var iPluginAlgoInstanceInfoArray = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out string _);
                 foreach (IPluginAlgoInstanceInfo instanceInfo in iPluginAlgoInstanceInfoArray)
@@ -46,14 +46,14 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                         // A failed send is not logged; errorString is shared across all instances
                         // through ref.
                         if ((_cProvider.InstanceManager.SendActionCommandRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceId, _cProvider.PluginAlgoInfo.ActionCommands[i], ref errorString)))
-                            _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Normal, () => "Clicked on Square instance " + instanceId.ToString(), String.Empty, String.Empty);
+                            _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Square instance " + instanceId.ToString(), String.Empty, String.Empty);
                         break;
                     }
                 }
             }
             else
             {
-                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Normal, () => "SQareOff Aborted", String.Empty, String.Empty);
+                _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => "SQareOff Aborted", String.Empty, String.Empty);
             }
         }
 
@@ -106,11 +106,12 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 // The leg count drives which per-leg columns are read; a non-numeric value throws
                 // here, outside the try below, and ends the whole load.
                 int Legs = Convert.ToInt32(symbolFileToken[1]);
-                Symbol selectedInstrument = null;
                 List<IPlugInAlgoSymbolMap> rsSymbolMap = new List<IPlugInAlgoSymbolMap>();
 
                 for (; index <= Legs; index++)
                 {
+                    // Each leg resolves its own instrument; a leg that does not resolve stops the line.
+                    Symbol selectedInstrument = null;
                     // Legs are joined with "~", each as "<segment name> <instrument id> <entry
                     // lot>", so two legs give e.g. "NSECM 1234 1~NSEFO 5678 2".
                     if (symbolLeg.Length != 0)
@@ -200,7 +201,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     // The name is computed per line, after earlier lines have added their
                     // instances, so numbering rises through the file.
                     string instanceName = GetNewInstanceName();
-                    IPlugInCreateInstanceResponse instanceStatus = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID, instanceSettings.ToArray(), rsSymbolMap.ToArray(), PlugInAlgoInstanceMode.RealTime, ref errorString);
+                    IPlugInCreateInstanceResponse instanceStatus = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID, instanceSettings.ToArray(), rsSymbolMap.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                     if (!instanceStatus.IsSuccess)
                     {
@@ -213,10 +214,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     // stays created but is not added to the grid.
                     if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceStatus.InstanceID, plugInClient, ref errorString))
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Normal, () => plugInClient.ClientID + " Client mapped successfully", String.Empty, String.Empty);
+                        _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => plugInClient.ClientID + " Client mapped successfully", String.Empty, String.Empty);
 
                         string instanceKey = $"{_cProvider.PluginAlgoInfo.AlgoId}|{_cProvider.PortfolioID}|{instanceStatus.InstanceID}";
-                        _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Normal, () => "Instance Created successfully " + instanceKey, String.Empty, String.Empty);
+                        _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Instance Created successfully " + instanceKey, String.Empty, String.Empty);
                         _cProvider.UpdateGrid(instanceStatus.InstanceID);
                     }
                     else

@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DynamicLegInfo = QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn.DynamicLegInfo;
 using System.Runtime.Remoting;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 
 using QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn;
 using QUAVANO.SELDAREX.PlugIn.Common;
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn.AlgoGenericPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
 {

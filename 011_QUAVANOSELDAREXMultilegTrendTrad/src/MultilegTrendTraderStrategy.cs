@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DynamicLegInfo = QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn.DynamicLegInfo;
 
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
@@ -243,7 +244,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
 
                 // The instance is created in server mode with no symbol map. Its legs travel only
                 // in the MultilegSYMBOLS string.
-                IPlugInCreateInstanceResponse cis = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, plugInInstanceID, _cProvider.ClientManager.UserID, straddleParameters.ToArray(), new List<IPlugInAlgoSymbolMap>().ToArray(), PlugInAlgoInstanceMode.Server, out errorString);
+                IPlugInCreateInstanceResponse cis = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, plugInInstanceID, _cProvider.ClientManager.UserID, straddleParameters.ToArray(), new List<IPlugInAlgoSymbolMap>().ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                 // On failure the form stays open, so the trader can correct the input and press
                 // Create again.
@@ -259,7 +260,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                     timer.Stop();
                     //Subscribe the client to that Instance
                     PlugInClientDetails plugInClient = new PlugInClientDetails(comboBoxAccounts.Text, 1);
-                    if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, cis.InstanceID, plugInClient, out errorString))
+                    if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, cis.InstanceID, plugInClient, ref errorString))
                     {
                         _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => plugInClient.ClientID + " Client mapped successfully", string.Empty, string.Empty);
                         string instanceKey = string.Format("{0}|{1}|{2}", _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, cis.InstanceID);                        //Log that instance is created successfully.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 
 namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
@@ -30,7 +31,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                 string strErrMsg;
                 // An empty result sends nothing, and only the opening log line is written.
                 IPluginAlgoInstanceInfo[] aiInstances = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(
-                    _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out strErrMsg);
+                    _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out strErrMsg).ToArray();
 
                 // Passed by ref to every send, so each request starts with whatever the previous
                 // instance's call left here.

@@ -135,6 +135,7 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Interfaces
         EquitySymbol[] GetAllEquitySymbols(Exchange exchangeSegment);
         FutureSymbol[] GetAllFutureSymbols(Exchange exchangeSegment);
         OptionSymbol[] GetAllOptionSymbols(Exchange exchangeSegment);
+        IEnumerable<OptionSymbol> GetAllOptionSymbols(Exchange exchangeSegment, SymbolSet symbolSet, string name, string contractExpirationString);
         string[] GetAllSeries(Exchange exchangeSegment, SymbolSet symbolSet = SymbolSet.All);
         Symbol[] GetAllInstrumentsForSeries(Exchange exchangeSegment, SymbolSet symbolSet, string series);
     }

@@ -63,6 +63,11 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
 
         public OptionSymbol[] GetAllOptionSymbols(Exchange exchangeSegment) { return _symbols.OfType<OptionSymbol>().Where(s => s.ExchangeSegment == exchangeSegment).ToArray(); }
 
+        public IEnumerable<OptionSymbol> GetAllOptionSymbols(Exchange exchangeSegment, SymbolSet symbolSet, string name, string contractExpirationString)
+        {
+            return GetAllOptionSymbols(exchangeSegment).Where(s => s.Name == name && s.ContractExpirationString == contractExpirationString);
+        }
+
         public string[] GetAllSeries(Exchange exchangeSegment, SymbolSet symbolSet = SymbolSet.All)
         {
             return _symbols.Where(s => s.ExchangeSegment == exchangeSegment).Select(s => s.Series).Distinct().ToArray();

@@ -95,6 +95,14 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         /// <summary>Hands the plug-in the host objects; its add-ins are in the AddIns folder under plugInFolder.</summary>
         public void Attach(PlugInBase plugIn, string plugInFolder)
         {
+            // An add-in may reference another add-in (011 uses 010's classes): resolve it from the plug-in folders.
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                string name = new AssemblyName(e.Name).Name + ".dll";
+                foreach (var folder in new[] { plugInFolder, Path.Combine(plugInFolder, AddInFolder) })
+                    if (File.Exists(Path.Combine(folder, name))) return Assembly.LoadFrom(Path.Combine(folder, name));
+                return null;
+            };
             plugIn.InstanceManager = Server;
             plugIn.ClientManager = ClientManager;
             plugIn.SymbolContainer = SymbolContainer;

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.HostManager;
@@ -93,14 +92,6 @@ namespace SELDAREX.Terminal
         public static void Main(string[] args)
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            // An add-in may reference another add-in (011 uses 010's classes): resolve it from the plug-in folders.
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-            {
-                string name = new AssemblyName(e.Name).Name + ".dll";
-                foreach (var folder in new[] { Path.Combine(baseDirectory, "PlugIns"), Path.Combine(baseDirectory, "PlugIns", PlugInHost.AddInFolder) })
-                    if (File.Exists(Path.Combine(folder, name))) return Assembly.LoadFrom(Path.Combine(folder, name));
-                return null;
-            };
             Application.EnableVisualStyles();
             Application.Run(new TerminalForm(baseDirectory));
         }
