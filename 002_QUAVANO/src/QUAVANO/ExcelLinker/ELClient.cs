@@ -8,7 +8,6 @@ namespace QUAVANO.ExcelLinker
     using System.Diagnostics;
     using QUAVANO.Common.Lib;
     using QUAVANO.Enums;
-    using QUAVANO.Common.Lib.Persistence;
 
     /// <summary>
     /// Wraps one Excel instance: installs the add-in, formats the title rows and can force the
@@ -45,6 +44,31 @@ namespace QUAVANO.ExcelLinker
         static ELClient()
         {
 
+        }
+
+        /// <summary>
+        /// Starts Excel with one workbook, keeps the title rows' ranges, and calls the callback when
+        /// the workbook is closed. The add-in at addInFilePath is loaded by PushDataIntoExcelSheet.
+        /// </summary>
+        public ELClient(string addInFilePath, ExcelClosedCallBack excelClosedCallBack, ILogger logger)
+        {
+            _addInFilePath = addInFilePath;
+            _excelClosedCallBack = excelClosedCallBack;
+            _logger = logger;
+            _excelClosed = false;
+            _applicationClass = new ApplicationClass();
+            _excel = _applicationClass;
+            _excelVersion = GetExcelVersion(_applicationClass);
+            _workBooks = _excel.Workbooks;
+            _workBook = _workBooks.Add(Type.Missing);
+            _workSheets = _workBook.Worksheets;
+            _workSheet = (Worksheet)_workSheets[1];
+            _range = _workSheet.get_Range("A1", "U1");
+            _range2 = _workSheet.get_Range("A2", "U2");
+            _range3 = _workSheet.get_Range("A3", "U3");
+            _range4 = _workSheet.get_Range("A4", "U4");
+            ((AppEvents_Event)_excel).WorkbookBeforeClose += new AppEvents_WorkbookBeforeCloseEventHandler(Excel_WorkbookBeforeClose);
+            ((AppEvents_Event)_excel).WorkbookDeactivate += new AppEvents_WorkbookDeactivateEventHandler(Excel_WorkbookDeactivate);
         }
         /// <summary>
         /// Only records the close; the callback fires later from WorkbookDeactivate, which Excel
@@ -177,7 +201,7 @@ namespace QUAVANO.ExcelLinker
 
         public void SaveWorkBook()
         {
-
+            _workBook.Save();
         }
 
         private static ExcelVersion GetExcelVersion(object applicationClass)

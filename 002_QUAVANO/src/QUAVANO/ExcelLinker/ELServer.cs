@@ -5,7 +5,6 @@ namespace QUAVANO.ExcelLinker
     using System;
     using QUAVANO.Enums;
     using QUAVANO.Common.Lib;
-    using QUAVANO.Common.Lib.Persistence;
 
     /// <summary>
     /// Single instance mode makes every client share one client list.
@@ -51,7 +50,7 @@ namespace QUAVANO.ExcelLinker
             try {
                 IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
                 // A client that registers twice still gets each update only once.
-                if (!_clients.Contains(tCallback)) {
+                if (!_clients.Exists(c => SameClient(c, tCallback))) {
                     _clients.Add(tCallback);                    
                 }
             }
@@ -72,10 +71,19 @@ namespace QUAVANO.ExcelLinker
 
         private void Unregister(IRTDClient callback)
         {            
-            if (_clients.Contains(callback))
+            if (_clients.Exists(c => SameClient(c, callback)))
             {
-                _clients.Remove(callback);
+                _clients.RemoveAll(c => SameClient(c, callback));
             }
+        }
+
+        /// <summary>
+        /// One client is one session. Mono's WCF hands out a new callback proxy on each call, so the
+        /// proxies are compared by their session, not by reference.
+        /// </summary>
+        private static bool SameClient(IRTDClient a, IRTDClient b)
+        {
+            return ReferenceEquals(a, b) || (a is IContextChannel ca && b is IContextChannel cb && ca.SessionId == cb.SessionId);
         }
 
     }
