@@ -26,6 +26,7 @@ namespace QUAVANO.Tests
             return host;
         });
         private static int _lastPortfolio = 100;
+        private static int _answeringDepth;
 
         public static PlugInHost Host { get { return _host.Value; } }
         public static AlgoGenericPlugInLauncher Launcher { get { Host.ToString(); return AlgoGenericPlugInLauncher.Instance; } }
@@ -76,14 +77,16 @@ namespace QUAVANO.Tests
             var texts = new List<string>();
             var pending = new Queue<Func<Form, DialogResult>>(answers);
             int answered = 0;
+            int depth = ++_answeringDepth; // an answer may open dialogs of its own: the innermost Answering answers them
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                if (depth != _answeringDepth) return;
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!form.Visible || seen.Contains(form)) continue;
-                    seen.Add(form); if (Environment.GetEnvironmentVariable("GUI_DEBUG") != null) Console.WriteLine("DIALOG " + form.GetType().Name + " " + form.Text);
+                    seen.Add(form);
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) texts.Add((string)text.GetValue(form));
                     var answer = pending.Count > 0 ? pending.Dequeue() : Reply(DialogResult.OK);
@@ -102,7 +105,7 @@ namespace QUAVANO.Tests
                 action();
                 Pump(() => answered >= answers.Length); // a form shown without waiting is answered after the action returns
             }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { timer.Stop(); timer.Dispose(); _answeringDepth--; }
             return texts;
         }
 
@@ -118,6 +121,16 @@ namespace QUAVANO.Tests
                 all.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                 all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 return form.DialogResult;
+            };
+        }
+
+        /// <summary>Picks the folder in a folder dialog.</summary>
+        public static Func<Form, DialogResult> PickFolder(string path)
+        {
+            return form =>
+            {
+                ((FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedPath = path;
+                return DialogResult.OK;
             };
         }
 

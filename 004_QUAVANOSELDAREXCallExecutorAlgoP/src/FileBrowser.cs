@@ -167,7 +167,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             }
             else if (radioButtonAmiFuse.Checked)
             {
-
+                _UserControl.InitializeRest(TextBoxHost.Text, textBoxPort.Text);
             }
             Close();
         }

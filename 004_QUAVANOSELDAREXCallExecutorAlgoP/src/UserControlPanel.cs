@@ -8,9 +8,8 @@ using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Algo;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
-using QUAVANO.SELDAREX.PlugIn.Common.Interfaces.Files;
-using QUAVANO.SELDAREX.PlugIn.Common.PlugInControls;
 using QUAVANO.RestLib;
 using WebSocketSharp.Server;
 
@@ -28,6 +27,8 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         private WebSocketServer wss = null;
 
         CsvFileWatcher csvWatcher = null;
+        /// <summary>One watcher per call file of the folder; Disconnect stops them all.</summary>
+        List<CsvFileWatcher> csvWatchers = new List<CsvFileWatcher>();
 
         string[] headerLineToken = null;
 
@@ -61,7 +62,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         }
         private void positionwriter()
         {
-            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "PositionWriter Started." ,"","" ) ;
+            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "PositionWriter Started." ,"","" ) ;
             while (_OutFileWrite)
             {
                 try
@@ -72,10 +73,10 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 catch (Exception ex)
                 {
                     _OutFileWrite = false;
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Error: " + ex.StackTrace, "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Error: " + ex.StackTrace, "", "");
                 }
             }
-            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "PositionWriter Stopped." ,"","");
+            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "PositionWriter Stopped." ,"","");
         }
 
         #region  call Rest 
@@ -91,18 +92,18 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 string errorString;
                 const string groupName = "AmiFuseSignalProcessor";
                 string restUrl = string.Format("http://{0}:{1}/AmiFuse/", host, port);
-                IPlugInRestServer restServer = _cProvider.ResetServerManager.CreateRestServer(groupName, restUrl);
+                IPlugInRestServer restServer = _cProvider.RestServerManager.CreateRestServer(groupName, restUrl);
 
                 restServer.OnRestDataReceived += PlugInRestServer_OnRestDataReceived;
 
                 if (!restServer.StartRestServer(out errorString))
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Rest Server not started: " + errorString,"","");
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Rest Server not started: " + errorString,"","");
                 }
             }
             catch (Exception ex)
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Exception Occured in PortfolioListUserControl -> InitializeRest. Error : " + ex.Message ,"","");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Exception Occured in PortfolioListUserControl -> InitializeRest. Error : " + ex.Message ,"","");
             }
 
         }
@@ -162,20 +163,24 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             {
                 try
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Removing  FileNotifier","","");
-                    csvWatcher.OnNewLine -= CsvWatcher_OnNewLine;
-                    csvWatcher.OnLineChanged -= CsvWatcher_OnLineChanged;
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Removing  FileNotifier","","");
+                    foreach (CsvFileWatcher watcher in csvWatchers)
+                    {
+                        watcher.OnNewLine -= CsvWatcher_OnNewLine;
+                        watcher.OnLineChanged -= CsvWatcher_OnLineChanged;
+                    }
+                    csvWatchers.Clear();
 
                     csvWatcher = null;
                 }
                 catch (Exception ex)
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Uns Exps:" + ex.StackTrace,"","") ;
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Uns Exps:" + ex.StackTrace,"","") ;
                 }
             }
             if (wss != null)
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Stoping Socket","","");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Stoping Socket","","");
                 wss.Stop();
             }
             _OutFileWrite = false;
@@ -205,6 +210,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     csvWatcher = new CsvFileWatcher(file);
                     csvWatcher.OnNewLine += CsvWatcher_OnNewLine;
                     csvWatcher.OnLineChanged += CsvWatcher_OnLineChanged;
+                    csvWatchers.Add(csvWatcher);
                 }
 
             }
@@ -212,13 +218,13 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
         private void CsvWatcher_OnLineChanged(string newContent, int lineNumber, string oldContent)
         {
-            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => string.Format("{0}-------@{1}----->{2}", oldContent, lineNumber, newContent),"","");
+            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("{0}-------@{1}----->{2}", oldContent, lineNumber, newContent),"","");
             createOrupdateInstancefromFileLine(newContent);
         }
 
         private void CsvWatcher_OnNewLine(string newLine, int lineNumber)
         {
-            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => string.Format("{0}-----@{1}", newLine, lineNumber),"","");
+            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("{0}-----@{1}", newLine, lineNumber),"","");
             createOrupdateInstancefromFileLine(newLine);
         }
         #endregion
@@ -230,7 +236,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             errorString2 = string.Empty;
 
 
-            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "***************************************( Data Recived V1)***************************************" + orderInfo.ToString()  ,"","");
+            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "***************************************( Data Recived V1)***************************************" + orderInfo.ToString()  ,"","");
         }
         internal void startwebSocket(string host, string port)
         {
@@ -274,8 +280,10 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 {
                     try
                     {
-                        control._cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Data:" + e.Data,"","");
+                        control._cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Data:" + e.Data,"","");
                         var list = e.Data.Split(new char[] { '#' }).ToList();
+                        // The message's first element is the header its lines are read against.
+                        control.headerLineToken = list[0].Split(new char[] { ',' });
                         control.createInstancesFromList(list);
                     }
                     catch (Exception)
@@ -297,12 +305,12 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     string extension = new FileInfo(e.FullPath).Extension;
                     if (!_ExtensionList.Contains(extension))
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Given File is not .csv or .text File please select the valid path","","");
+                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Given File is not .csv or .text File please select the valid path","","");
                         return;
                     }
                     if (dropboxConnect == false)
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "File Disconnected:","","");
+                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "File Disconnected:","","");
                         return;
                     }
                     createInstancesFromFile(e.FullPath);
@@ -310,7 +318,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             }
             catch (Exception exp)
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Exp:" + exp.StackTrace,"","");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Exp:" + exp.StackTrace,"","");
             }
         }
 
@@ -464,7 +472,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                                 {
                                     if (foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString() != symbolFileToken[dataCount])
                                     {
-                                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Found change in:" + headerLineToken[dataCount] + ":::" + foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString() + "  --->" + symbolFileToken[dataCount] + "  ","","");
+                                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Found change in:" + headerLineToken[dataCount] + ":::" + foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString() + "  --->" + symbolFileToken[dataCount] + "  ","","");
                                         plugInAlgoInstanceParamInfos.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == headerLineToken[dataCount]).SetValue(symbolFileToken[dataCount]));
                                     }
                                 }
@@ -475,7 +483,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                         {
                             if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, foundInstance.AlgoInstanceId, plugInAlgoInstanceParamInfos.ToArray(), ref message))
                             {
-                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => string.Format("{0} Parameters Changed param successfully", plugInAlgoInstanceParamInfos.Count),"","");
+                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("{0} Parameters Changed param successfully", plugInAlgoInstanceParamInfos.Count),"","");
                             }
                         }
                     }
@@ -523,11 +531,11 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                         }
 
                         var _createInstanceResponse = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID,
-                       initialParameterValues.ToArray(), symbolMaps.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.PAPER, new PlugInClientDetails(symbolFileToken[0], 1), ref message);
+                       initialParameterValues.ToArray(), symbolMaps.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Paper, new PlugInClientDetails(symbolFileToken[0], 1), ref message);
 
                         if (!_createInstanceResponse.IsSuccess)
                         {
-                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => _createInstanceResponse.ErrorString ?? "","","");
+                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => _createInstanceResponse.ErrorString ?? "","","");
                             return false;
                         }
 
@@ -563,14 +571,14 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                                             var inputLot = Convert.ToInt32(symbolFileToken[dataCount]);
                                             if ((inputLot * multiplier).ToString() != foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString())
                                             {
-                                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => string.Format("Found change in:{0}:::{1} --->{2} ", headerLineToken[dataCount], foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString(), (inputLot * multiplier)),"","");
+                                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("Found change in:{0}:::{1} --->{2} ", headerLineToken[dataCount], foundInstance.Parameters.ToList().Find(x => x.Name == headerLineToken[dataCount]).Value.ToString(), (inputLot * multiplier)),"","");
                                                 plugInAlgoInstanceParamInfos.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "Lot").SetValue((inputLot*multiplier)));
                                             }
                                         }
                                         else
                                         {
                                             plugInAlgoInstanceParamInfos.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == headerLineToken[dataCount]).SetValue(symbolFileToken[dataCount]));
-                                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Found change in:" + headerLineToken[dataCount],"","");
+                                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Found change in:" + headerLineToken[dataCount],"","");
                                         }
                                     }
                                 }
@@ -580,7 +588,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                             {
                                 if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, foundInstance.AlgoInstanceId, plugInAlgoInstanceParamInfos.ToArray(), ref message))
                                 {
-                                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => string.Format("{0} Parameters Changed param successfully", plugInAlgoInstanceParamInfos.Count),"","");
+                                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("{0} Parameters Changed param successfully", plugInAlgoInstanceParamInfos.Count),"","");
                                 }
                             }
                             continue;
@@ -636,11 +644,11 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                             }
 
                             var _createInstanceResponse = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID,
-                           initialParameterValues.ToArray(), symbolMaps.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.PAPER, new PlugInClientDetails(account, 1), ref message);
+                           initialParameterValues.ToArray(), symbolMaps.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Paper, new PlugInClientDetails(account, 1), ref message);
 
                             if (!_createInstanceResponse.IsSuccess)
                             {
-                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => _createInstanceResponse.ErrorString ?? "" ,"","" );
+                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => _createInstanceResponse.ErrorString ?? "" ,"","" );
                                 continue;
                             }
 
@@ -667,7 +675,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             DialogResult dialogResult = MessageBox.Show("Are you sure to SquareOff All ??", "Confirm SquareOff!!", MessageBoxButtons.YesNo);
             if (dialogResult == DialogResult.Yes)
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "SQareOff All","","");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "SQareOff All","","");
                 string message;
                 foreach (var pluginInstance in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message))
                 {
@@ -680,7 +688,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                         }
                         if (_cProvider.InstanceManager.SendActionCommandRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceId, _cProvider.PluginAlgoInfo.ActionCommands[i], ref message))
                         {
-                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Clicked on Square instance " + instanceId.ToString(),"","");
+                            _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Clicked on Square instance " + instanceId.ToString(),"","");
                         }
                         break;
                     }
@@ -689,7 +697,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             }
             else
             {
-                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "SQareOff Aborted","","");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "SQareOff Aborted","","");
             }
         }
         private void buttonShowPosition_Click(object sender, EventArgs e)
@@ -739,7 +747,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 }
                 catch (Exception exp)
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Normal, () => "Exps:" + exp.StackTrace,"","");
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Exps:" + exp.StackTrace,"","");
                 }
             }
         }

@@ -229,6 +229,13 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
             return response;
         }
 
+        public IPlugInCreateInstanceResponse CreateAlgoInstanceRequest(string algoId, int portfolioId, string instanceName, string userId, IPlugInAlgoInstanceParamInfo[] parameters, IPlugInAlgoSymbolMap[] symbolMaps, PlugInAlgoInstanceMode mode, PlugInClientDetails client, ref string error)
+        {
+            var response = (CreateInstanceResponse)CreateAlgoInstanceRequest(algoId, portfolioId, instanceName, userId, parameters, symbolMaps, mode, ref error);
+            if (response.IsSuccess && !SubscribeClient(algoId, portfolioId, response.InstanceID, client, ref error)) response.ErrorString = error;
+            return response;
+        }
+
         public bool UpdateInstanceParameter(string algoId, int portfolioId, long instanceId, IPlugInAlgoInstanceParamInfo[] parameters, ref string error)
         {
             var instance = Find(algoId, portfolioId, instanceId);

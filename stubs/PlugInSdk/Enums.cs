@@ -18,6 +18,8 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Enums
     public enum PlugInClientAction { Add, Remove }
 
     public enum DebugLevel : short { Normal = 0 }
+
+    public enum LogLevel : short { Info = 1 }
 }
 
 namespace QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums

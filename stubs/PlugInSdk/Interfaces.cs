@@ -160,6 +160,8 @@ namespace QUAVANO.SELDAREX.PlugIn.Common.Interfaces
         List<IPluginAlgoInstanceInfo> GetMappedAlgoRegisteredInstanceInfo(string algoId, int portfolioId, out string error);
         IPlugInInstanceData GetPlugInInstance(string instanceKey);
         IPlugInCreateInstanceResponse CreateAlgoInstanceRequest(string algoId, int portfolioId, string instanceName, string userId, IPlugInAlgoInstanceParamInfo[] parameters, IPlugInAlgoSymbolMap[] symbolMaps, PlugInAlgoInstanceMode mode, ref string error);
+        /// <summary>Creates the instance and maps the client to it.</summary>
+        IPlugInCreateInstanceResponse CreateAlgoInstanceRequest(string algoId, int portfolioId, string instanceName, string userId, IPlugInAlgoInstanceParamInfo[] parameters, IPlugInAlgoSymbolMap[] symbolMaps, PlugInAlgoInstanceMode mode, PlugInClientDetails client, ref string error);
         bool UpdateInstanceParameter(string algoId, int portfolioId, long instanceId, IPlugInAlgoInstanceParamInfo[] parameters, ref string error);
         bool SendRemoveInstanceRequest(string algoId, int portfolioId, long instanceId, out string error);
         bool SendStateChangeRequest(string algoId, int portfolioId, long instanceId, PlugInInstanceState state, out string error);

@@ -9,6 +9,12 @@ namespace QUAVANO.RestLib
 {
     public delegate void OnRestDataReceived(string data);
 
+    /// <summary>The JSON settings the rest data is read with.</summary>
+    public static class QUAVANOJsonSerializerSettings
+    {
+        public static Newtonsoft.Json.JsonSerializerSettings Instance { get; } = new Newtonsoft.Json.JsonSerializerSettings();
+    }
+
     public interface IPlugInRestServer
     {
         event OnRestDataReceived OnRestDataReceived;

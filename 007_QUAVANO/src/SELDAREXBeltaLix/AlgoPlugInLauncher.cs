@@ -2,8 +2,11 @@ using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.SELDAREXBeltaLix;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
 using QUAVANO.SELDAREX.PlugIn.Common.Enums;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 using System.Windows.Forms;
+
+[assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREXBeltaLix.AlgoPlugInLauncher")]
 
 namespace QUAVANO.SELDAREXBeltaLix
 {
@@ -35,7 +38,7 @@ namespace QUAVANO.SELDAREXBeltaLix
             // The menu entry is registered each time the panel is requested, before the panel is
             // built; the result is only logged, so a failed registration does not stop the panel.
             bool ret = AddInContextMenu("ManualSignal", OnStopClientMenu);
-            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.info, () => { return string.Format("AddInContextMenu res:{0}", ret); }, string.Empty, string.Empty);
+            Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return string.Format("AddInContextMenu res:{0}", ret); }, string.Empty, string.Empty);
             userPanel = new UserControlPanel(this);
             return userPanel;
         }

@@ -114,7 +114,8 @@ namespace QUAVANO.SELDAREXBeltaLix
 
                 if (_instanceId != 0)
                 {
-                    if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, _instanceId, parameters.ToArray(), out string errorString))
+                    string errorString = string.Empty;
+                    if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, _instanceId, parameters.ToArray(), ref errorString))
                     {
                         _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent:"; }, "", "");
 
@@ -137,7 +138,7 @@ namespace QUAVANO.SELDAREXBeltaLix
                         // When nothing matches, nothing is sent and nothing is logged.
                         if (aSymbolName==comboBoxASymbolName.Text && aName==comboBoxAName.Text)
                         {
-                            if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, x.AlgoInstanceId, parameters.ToArray(), out errorString))
+                            if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, x.AlgoInstanceId, parameters.ToArray(), ref errorString))
                             {
                                 _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent: " + comboBoxSignal.Text + " for " + aSymbolName + " " + aName; }, "", "");
 

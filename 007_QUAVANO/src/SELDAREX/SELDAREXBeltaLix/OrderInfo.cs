@@ -1,4 +1,5 @@
 using System;
+using QUAVANO.SELDAREX.CallExecutorAlgoPlugIn;
 
 namespace QUAVANO.SELDAREX.SELDAREXBeltaLix
 {
@@ -89,7 +90,7 @@ namespace QUAVANO.SELDAREX.SELDAREXBeltaLix
             // If the mode text is null, empty or matches no OrderMode name, TryParse fails and
             // sets the value to default, so OrderMode stays None here only if None is the enum's
             // zero value.
-            OrderMode orderMode2 = SELDAREXBeltaLix.OrderMode.None;
+            OrderMode orderMode2 = OrderMode.None;
             // Parsing ignores case, so "buy" and "Buy" give the same mode; the return value is not
             // checked, so bad text never throws.
             Enum.TryParse(orderMode, true, out orderMode2);

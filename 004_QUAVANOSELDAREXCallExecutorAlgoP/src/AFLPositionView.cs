@@ -1,0 +1,46 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
+
+namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
+{
+    /// <summary>
+    /// Shows, for each instance, the instrument, strategy, position and total P/L that the position
+    /// file gets; refreshed every second while shown.
+    /// </summary>
+    public class AFLPositionView : Form
+    {
+        private readonly AlgoPlugInLauncher _cProvider;
+        private readonly DataGridView gridPositions = new DataGridView { Name = "gridPositions", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+        private readonly Timer timer = new Timer { Interval = 1000 };
+
+        public AFLPositionView(AlgoPlugInLauncher cProvider)
+        {
+            _cProvider = cProvider;
+            Text = "AFL Positions";
+            ClientSize = new Size(520, 300);
+            gridPositions.Columns.Add("Description", "Instrument");
+            gridPositions.Columns.Add("Strategy", "Strategy");
+            gridPositions.Columns.Add("Position", "Position");
+            gridPositions.Columns.Add("TotalPL", "Total P/L");
+            Controls.Add(gridPositions);
+            timer.Tick += (s, e) => RefreshPositions();
+            VisibleChanged += (s, e) => { if (Visible) { RefreshPositions(); timer.Start(); } else timer.Stop(); };
+            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
+        }
+
+        public void RefreshPositions()
+        {
+            gridPositions.Rows.Clear();
+            string message;
+            foreach (IPluginAlgoInstanceInfo instance in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message))
+            {
+                string[] name = instance.Name.Split('~');
+                IPlugInInstanceData instanceData = _cProvider.InstanceManager.GetPlugInInstance(string.Format(UserControlPanel.PlugInInstanceKeyFormat, _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instance.AlgoInstanceId));
+                gridPositions.Rows.Add(name[2], name[3], Convert.ToInt32(instanceData.GetAlgoInstanceParam("Position").Value), Convert.ToDouble(instanceData.GetAlgoInstanceParam("TotalPL").Value));
+            }
+        }
+    }
+}
