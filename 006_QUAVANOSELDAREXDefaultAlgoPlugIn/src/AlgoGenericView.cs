@@ -250,7 +250,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         private void algoInstanceGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || algoInstanceGridView.Columns[e.ColumnIndex].Name != ParamName_MappedClients) return;
-            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.Rows[e.RowIndex].Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            if (!TryGetInstanceOfRow(e.RowIndex, out IPlugInInstanceData instanceData)) return;
             using (FormUpdateClient formUpdateClient = new FormUpdateClient(_logger, this))
             {
                 formUpdateClient.Init(_algo.AlgoId, _portfolioID, instanceData.InstanceId, _clientManager);
@@ -445,10 +445,18 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             get
             {
-                if (_prevSelectedRowIndex < 0 || _prevSelectedRowIndex >= algoInstanceGridView.RowCount) return 0;
-                string instanceKey = Convert.ToString(algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells["algoInstanceKey"].Value);
-                return _instanceDataCollection.TryGetValue(instanceKey, out IPlugInInstanceData instanceData) ? instanceData.InstanceId : 0;
+                return TryGetInstanceOfRow(_prevSelectedRowIndex, out IPlugInInstanceData instanceData) ? instanceData.InstanceId : 0;
             }
+        }
+
+        /// <summary>
+        /// The instance shown in the row; false for no row or a row with no instance.
+        /// </summary>
+        private bool TryGetInstanceOfRow(int rowIndex, out IPlugInInstanceData instanceData)
+        {
+            instanceData = null;
+            return rowIndex >= 0 && rowIndex < algoInstanceGridView.RowCount
+                && _instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.Rows[rowIndex].Cells["algoInstanceKey"].Value), out instanceData);
         }
 
         private int RowIndexOf(string instanceKey)
@@ -629,6 +637,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 itemsInQueue.AddRange(tempQueue);
             }
             if (!itemsInQueue.Contains(instanceId)) itemsInQueue.Add(instanceId);
+            // An instance the server does not know gets no row.
+            itemsInQueue.RemoveAll(id => _instanceManager.GetPlugInInstance($"{_algo.AlgoId}|{_portfolioID}|{id}") == null);
 
 
 
@@ -639,8 +649,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             {
                 instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
 
-                // An instance the server does not know gets no row.
-                if (_instanceDataCollection.ContainsKey(instanceKey) || _instanceManager.GetPlugInInstance(instanceKey) == null)
+                if (_instanceDataCollection.ContainsKey(instanceKey))
                 {
                     continue;
                 }
@@ -660,7 +669,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             {
                 instanceKey = $"{_algo.AlgoId}|{_portfolioID}|{itemsInQueue[loInstanceIdIndex]}";
 
-                if (_instanceDataCollection.ContainsKey(instanceKey) || _instanceManager.GetPlugInInstance(instanceKey) == null)
+                if (_instanceDataCollection.ContainsKey(instanceKey))
                 {
                     continue;
                 }
@@ -830,8 +839,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         /// </summary>
         private void ShowState(int rowIndex)
         {
-            if (rowIndex < 0 || rowIndex >= algoInstanceGridView.RowCount) return;
-            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.Rows[rowIndex].Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            if (!TryGetInstanceOfRow(rowIndex, out IPlugInInstanceData instanceData)) return;
             PlugInAlgoState state = _instanceManager.GetAlgoStateOfInstance(_algo.AlgoId, _portfolioID, instanceData.InstanceId);
             DataGridViewCell actionCell = algoInstanceGridView.Rows[rowIndex].Cells["algoAction"];
             actionCell.Value = state == PlugInAlgoState.Running ? Resources.algo_start : Resources.algo_stop;
@@ -860,7 +868,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             if (algoInstanceGridView.CurrentRow == null) return;
             _prevSelectedRowIndex = algoInstanceGridView.CurrentRow.Index;
-            if (!_instanceDataCollection.TryGetValue(Convert.ToString(algoInstanceGridView.CurrentRow.Cells["algoInstanceKey"].Value), out IPlugInInstanceData instanceData)) return;
+            if (!TryGetInstanceOfRow(_prevSelectedRowIndex, out IPlugInInstanceData instanceData)) return;
             _algoSymbolsMap = instanceData.AlgoSymbolMap.ToList();
             _mappedClients = _instanceManager.GetMappedClients(_algo.AlgoId, instanceData.InstanceId);
             cmbLogLevel.SelectedItem = (PlugInLoggingLevel)instanceData.GetLogLevel();
@@ -895,26 +903,22 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         /// </summary>
         private Symbol GetSelectedInstrument(Exchange exchangeSegment, string series, string name, string expiry, string optionType, string strike)
         {
-            foreach (string seriesName in _symbolcontainer.GetAllSeries(exchangeSegment))
+            foreach (Symbol symbol in _symbolcontainer.GetAllInstrumentsForSeries(exchangeSegment, SymbolSet.All, series))
             {
-                if (seriesName != series) continue;
-                foreach (Symbol symbol in _symbolcontainer.GetAllInstrumentsForSeries(exchangeSegment, SymbolSet.All, series))
+                if (symbol.Name != name) continue;
+                if (symbol is OptionSymbol optionSymbol)
                 {
-                    if (symbol.Name != name) continue;
-                    if (symbol is OptionSymbol optionSymbol)
-                    {
-                        if (ConvertDateString(optionSymbol.ContractExpirationString) == expiry && optionSymbol.OptionSymbolType.ToString() == optionType && optionSymbol.StrikePrice.ToString() == strike)
-                            return symbol;
-                    }
-                    else if (symbol is FutureSymbol futureSymbol)
-                    {
-                        if (ConvertDateString(futureSymbol.ContractExpirationString) == expiry)
-                            return symbol;
-                    }
-                    else if (expiry == null)
-                    {
+                    if (ConvertDateString(optionSymbol.ContractExpirationString) == expiry && optionSymbol.OptionSymbolType.ToString() == optionType && optionSymbol.StrikePrice.ToString() == strike)
                         return symbol;
-                    }
+                }
+                else if (symbol is FutureSymbol futureSymbol)
+                {
+                    if (ConvertDateString(futureSymbol.ContractExpirationString) == expiry)
+                        return symbol;
+                }
+                else if (expiry == null)
+                {
+                    return symbol;
                 }
             }
             return null;

@@ -36,19 +36,19 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         public IPlugInAlgoInstanceParamInfo SetValue(object value) { Value = value; return this; }
         public IPlugInAlgoInstanceParamInfo Clone() { return new InstanceParamInfo(Name, FieldDataType, Value); }
 
-        /// <summary>The value in the parameter's type, as the server holds it; throws when it does not convert.</summary>
-        public object Typed()
+        /// <summary>The value in the field's type, as the server holds it; throws when it does not convert.</summary>
+        public static object ToFieldType(FieldDataType type, object value)
         {
-            if (Value == null) throw new FormatException($"{Name} has no value");
-            switch (FieldDataType)
+            if (value == null) throw new FormatException("No value");
+            switch (type)
             {
-                case FieldDataType.Bool: return Convert.ToBoolean(Value, CultureInfo.InvariantCulture);
-                case FieldDataType.Short: return Convert.ToInt16(Value, CultureInfo.InvariantCulture);
-                case FieldDataType.Int: return Convert.ToInt32(Value, CultureInfo.InvariantCulture);
-                case FieldDataType.Long: return Convert.ToInt64(Value, CultureInfo.InvariantCulture);
-                case FieldDataType.Double: return Convert.ToDouble(Value, CultureInfo.InvariantCulture);
-                case FieldDataType.Decimal: return Convert.ToDecimal(Value, CultureInfo.InvariantCulture);
-                default: return Convert.ToString(Value, CultureInfo.InvariantCulture);
+                case FieldDataType.Bool: return Convert.ToBoolean(value, CultureInfo.InvariantCulture);
+                case FieldDataType.Short: return Convert.ToInt16(value, CultureInfo.InvariantCulture);
+                case FieldDataType.Int: return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+                case FieldDataType.Long: return Convert.ToInt64(value, CultureInfo.InvariantCulture);
+                case FieldDataType.Double: return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                case FieldDataType.Decimal: return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+                default: return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
     }
@@ -137,11 +137,11 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
     {
         private readonly Dictionary<string, AlgoInfo> _algos;
         private readonly Dictionary<string, AlgoInstance> _instances = new Dictionary<string, AlgoInstance>();
-        private readonly IPlugInClientManager _clientManager;
+        private readonly ClientManager _clientManager;
         private readonly int _instancesAllowed;
         private long _lastInstanceId;
 
-        public AlgoServer(IEnumerable<AlgoInfo> algos, IPlugInClientManager clientManager, int instancesAllowed)
+        public AlgoServer(IEnumerable<AlgoInfo> algos, ClientManager clientManager, int instancesAllowed)
         {
             _algos = algos.ToDictionary(a => a.AlgoId);
             _clientManager = clientManager;
@@ -188,7 +188,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
             {
                 var definition = algo.Parameters.FirstOrDefault(p => p.Name == given.Name);
                 if (definition == null) { error = $"Parameter {given.Name} is not defined for {algo.Name}"; return false; }
-                try { typed.Add(new InstanceParamInfo(given.Name, definition.FieldDataType, new InstanceParamInfo(given.Name, definition.FieldDataType, given.Value).Typed())); }
+                try { typed.Add(new InstanceParamInfo(given.Name, definition.FieldDataType, InstanceParamInfo.ToFieldType(definition.FieldDataType, given.Value))); }
                 catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
                 {
                     error = $"Invalid value '{given.Value}' for {given.Name} ({definition.FieldDataType})";
@@ -269,7 +269,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         /// <summary>The dealer gets or loses a trading client; every algo's screens are told.</summary>
         public void AddRemoveTradingClient(string clientId, PlugInClientAction action)
         {
-            ((ClientManager)_clientManager).Update(clientId, action);
+            _clientManager.Update(clientId, action);
             foreach (var handler in ServerResponseManager.Handlers) handler.RaiseTradingClient(clientId, action);
         }
 

@@ -82,16 +82,13 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
     public class MarketDataManager : IPlugInMarketDataManager
     {
         private readonly SymbolContainer _symbols;
-        private readonly HashSet<string> _subscribed = new HashSet<string>();
 
         public MarketDataManager(SymbolContainer symbols) { _symbols = symbols; }
 
+        /// <summary>Every instrument of the master has its depth; false for one it lacks.</summary>
         public bool SubScribeMarketData(Exchange exchangeSegment, long exchangeInstrumentId)
         {
-            string key = $"{exchangeSegment}|{exchangeInstrumentId}";
-            if (!_symbols.Prices.ContainsKey(key)) return false;
-            lock (_subscribed) _subscribed.Add(key);
-            return true;
+            return _symbols.Prices.ContainsKey($"{exchangeSegment}|{exchangeInstrumentId}");
         }
 
         /// <summary>The instrument's last depth from the master; null for an instrument it lacks.</summary>

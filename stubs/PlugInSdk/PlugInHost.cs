@@ -66,7 +66,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
                     CategoryName = general.Contains(name) ? "Default_General" : "Default",
                     Direction = direction,
                     FieldDataType = type,
-                    DefaultValue = new InstanceParamInfo(name, type, ((JValue)p[2]).Value).Typed()
+                    DefaultValue = InstanceParamInfo.ToFieldType(type, ((JValue)p[2]).Value)
                 };
             }
         }

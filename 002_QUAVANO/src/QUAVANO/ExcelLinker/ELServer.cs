@@ -71,10 +71,7 @@ namespace QUAVANO.ExcelLinker
 
         private void Unregister(IRTDClient callback)
         {            
-            if (_clients.Exists(c => SameClient(c, callback)))
-            {
-                _clients.RemoveAll(c => SameClient(c, callback));
-            }
+            _clients.RemoveAll(c => SameClient(c, callback));
         }
 
         /// <summary>
