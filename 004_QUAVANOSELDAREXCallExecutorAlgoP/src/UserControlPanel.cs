@@ -27,7 +27,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         private WebSocketServer wss = null;
 
         CsvFileWatcher csvWatcher = null;
-        /// <summary>One watcher per call file of the folder; Disconnect stops them all.</summary>
+        /// <summary>One watcher per call file of the folder; Disconnect unhooks their handlers.</summary>
         List<CsvFileWatcher> csvWatchers = new List<CsvFileWatcher>();
 
         string[] headerLineToken = null;

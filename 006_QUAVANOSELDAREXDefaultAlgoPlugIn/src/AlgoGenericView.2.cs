@@ -331,32 +331,32 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     List<string> symbolTexts = new List<string>();
                     foreach (IPlugInAlgoSymbolMap symbolMap in instance.AlgoSymbolMap)
                     {
-                    long exchangeInstrumentId = symbolMap.InstrumentId;
-                    Exchange exchange = symbolMap.ExchangeSegment;
+                        long exchangeInstrumentId = symbolMap.InstrumentId;
+                        Exchange exchange = symbolMap.ExchangeSegment;
 
-                    if (exchangeInstrumentId == 0 || exchange == 0)
-                    {
-                        _logger.WriteAlgoLogLine(PlugInLogType.Info, () => $"Clicked on change param");
-                    }
+                        if (exchangeInstrumentId == 0 || exchange == 0)
+                        {
+                            _logger.WriteAlgoLogLine(PlugInLogType.Info, () => $"Clicked on change param");
+                        }
 
-                    var instrument = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(exchange, exchangeInstrumentId);
-                    string tradingSymFormat = "";
-                    // Expiry is written in yyyyMMdd so import can split on '-'. Values are joined
-                    // unquoted, so any comma inside them would break the CSV columns.
-                    if (instrument is OptionSymbol optionSymbol)
-                    {
-                        tradingSymFormat = $"{optionSymbol.Name}-{ConvertDateString(optionSymbol.ContractExpirationString)}-{optionSymbol.OptionSymbolType}-{optionSymbol.StrikePrice}";
-                    }
-                    else if (instrument is FutureSymbol futureSymbol)
-                    {
-                        tradingSymFormat = $"{futureSymbol.Name}-{ConvertDateString(futureSymbol.ContractExpirationString)}";
-                    }
-                    else
-                    {
-                        tradingSymFormat = instrument.Name;
-                    }
-                    // Convert AlgoSymbolMap to a string format for CSV
-                    symbolTexts.Add($"{symbolMap.Name}|{symbolMap.ExchangeSegment}|{instrument.Series}" + $"-" + tradingSymFormat);
+                        var instrument = AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(exchange, exchangeInstrumentId);
+                        string tradingSymFormat = "";
+                        // Expiry is written in yyyyMMdd so import can split on '-'. Values are joined
+                        // unquoted, so any comma inside them would break the CSV columns.
+                        if (instrument is OptionSymbol optionSymbol)
+                        {
+                            tradingSymFormat = $"{optionSymbol.Name}-{ConvertDateString(optionSymbol.ContractExpirationString)}-{optionSymbol.OptionSymbolType}-{optionSymbol.StrikePrice}";
+                        }
+                        else if (instrument is FutureSymbol futureSymbol)
+                        {
+                            tradingSymFormat = $"{futureSymbol.Name}-{ConvertDateString(futureSymbol.ContractExpirationString)}";
+                        }
+                        else
+                        {
+                            tradingSymFormat = instrument.Name;
+                        }
+                        // Convert AlgoSymbolMap to a string format for CSV
+                        symbolTexts.Add($"{symbolMap.Name}|{symbolMap.ExchangeSegment}|{instrument.Series}" + $"-" + tradingSymFormat);
                     }
                     string registeredSymbols = string.Join(";", symbolTexts);
 
@@ -419,10 +419,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             string message = null;
             _logger.WriteAlgoLogLine(PlugInLogType.Info, () => $"Clicked on change param");
-            // Tabbing out of the cell commits any value still being edited to the grid before it
-            // is read. When sender is null the handler was called from code, so the key is not
-            // sent.
-            if (sender != null) SendKeys.SendWait("{TAB}");
+            // Ending the edit commits any value still being typed in a cell before the row is read.
+            algoInstanceGridView.EndEdit();
             IPlugInInstanceData instanceData;
             // Assumes _prevSelectedRowIndex is a valid row; if it is not, this throws outside the
             // try block.

@@ -110,7 +110,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
                 for (; index <= Legs; index++)
                 {
-                    // Each leg resolves its own instrument; a leg that does not resolve stops the line.
+                    // Each leg resolves its own instrument; a leg that does not resolve ends the whole load.
                     Symbol selectedInstrument = null;
                     // Legs are joined with "~", each as "<segment name> <instrument id> <entry
                     // lot>", so two legs give e.g. "NSECM 1234 1~NSEFO 5678 2".

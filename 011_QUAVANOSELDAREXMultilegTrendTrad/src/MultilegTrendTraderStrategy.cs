@@ -242,7 +242,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                 straddleParameters.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
                 straddleParameters.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxAccumulation").SetValue(numericUpDownMaxAccumulation.Value));
 
-                // The instance is created in server mode with no symbol map. Its legs travel only
+                // The instance is created in Automatic mode with no symbol map. Its legs travel only
                 // in the MultilegSYMBOLS string.
                 IPlugInCreateInstanceResponse cis = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, plugInInstanceID, _cProvider.ClientManager.UserID, straddleParameters.ToArray(), new List<IPlugInAlgoSymbolMap>().ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 

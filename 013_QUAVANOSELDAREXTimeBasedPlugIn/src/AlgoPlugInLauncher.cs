@@ -259,8 +259,8 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 int LotSize = (futureSymbols[0] as Symbol).LotSize;
                 var enableBuffer = _IndexSegmentExDetails[symbolName] == Exchange.BSEFO ? 1 : 0;
                 // Maximum lots per order is the freeze quantity divided by lot size, using the
-                // nearest-expiry future. For BSE_FO one unit is taken off the freeze quantity
-                // first, so with freeze 1000 and lot 10 the result is 99.9 lots, not 100. NSE_FO
+                // nearest-expiry future. For BSEFO one unit is taken off the freeze quantity
+                // first, so with freeze 1000 and lot 10 the result is 99.9 lots, not 100. NSEFO
                 // would give 100.
                 return (FreezeQty - enableBuffer) / LotSize;
             }

@@ -11,7 +11,7 @@ using System.Linq;
 namespace QUAVANO.SELDAREX.TimeBasedPlugIn
 {
     /// <summary>
-    /// Dialog that builds the parameter list for one new algo run, creates it in live trading mode
+    /// Dialog that builds the parameter list for one new algo run, creates it in Automatic mode
     /// and maps the chosen client account to it.
     /// </summary>
     public class FormCreateInstance : Form

@@ -134,7 +134,6 @@ namespace Microsoft.Office.Interop.Excel
     internal class WorksheetImpl : Worksheet
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
-        internal readonly List<string> Merged = new List<string>();
         public Range Cells { get { return new RangeImpl(this, "A1", "XFD1048576"); } }
         public Range get_Range(object cell1, object cell2) { return new RangeImpl(this, (string)cell1, cell2 as string ?? (string)cell1); }
         public IDictionary<string, object> UsedCells { get { lock (Values) return Values.Where(v => v.Value != null && !Equals(v.Value, "")).ToDictionary(v => v.Key, v => v.Value); } }
@@ -159,7 +158,7 @@ namespace Microsoft.Office.Interop.Excel
         public Font Font { get { return this; } }
         public object Size { get; set; }
         public object Bold { get; set; }
-        public object Merge(object across) { _sheet.Merged.Add(_first + ":" + _last); return null; }
+        public object Merge(object across) { return null; }
     }
 
     internal class AddInsImpl : AddIns
@@ -201,7 +200,6 @@ namespace ExcelDna.Integration
 
     public static class ExcelIntegration
     {
-        internal static UnhandledExceptionHandler Handler;
-        public static void RegisterUnhandledExceptionHandler(UnhandledExceptionHandler handler) { Handler = handler; }
+        public static void RegisterUnhandledExceptionHandler(UnhandledExceptionHandler handler) { }
     }
 }

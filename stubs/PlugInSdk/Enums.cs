@@ -1,5 +1,6 @@
-// Stand-in for the enums of the SELDAREX plug-in SDK: the members the project's files name, under
-// the names ../shared/PLAN.md fixes. Values are this stand-in's own.
+// Stand-in for the enums of the SELDAREX plug-in SDK: the members the project's files name. Where
+// the files spell one member several ways, it is declared once and the call sites use that name.
+// Values are this stand-in's own, except OptionSymbolType's CE = 3 and PE = 4, which 014 compares.
 namespace QUAVANO.SELDAREX.PlugIn.Common
 {
     public enum Exchange { None = 0, NSECM = 1, NSEFO = 2, NSECD = 3, NSECO = 4, BSECM = 11, BSEFO = 12, BSECD = 13, BSECO = 14, MCXFO = 51 }

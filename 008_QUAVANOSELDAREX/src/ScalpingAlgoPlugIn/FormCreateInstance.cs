@@ -15,7 +15,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
     /// <summary>
     /// Dialog that builds one scalping instance. It cascades exchange, segment, symbol, expiry,
     /// option type and strike down to a single Symbol, shows its last price, checks the inputs,
-    /// creates the instance in Live mode and maps the chosen client to it.
+    /// creates the instance in Automatic mode and maps the chosen client to it.
     /// </summary>
     public class FormCreateInstance : Form
     {
