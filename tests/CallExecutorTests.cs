@@ -94,17 +94,25 @@ namespace QUAVANO.Tests
             amiFuse.ClickPanel("buttonConnectDisconnect", form => AddIn.Submit("buttonConnectWebSocket", ("radioButtonAmiFuse", true), ("TextBoxHost", "127.0.0.1"), ("textBoxPort", "18766"))(form));
             using (var web = new WebClient())
                 web.UploadString("http://127.0.0.1:18766/AmiFuse/", "{\"name\":\"NIFTY\",\"orderMode\":\"BUY\",\"year\":2026,\"month\":12,\"day\":14,\"hour\":10,\"minute\":5,\"barInterval\":5,\"strategyID\":\"AFL9\"}");
-            Assert.True(Gui.Pump(() => Gui.Host.Logger.Lines.ToList().Any(l => l.Contains("Data Recived V1") && l.EndsWith("NIFTY AFL9 BUY")), 3000));
+            Assert.True(Gui.Pump(() => { lock (Gui.Host.Logger.Lines) return Gui.Host.Logger.Lines.Any(l => l.Contains("Data Recived V1") && l.EndsWith("NIFTY AFL9 BUY")); }, 3000));
         }
 
         [Fact]
-        public void SquareOffAllAndShowPosition()
+        public void SquareOffAllAndShowPositionAsThePositionFileSumsThem()
         {
             var addIn = CallExecutor();
-            ConnectFolder(addIn, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL002,NSECM,SBIN,NA,NA,0,AFL2,1,830,800");
-            Assert.True(Gui.Pump(() => addIn.Grid.RowCount == 2));
+            ConnectFolder(addIn, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL001,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900", "CL002,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900");
+            Assert.True(Gui.Pump(() => addIn.Grid.RowCount == 3));
             addIn.ClickPanel("buttonSquareOffAll", Gui.Reply(DialogResult.Yes));
             Assert.All(addIn.Instances, i => Assert.Equal(new[] { "Square Off" }, i.ActionsReceived));
+            // The running algo reports each RELIANCE instance's position and P/L.
+            foreach (var (instance, position, pl) in new[] { (addIn.Instances[1], 2, 100.25), (addIn.Instances[2], 3, 30.0) })
+            {
+                string error = "";
+                Gui.Host.Server.UpdateInstanceParameter(addIn.Algo.AlgoId, addIn.Portfolio.PortfolioID, instance.InstanceId,
+                    new[] { addIn.Algo.Parameters.First(p => p.Name == "Position").SetValue(position), addIn.Algo.Parameters.First(p => p.Name == "TotalPL").SetValue(pl) }, ref error);
+            }
+            Assert.True(Gui.Pump(() => File.Exists("OUTPUT_CallEx_Position.csv") && File.ReadAllLines("OUTPUT_CallEx_Position.csv").Contains("RELIANCE-EQ,MOMO,5,130.25"), 3000));
 
             string[] rows = null;
             addIn.ClickPanel("buttonShowPosition", form =>
@@ -113,7 +121,8 @@ namespace QUAVANO.Tests
                 form.Hide();
                 return DialogResult.OK;
             });
-            Assert.Equal(new[] { "INFY-EQ,AFL1,0,0", "SBIN-EQ,AFL2,0,0" }, rows);
+            Assert.Equal(new[] { "INFY-EQ,AFL1,0,0", "RELIANCE-EQ,MOMO,5,130.25" }, rows);
+            Assert.Equal(File.ReadAllLines("OUTPUT_CallEx_Position.csv").OrderBy(l => l), rows.OrderBy(l => l));
             addIn.ClickPanel("buttonConnectDisconnect", Gui.Reply(DialogResult.Yes));
         }
 

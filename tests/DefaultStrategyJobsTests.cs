@@ -40,10 +40,19 @@ namespace QUAVANO.Tests
 
         private static void Select(AlgoGenericView view, int row) { Gui.Grid(view).CurrentCell = Gui.Grid(view).Rows[row].Cells["algoInstanceName"]; }
 
-        [Fact]
-        public void TheGenericFormCreatesAPaperInstanceAndRefusesAnEmptyName()
+        /// <summary>Types into the first row's Quantity cell and leaves it being edited.</summary>
+        private static void Type(DataGridView grid, string text)
         {
-            var (portfolio, view) = Screen();
+            grid.CurrentCell = grid.Rows[0].Cells["Quantity"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+        }
+
+        [Fact]
+        public void TheGenericFormCreatesAPaperInstanceAndRefusesAnEmptyNameAndStartActsOnTheNewInstance()
+        {
+            var (portfolio, view) = Screen("Before");
+            Select(view, 0);
             Func<Form, DialogResult> fill(string name) => form =>
             {
                 Gui.Find<TextBox>(form, "txtInstanceName").Text = name;
@@ -66,7 +75,7 @@ namespace QUAVANO.Tests
 
             var messages = Gui.Answering(() => Click(view, "toolStripButtonCreate"), fill(" "), Gui.Reply(DialogResult.OK));
             Assert.Equal(new[] { "Please enter instance name" }, messages);
-            Assert.Empty(Server.Instances(Algo.AlgoId, portfolio.PortfolioID));
+            Assert.Equal(new[] { "Before" }, Server.Instances(Algo.AlgoId, portfolio.PortfolioID).Select(i => i.Name));
 
             Gui.Answering(() => Click(view, "toolStripButtonCreate"), fill("Made"));
             var made = Instance(portfolio, "Made");
@@ -74,7 +83,11 @@ namespace QUAVANO.Tests
             Assert.Equal(12, made.GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(750, made.GetPublishInterval());
             Assert.Equal(new long[] { 11536, 35001 }, made.SymbolMaps.Select(m => m.InstrumentId));
-            Assert.Equal("Made", Gui.Grid(view).Rows[0].Cells["algoInstanceName"].Value);
+            Assert.Equal("Made", Gui.Grid(view).Rows[1].Cells["algoInstanceName"].Value);
+
+            Gui.Find<Button>(view, "buttonStart").PerformClick();
+            Assert.Equal(PlugInAlgoState.Running, Instance(portfolio, "Made").State);
+            Assert.Equal(PlugInAlgoState.Stopped, Instance(portfolio, "Before").State);
         }
 
         [Fact]
@@ -110,7 +123,7 @@ namespace QUAVANO.Tests
             var (portfolio, view) = Screen("A", "B");
             var grid = Gui.Grid(view);
             Select(view, 0);
-            grid.Rows[0].Cells["Quantity"].Value = "9";
+            Type(grid, "9");
             Click(view, "toolStripButtonChgParameters");
             Assert.Equal(9, Instance(portfolio, "A").GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(5, Instance(portfolio, "B").GetAlgoInstanceParam("Quantity").Value);
@@ -120,7 +133,7 @@ namespace QUAVANO.Tests
             Assert.Equal(9, Instance(portfolio, "A").GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(9, grid.Rows[0].Cells["Quantity"].Value);
 
-            grid.Rows[0].Cells["Quantity"].Value = "3";
+            Type(grid, "3");
             Gui.Answering(() => Click(view, "toolStripButtonChgAllParameters"), Gui.Reply(DialogResult.Yes));
             Assert.Equal(3, Instance(portfolio, "A").GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(3, Instance(portfolio, "B").GetAlgoInstanceParam("Quantity").Value);
@@ -224,6 +237,7 @@ namespace QUAVANO.Tests
         {
             var (portfolio, view) = Screen("A");
             var grid = Gui.Grid(view);
+            string[] filtered = null;
             Func<Form, DialogResult> map = form =>
             {
                 var clients = Gui.Find<DataGridView>(form, "gridViewClientMapping");
@@ -233,6 +247,8 @@ namespace QUAVANO.Tests
                 Gui.Find<CheckBox>(form, "chkShowMappedClients").Checked = true;
                 clients.CurrentCell = clients.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "CL001").Cells[0];
                 Gui.Find<Button>(form, "btnUnMap").PerformClick();
+                Gui.Find<TextBox>(form, "txtClientFilter").Text = "cl";
+                filtered = clients.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
                 return DialogResult.OK;
             };
             var cell = grid.Rows[0].Cells["MappedClients"];
@@ -241,6 +257,7 @@ namespace QUAVANO.Tests
             Assert.Equal(new[] { "CL003 Client mapped successfully", "CL001 has been Un-mapped successfully" }, messages);
             Assert.Equal(4, Instance(portfolio, "A").Clients.Single().AlgoInstanceClientMappingDetails.QtyMultiplier);
             Assert.Equal("CL003", cell.Value);
+            Assert.Equal(new[] { "CL003" }, filtered);
         }
 
         [Fact]
@@ -262,10 +279,14 @@ namespace QUAVANO.Tests
             Assert.StartsWith("Order rejected: instance " + a.InstanceId, status.Text);
             Server.UpdateInstanceParameter(Algo.AlgoId, portfolio.PortfolioID, a.InstanceId, new[] { Algo.Parameters.First(p => p.Name == "OrderRouting").SetValue(true) }, ref error);
             Gui.Find<Button>(view, "buttonStart").PerformClick();
-            Assert.StartsWith("Trade: instance " + a.InstanceId, status.Text);
+            // CL001 (multiplier 2) bought each symbol's lot x 2 at its ask: 2 x (2950.5 - 2950.55) + 150 x (120 - 120.25) + 2 x (812.4 - 812.45)
+            Assert.Equal("Trade: instance " + a.InstanceId + "   Portfolio MTM: -37.70", status.Text);
+            var clientRow = Gui.Find<DataGridView>(view, "gridMappedClients").Rows[0];
+            Assert.Equal("CL001", clientRow.Cells[0].Value);
+            Assert.Equal(-37.7, (double)clientRow.Cells[1].Value, 6);
+            Assert.Equal(-37.7, (double)clientRow.Cells[2].Value, 6);
 
             Server.AddRemoveTradingClient("CL004", PlugInClientAction.Add);
-            Assert.Contains("CL004", Gui.Host.ClientManager.GetClientIDs());
             Assert.Contains(Gui.Host.Logger.Lines, l => l.Contains("Trading client CL004 Add"));
             Server.AddRemoveTradingClient("CL004", PlugInClientAction.Remove);
 

@@ -77,6 +77,7 @@ namespace QUAVANO.Tests
             var texts = new List<string>();
             var pending = new Queue<Func<Form, DialogResult>>(answers);
             int answered = 0;
+            Exception failed = null; // an answer that throws closes its dialog, and the exception is thrown after the action
             int depth = ++_answeringDepth; // an answer may open dialogs of its own: the innermost Answering answers them
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
@@ -93,7 +94,9 @@ namespace QUAVANO.Tests
                     // Answered outside the timer's tick, so that a dialog the answer opens is answered too.
                     form.BeginInvoke(new Action(() =>
                     {
-                        DialogResult result = answer(form);
+                        DialogResult result;
+                        try { result = answer(form); }
+                        catch (Exception ex) { failed = failed ?? ex; result = DialogResult.Abort; form.Close(); }
                         if (form.Modal) form.DialogResult = result;
                         answered++;
                     }));
@@ -106,6 +109,7 @@ namespace QUAVANO.Tests
                 Pump(() => answered >= answers.Length); // a form shown without waiting is answered after the action returns
             }
             finally { timer.Stop(); timer.Dispose(); _answeringDepth--; }
+            if (failed != null) throw failed;
             return texts;
         }
 

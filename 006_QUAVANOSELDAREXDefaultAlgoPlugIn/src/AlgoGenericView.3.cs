@@ -27,9 +27,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             string msg = null;
             _logger.WriteAlgoLogLine(PlugInLogType.Info, () => $"Clicked on all change param", "", "");
-            // TAB moves focus out of the grid so a cell still being edited commits its value
-            // before the row is read below.
-            SendKeys.SendWait("{TAB}");
+            // Ending the edit commits a cell still being edited before the row is read below.
+            algoInstanceGridView.EndEdit();
             IPlugInInstanceData instanceData;
             // Reads the key from _prevSelectedRowIndex, which must index an existing row; this
             // line sits outside the try, so an out-of-range index is not caught.

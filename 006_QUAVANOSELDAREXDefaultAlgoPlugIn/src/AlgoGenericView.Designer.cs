@@ -359,6 +359,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             this.gridMappedClients.AllowUserToAddRows = false;
             this.gridMappedClients.RowHeadersVisible = false;
             this.gridMappedClients.Columns.Add("clientId", "Mapped Client");
+            this.gridMappedClients.Columns.Add("clientMTM", "MTM");
+            this.gridMappedClients.Columns.Add("clientTodaysMTM", "Today's MTM");
             // 
             // splitterMain
             // 

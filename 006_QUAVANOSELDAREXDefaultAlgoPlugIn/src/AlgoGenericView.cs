@@ -531,12 +531,19 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         public void UpdateInstanceStats(long instanceId, IPlugInAlgoInstanceStats plugInAlgoInstanceStats)
         {
-            // The statistics update refreshes the positions and the portfolio's MTM.
+            if (algoInstanceGridView.InvokeRequired)
+            {
+                algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateInstanceStats(instanceId, plugInAlgoInstanceStats)));
+                return;
+            }
+            // The statistics update refreshes the positions, the portfolio's MTM and the mapped
+            // clients' MTM.
             _positionInfo = _instanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
             _portfolioMTM = 0;
             foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
                 UpdateMTMOfIntsance(RowIndexOf($"{_algo.AlgoId}|{_portfolioID}|{instanceData.InstanceId}"), instanceData.InstanceId);
             ShowOrderStatus($"Trade: instance {instanceId}   Portfolio MTM: {_portfolioMTM:0.00}");
+            UpdatePeripheralParams(_prevSelectedRowIndex);
         }
 
         private void ShowOrderStatus(string text)
@@ -601,6 +608,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
                 // Update Required Params which can not be update by Algo instance parameters.
                 UpdatePeripheralParams(_instanceRowCount);
+                // The instance shown is the one the buttons act on.
+                _prevSelectedRowIndex = _instanceRowCount;
             }
             catch (Exception ex)
             {
@@ -777,6 +786,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Selected = true;
 
                 ((DataGridView)algoInstanceGridView).CurrentCell = ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Cells["ColSelect"];
+                _prevSelectedRowIndex = _instanceRowCount;
                 UpdatePeripheralParams(_instanceRowCount);
                 ((DataGridView)algoInstanceGridView).SelectionChanged += new System.EventHandler(algoInstanceGridView_SelectionChanged);
             }
@@ -893,7 +903,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             }
             gridMappedClients.Rows.Clear();
             foreach (string clientId in _mappedClients)
-                gridMappedClients.Rows.Add(clientId);
+                gridMappedClients.Rows.Add(clientId, GetClientWiseMTM(clientId), GetTodaysClientWiseMTM(clientId));
             ShowState(rowIndex);
         }
 

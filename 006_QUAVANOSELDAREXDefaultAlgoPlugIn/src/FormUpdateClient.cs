@@ -243,8 +243,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             );
 
             // The mapped list is reloaded from the instance manager, so the membership test below
-            // uses its current state rather than the form's cached list.
+            // uses its current state rather than the form's cached list; the filter lists it too.
             _mappedClientDetailsList = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetMappedClientDetails(_algoID, _instanceId);
+            _mappedWithGrid = _mappedWithGridBackup = _mappedClientDetailsList;
             if (_mappedClientDetailsList.Any(x => x.ClientID.Equals(plugInClient.ClientID, StringComparison.OrdinalIgnoreCase)))
             {
                 if (AlgoGenericPlugInLauncher.Instance.InstanceManager.UnSubscribeClient(_algoID, _portfolioID, _instanceId, plugInClient, ref errorString))

@@ -2,8 +2,10 @@
 // it can't be had). This one keeps, in memory, the algo definitions of stubs/data and the instances
 // created on them: name, parameters, symbol maps, mode, mapped clients and state. It answers the
 // plug-ins' queries, applies their requests, and raises the server events of ServerResponseManager.
-// It runs no algo: starting an instance stands for its first order, which trades when the instance's
-// OrderRouting is on and is rejected when it is off; positions are not kept.
+// It runs no algo: starting an instance stands for an order, which trades when the instance's
+// OrderRouting is on and is rejected when it is off. A trade buys, for each symbol of the instance
+// and each mapped client, the symbol's lot size times the client's multiplier at its best ask; the
+// server keeps these positions (all of them today's).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -93,6 +95,28 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         public int TradedOrders { get; set; }
     }
 
+    /// <summary>A client's position in one instrument of an instance; the stand-in only buys, today.</summary>
+    public class PositionInfo : IPlugInPositionInfo
+    {
+        public string ClientID { get; set; }
+        public Exchange ExchangeSegment { get; set; }
+        public long ExchangeInstrumentID { get; set; }
+        public int LongPosition { get; set; }
+        public double SumOfTradedQuantityAndPriceBuy { get; set; }
+        public int ShortPosition { get { return 0; } }
+        public double SumOfTradedQuantityAndPriceSell { get { return 0; } }
+        public int NetPosition { get { return LongPosition - ShortPosition; } }
+        public int TodayNetPosition { get { return NetPosition; } }
+        public int TodayLongPosition { get { return LongPosition; } }
+        public int TodayShortPosition { get { return ShortPosition; } }
+        public double TodaySumOfTradedQuantityAndPriceBuy { get { return SumOfTradedQuantityAndPriceBuy; } }
+        public double TodaySumOfTradedQuantityAndPriceSell { get { return SumOfTradedQuantityAndPriceSell; } }
+        public int YesterdayLongPosition { get { return 0; } }
+        public int YesterdayShortPosition { get { return 0; } }
+        public double YesterdaySumOfTradedQuantityAndPriceBuy { get { return 0; } }
+        public double YesterdaySumOfTradedQuantityAndPriceSell { get { return 0; } }
+    }
+
     public class CreateInstanceResponse : IPlugInCreateInstanceResponse
     {
         public bool IsSuccess { get; set; }
@@ -115,6 +139,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         /// <summary>Action commands received, in order.</summary>
         public List<string> ActionsReceived { get; } = new List<string>();
         public int TradedOrders { get; set; }
+        public List<PositionInfo> Positions { get; } = new List<PositionInfo>();
 
         public long AlgoInstanceId { get { return InstanceId; } }
         public IEnumerable<IPlugInAlgoSymbolMap> AlgoSymbolMap { get { return SymbolMaps; } }
@@ -138,13 +163,17 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         private readonly Dictionary<string, AlgoInfo> _algos;
         private readonly Dictionary<string, AlgoInstance> _instances = new Dictionary<string, AlgoInstance>();
         private readonly ClientManager _clientManager;
+        private readonly SymbolContainer _symbols;
+        private readonly MarketDataManager _marketData;
         private readonly int _instancesAllowed;
         private long _lastInstanceId;
 
-        public AlgoServer(IEnumerable<AlgoInfo> algos, ClientManager clientManager, int instancesAllowed)
+        public AlgoServer(IEnumerable<AlgoInfo> algos, ClientManager clientManager, SymbolContainer symbols, MarketDataManager marketData, int instancesAllowed)
         {
             _algos = algos.ToDictionary(a => a.AlgoId);
             _clientManager = clientManager;
+            _symbols = symbols;
+            _marketData = marketData;
             _instancesAllowed = instancesAllowed;
             foreach (var algo in _algos.Keys) ServerResponseManager.Register(algo);
         }
@@ -252,10 +281,30 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
             if (instance == null) { error = $"Instance {instanceId} not found"; return false; }
             instance.State = state == PlugInInstanceState.Started ? PlugInAlgoState.Running : PlugInAlgoState.Paused;
             if (state == PlugInInstanceState.Started && instance.IsOrderRouting())
+            {
+                Fill(instance);
                 ServerResponseManager.Handler(algoId).RaiseTradesStats(algoId, portfolioId, instanceId, new InstanceStats { TradedOrders = ++instance.TradedOrders });
+            }
             else if (state == PlugInInstanceState.Started)
                 ServerResponseManager.Handler(algoId).RaiseRejectedStats(algoId, portfolioId, instanceId);
             return true;
+        }
+
+        /// <summary>The trade: each mapped client buys each symbol's lot size times its multiplier at the best ask.</summary>
+        private void Fill(AlgoInstance instance)
+        {
+            foreach (var map in instance.SymbolMaps)
+                foreach (var client in instance.Clients)
+                {
+                    Symbol symbol = _symbols.GetSymbol(map.ExchangeSegment, map.InstrumentId);
+                    PlugInMarketDepthEventMessage depth = _marketData.GetMarketDepthEventMessage(map.ExchangeSegment, map.InstrumentId);
+                    if (symbol == null || depth == null) continue;
+                    var position = instance.Positions.Find(p => p.ClientID == client.ClientID && p.ExchangeSegment == map.ExchangeSegment && p.ExchangeInstrumentID == map.InstrumentId);
+                    if (position == null) instance.Positions.Add(position = new PositionInfo { ClientID = client.ClientID, ExchangeSegment = map.ExchangeSegment, ExchangeInstrumentID = map.InstrumentId });
+                    int quantity = symbol.LotSize * client.AlgoInstanceClientMappingDetails.QtyMultiplier;
+                    position.LongPosition += quantity;
+                    position.SumOfTradedQuantityAndPriceBuy += quantity * depth.BestAskPrice;
+                }
         }
 
         public bool SendRemoveInstanceRequest(string algoId, int portfolioId, long instanceId, out string error)
@@ -301,6 +350,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
 
         public void AddClient(string instanceKey, string clientId)
         {
+            // Nothing to record: SubscribeClient holds the instance's client mapping.
         }
 
         public bool SubscribeClient(string algoId, int portfolioId, long instanceId, PlugInClientDetails client, ref string error)
@@ -337,7 +387,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
 
         public List<IPlugInPositionInfo> GetPositionInfo(string algoId, int portfolioId, long instanceId)
         {
-            return new List<IPlugInPositionInfo>();
+            return Find(algoId, portfolioId, instanceId)?.Positions.Cast<IPlugInPositionInfo>().ToList() ?? new List<IPlugInPositionInfo>();
         }
 
         private readonly Dictionary<System.Windows.Forms.Keys, Action<Exchange, long>> _shortcuts = new Dictionary<System.Windows.Forms.Keys, Action<Exchange, long>>();

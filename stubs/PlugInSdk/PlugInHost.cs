@@ -48,7 +48,7 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
                 ActionCommands = a["actions"].Select(s => (IPlugInActionCommand)new ActionCommand { Name = (string)s }).ToArray(),
                 Parameters = Params(a["parameters"], PlugInAlgoParamDirection.In, general).Concat(Params(a["outputs"], PlugInAlgoParamDirection.Out, general)).ToArray()
             }).ToList();
-            Server = new AlgoServer(algos, ClientManager, (int)data["instancesAllowed"]);
+            Server = new AlgoServer(algos, ClientManager, SymbolContainer, MarketData, (int)data["instancesAllowed"]);
         }
 
         /// <summary>Each parameter is [name, type, default value].</summary>
