@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.DefaultAlgoPlugIn;
 using QUAVANO.SELDAREX.PlugIn.HostManager;
@@ -52,6 +53,9 @@ namespace QUAVANO.Tests
             return Gui.Answering(() => Grid.ContextMenuStrip.Items[item].PerformClick(), answers);
         }
 
+        /// <summary>The instance's parameter values, by name.</summary>
+        public static SortedDictionary<string, object> Values(AlgoInstance instance) { return new SortedDictionary<string, object>(instance.AlgoInstanceParams.ToDictionary(p => p.Name, p => p.Value)); }
+
         /// <summary>Sets the named controls as a user would: picks a list item, types text, sets numbers and ticks.</summary>
         public static void Fill(Control form, params (string name, object value)[] fields)
         {
@@ -71,6 +75,18 @@ namespace QUAVANO.Tests
                 }
                 Application.DoEvents();
             }
+        }
+
+        /// <summary>Types the text into the box as keystrokes, its old text selected first, as a user would.</summary>
+        public static void Type(Control box, string text)
+        {
+            TextBox textBox = box as TextBox ?? box.Controls.OfType<TextBox>().First();
+            textBox.Focus();
+            textBox.SelectAll();
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char key in text)
+                wndProc.Invoke(textBox, new object[] { Message.Create(textBox.Handle, 0x0102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
+            Application.DoEvents();
         }
 
         /// <summary>Fills the form, clicks the button and closes the form if it stayed open.</summary>

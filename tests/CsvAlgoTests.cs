@@ -28,9 +28,10 @@ namespace QUAVANO.Tests
                 new[] { "CandlePeriod", "StartTime", "EndTime", "Lot", "Profit", "Stoploss", "MaxLoss", "ProductType", "ReEntry", "EndTimeSquareOff" }.Select(n => instance.GetAlgoInstanceParam(n).Value));
             Assert.Equal("CL001", instance.Clients.Single().ClientID);
 
-            addIn.Menu("Changeparameter", instance, AddIn.Submit("buttonSubmit", ("textEntryStartTime", "10:00:00"), ("textEntryEndTime", "14:30:00"), ("numericUpDownProfit", 20), ("numericUpDownStoploss", 8), ("numericUpDownMaxLoss", 900)));
-            instance = addIn.Instances.Single();
-            Assert.Equal(new object[] { "10:00:00", "14:30:00", 20m, 8m, 900m }, new[] { "StartTime", "EndTime", "Profit", "Stoploss", "MaxLoss" }.Select(n => instance.GetAlgoInstanceParam(n).Value));
+            var values = AddIn.Values(instance);
+            addIn.Menu("Changeparameter", instance, form => { AddIn.Type(Gui.Find<NumericUpDown>(form, "numericUpDownStoploss"), "9"); return AddIn.Submit("buttonSubmit")(form); });
+            values["Stoploss"] = 9m;
+            Assert.Equal(values, AddIn.Values(addIn.Instances.Single()));
         }
 
         /// <summary>A TimeBased CSV row: client then the 29 parameters in the order the launcher reads them.</summary>

@@ -53,16 +53,16 @@ namespace QUAVANO.Tests
             Assert.All(addIn.Instances, i => Assert.Equal(new[] { "Square Off" }, i.ActionsReceived));
 
             string shown = null;
+            var values = AddIn.Values(addIn.Instances[1]);
             addIn.Menu("Changeparameter", addIn.Instances[1], form =>
             {
                 shown = Gui.Find<NumericUpDown>(form, "numericUpDownStartPrice").Text;
-                return AddIn.Submit("buttonSubmit", ("numericUpDownStartPrice", 4140), ("checkBoxTrailUpto", true), ("numericUpDownTrailUpto", 4200), ("numericUpDownLot", 3),
-                    ("numericUpDownEntryDiff", 6), ("numericUpDownExitDiff", 7), ("numericUpDownMaxLoss", 900))(form);
+                AddIn.Type(Gui.Find<NumericUpDown>(form, "numericUpDownExitDiff"), "7");
+                return AddIn.Submit("buttonSubmit")(form);
             });
             Assert.Equal("4130.0000", shown);
-            var changed = addIn.Instances[1];
-            Assert.Equal(new object[] { 4140m, true, 4200m, 3m, 6m, 7m, 900m },
-                new[] { "StartPrice", "TrailUptoCheck", "TrailUpto", "Lot", "EntryDiff", "ExitDiff", "MaxLoss" }.Select(n => changed.GetAlgoInstanceParam(n).Value));
+            values["ExitDiff"] = 7m;
+            Assert.Equal(values, AddIn.Values(addIn.Instances[1]));
         }
     }
 }

@@ -80,12 +80,12 @@ namespace QUAVANO.Tests
                 AddIn.Fill(form, ("comboBoxSelectLeg", "2 Leg"));
                 Leg(form, 0, "NSEFO", "OPTIDX", "BANKNIFTY", "31Dec2026", "CE", 45000, "SELL", 1);
                 Leg(form, 1, "NSEFO", "OPTIDX", "BANKNIFTY", "31Dec2026", "CE", 45200, "BUY", 1);
-                return AddIn.Submit("buttonCrt", ("textRounds", 2), ("textEntryLevel", 100), ("textProfitLevel", 40), ("textSLlevel", 30), ("textTrailLoss", 5), ("comboBoxAccounts", "CL003"))(form);
+                return AddIn.Submit("buttonCrt", ("textRounds", 2), ("textEntryLevel", -190), ("textProfitLevel", 40), ("textSLlevel", 30), ("textTrailLoss", 5), ("comboBoxAccounts", "CL003"))(form);
             });
             var instance = addIn.Instances.Single();
             Assert.Equal("NSEFO 35025 -1~NSEFO 35029 1", instance.GetAlgoInstanceParam("MultilegSYMBOLS").Value);
             Assert.Equal("09:15:00", instance.GetAlgoInstanceParam("StartTime").Value);
-            Assert.Equal(100m, instance.GetAlgoInstanceParam("EntryLevel").Value);
+            Assert.Equal(-190m, instance.GetAlgoInstanceParam("EntryLevel").Value);
 
             decimal shown = 0;
             addIn.Menu("ChangeParam", instance, form =>
@@ -93,7 +93,7 @@ namespace QUAVANO.Tests
                 shown = Gui.Find<NumericUpDown>(form, "textEntryLevel").Value;
                 return AddIn.Submit("Btn_change", ("textRounds", 3), ("textEntryLevel", 120), ("textProfitLevel", 45), ("textSLlevel", 25), ("textTrailLoss", 6))(form);
             });
-            Assert.Equal(100m, shown);
+            Assert.Equal(-190m, shown);
             instance = addIn.Instances.Single();
             Assert.Equal(new object[] { 3m, 120m, 45m, 25m, 6m }, new[] { "Rounds", "EntryLevel", "ProfitLevel", "StopLossLevel", "StopLossTrail" }.Select(n => instance.GetAlgoInstanceParam(n).Value));
         }

@@ -61,15 +61,17 @@ namespace QUAVANO.Tests
             Assert.All(addIn.Instances, i => Assert.Equal(new[] { "Square Off" }, i.ActionsReceived));
 
             var first = addIn.Instances[0];
+            var values = AddIn.Values(first);
             string shown = null;
             addIn.Menu("Changeparameter", first, form =>
             {
                 shown = Gui.Find<NumericUpDown>(form, "numericUpDownTotalLot").Text + "/" + Gui.Find<TextBox>(form, "textBoxLowerLimit").Text;
-                return AddIn.Submit("buttonSubmit", ("numericUpDownSliceLot", 5), ("textBoxUpperLimit", "3050"))(form);
+                AddIn.Type(Gui.Find<NumericUpDown>(form, "numericUpDownSliceLot"), "5");
+                return AddIn.Submit("buttonSubmit")(form);
             });
             Assert.Equal("10/2900", shown);
-            Assert.Equal(5m, addIn.Instances[0].GetAlgoInstanceParam("SliceLot").Value);
-            Assert.Equal(3050.0, addIn.Instances[0].GetAlgoInstanceParam("UpperLimit").Value);
+            values["SliceLot"] = 5m;
+            Assert.Equal(values, AddIn.Values(addIn.Instances[0]));
         }
     }
 }

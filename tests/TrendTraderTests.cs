@@ -62,14 +62,16 @@ namespace QUAVANO.Tests
             Assert.All(addIn.Instances, i => Assert.Equal(new[] { "Square Off" }, i.ActionsReceived));
 
             string shown = null;
+            var values = AddIn.Values(addIn.Instances[1]);
             addIn.Menu("Changeparameter", addIn.Instances[1], form =>
             {
                 shown = Gui.Find<TextBox>(form, "textEntryStartTime").Text + "-" + Gui.Find<TextBox>(form, "textEntryEndTime").Text;
-                return AddIn.Submit("buttonSubmit", ("textEntryEndTime", "14:45:00"), ("numericUpDownStartPrice", 22))(form);
+                AddIn.Type(Gui.Find<NumericUpDown>(form, "numericUpDownStartPrice"), "9");
+                return AddIn.Submit("buttonSubmit")(form);
             });
             Assert.Equal("09:30:00-15:00:00", shown);
-            Assert.Equal("14:45:00", addIn.Instances[1].GetAlgoInstanceParam("EndTime").Value);
-            Assert.Equal(22m, addIn.Instances[1].GetAlgoInstanceParam("StartPrice").Value);
+            values["StartPrice"] = 9m;
+            Assert.Equal(values, AddIn.Values(addIn.Instances[1]));
         }
     }
 }

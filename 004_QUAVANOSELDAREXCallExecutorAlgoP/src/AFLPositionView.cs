@@ -7,8 +7,8 @@ using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
 namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 {
     /// <summary>
-    /// Shows, for each instance, the instrument, strategy, position and total P/L that the position
-    /// file gets; refreshed every second while shown.
+    /// Shows the rows the position file gets: per instrument and strategy, the position and total
+    /// P/L summed over its instances; refreshed every second while shown.
     /// </summary>
     public class AFLPositionView : Form
     {
@@ -35,12 +35,13 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         {
             gridPositions.Rows.Clear();
             string message;
-            foreach (IPluginAlgoInstanceInfo instance in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message))
+            var instances = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message).Select(instance => new
             {
-                string[] name = instance.Name.Split('~');
-                IPlugInInstanceData instanceData = _cProvider.InstanceManager.GetPlugInInstance(string.Format(UserControlPanel.PlugInInstanceKeyFormat, _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instance.AlgoInstanceId));
-                gridPositions.Rows.Add(name[2], name[3], Convert.ToInt32(instanceData.GetAlgoInstanceParam("Position").Value), Convert.ToDouble(instanceData.GetAlgoInstanceParam("TotalPL").Value));
-            }
+                Name = instance.Name.Split('~'),
+                Data = _cProvider.InstanceManager.GetPlugInInstance(string.Format(UserControlPanel.PlugInInstanceKeyFormat, _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instance.AlgoInstanceId))
+            });
+            foreach (var group in instances.GroupBy(instance => new { Description = instance.Name[2], Strategy = instance.Name[3] }))
+                gridPositions.Rows.Add(group.Key.Description, group.Key.Strategy, group.Sum(instance => Convert.ToInt32(instance.Data.GetAlgoInstanceParam("Position").Value)), group.Sum(instance => Convert.ToDouble(instance.Data.GetAlgoInstanceParam("TotalPL").Value)));
         }
     }
 }

@@ -54,9 +54,9 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             // Value then throws.
             textEntryStartTime.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartTime").Value);
             textEntryEndTime.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "EndTime").Value);
-            numericUpDownProfit.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Profit").Value);
-            numericUpDownStoploss.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Stoploss").Value);
-            numericUpDownMaxLoss.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "MaxLoss").Value);
+            numericUpDownProfit.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Profit").Value);
+            numericUpDownStoploss.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Stoploss").Value);
+            numericUpDownMaxLoss.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "MaxLoss").Value);
             // Lets the form see Escape before the focused control does.
             KeyPreview = true;
             KeyDown += Form_KeyDown;

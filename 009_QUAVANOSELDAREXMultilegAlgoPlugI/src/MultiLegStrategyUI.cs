@@ -170,9 +170,10 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             Close();
         }
 
-        private static NumericUpDown Level(string name, int left)
+        /// <summary>A level box, with the range ChangeParamForm gives the same parameter.</summary>
+        private static NumericUpDown Level(string name, int left, decimal maximum)
         {
-            return new NumericUpDown { Name = name, Location = new Point(left, 270), Width = 80, Maximum = 1000000, DecimalPlaces = 2 };
+            return new NumericUpDown { Name = name, Location = new Point(left, 270), Width = 80, Minimum = -9999999, Maximum = maximum, DecimalPlaces = 2 };
         }
 
         private void InitializeComponent()
@@ -184,11 +185,11 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             textEntryStartTime = new TextBox { Name = "textEntryStartTime", Location = new Point(90, 200), Width = 80 };
             textEntryEndTime = new TextBox { Name = "textEntryEndTime", Location = new Point(260, 200), Width = 80 };
             comboBoxAccounts = new ComboBox { Name = "comboBoxAccounts", Location = new Point(430, 200), Width = 100 };
-            textRounds = Level("textRounds", 12);
-            textEntryLevel = Level("textEntryLevel", 140);
-            textProfitLevel = Level("textProfitLevel", 268);
-            textSLlevel = Level("textSLlevel", 396);
-            textTrailLoss = Level("textTrailLoss", 524);
+            textRounds = new NumericUpDown { Name = "textRounds", Location = new Point(12, 270), Width = 80, Minimum = 1, Maximum = 2000 };
+            textEntryLevel = Level("textEntryLevel", 140, 99999999);
+            textProfitLevel = Level("textProfitLevel", 268, 9999999);
+            textSLlevel = Level("textSLlevel", 396, 99999999);
+            textTrailLoss = Level("textTrailLoss", 524, 99999999);
             buttonCrt = new Button { Name = "buttonCrt", Text = "C&reate", Location = new Point(500, 310) };
             btnCancel = new Button { Name = "btnCancel", Text = "&Cancel", Location = new Point(590, 310) };
             buttonCrt.Click += buttonCrt_Click;

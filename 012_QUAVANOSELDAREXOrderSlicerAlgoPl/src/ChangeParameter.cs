@@ -29,10 +29,10 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
             // Each of the six parameter names must be present, since Find returns null for a
             // missing name.
-            numericUpDownTickSize.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TickSize").Value);
-            numericUpDownTimeout.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Timeout").Value);
-            numericUpDownTotalLot.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TotalLot").Value);
-            numericUpDownSliceLot.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "SliceLot").Value);
+            numericUpDownTickSize.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TickSize").Value);
+            numericUpDownTimeout.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Timeout").Value);
+            numericUpDownTotalLot.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TotalLot").Value);
+            numericUpDownSliceLot.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "SliceLot").Value);
             textBoxLowerLimit.Text= Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "LowerLimit").Value);
             textBoxUpperLimit.Text= Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "UpperLimit").Value);
 

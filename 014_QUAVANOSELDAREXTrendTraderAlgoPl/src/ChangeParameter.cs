@@ -27,7 +27,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 
             textEntryStartTime.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartTime").Value);
             textEntryEndTime.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "EndTime").Value);
-            numericUpDownStartPrice.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartPrice").Value);
+            numericUpDownStartPrice.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartPrice").Value);
 
 
             // KeyPreview lets the form see Escape first, so Escape closes it from any field.

@@ -93,6 +93,9 @@ namespace SELDAREX.Terminal
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.EnableVisualStyles();
+            // As the real terminal does, an exception in a plug-in's handler is shown and the terminal keeps running.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "Error");
             Application.Run(new TerminalForm(baseDirectory));
         }
     }

@@ -55,15 +55,15 @@ namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
 
             // Each named parameter must be in the instance's list, or Find yields null and reading
             // Value throws before the dialog opens.
-            numericUpDownStartPrice.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartPrice").Value);
+            numericUpDownStartPrice.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "StartPrice").Value);
             // Setting Checked fires CheckedChanged, which enables the TrailUpto box; the box is
             // created disabled.
             checkBoxTrailUpto.Checked = Convert.ToBoolean(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TrailUptoCheck").Value);
-            numericUpDownTrailUpto.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TrailUpto").Value);
-            numericUpDownLot.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Lot").Value);
-            numericUpDownEntryDiff.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "EntryDiff").Value);
-            numericUpDownExitDiff.Text = Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "ExitDiff").Value);
-            numericUpDownMaxLoss.Text= Convert.ToString(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "MaxLoss").Value);
+            numericUpDownTrailUpto.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "TrailUpto").Value);
+            numericUpDownLot.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "Lot").Value);
+            numericUpDownEntryDiff.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "EntryDiff").Value);
+            numericUpDownExitDiff.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "ExitDiff").Value);
+            numericUpDownMaxLoss.Value = Convert.ToDecimal(plugInAlgoInstanceParamInfos.Find(iterator => iterator.Name == "MaxLoss").Value);
             // KeyPreview lets Escape reach the form even while a numeric box has focus.
             this.KeyPreview=true;
             this.KeyDown += new KeyEventHandler(Form_KeyDown);
