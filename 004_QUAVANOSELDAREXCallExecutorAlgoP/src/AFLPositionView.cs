@@ -1,13 +1,11 @@
-using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 {
     /// <summary>
-    /// Shows the rows the position file gets: per instrument and strategy, the position and total
-    /// P/L summed over its instances; refreshed every second while shown.
+    /// Shows the lines the position file gets (UserControlPanel.PositionLines): per instrument and
+    /// strategy, the position and total P/L summed over its instances; refreshed every second while shown.
     /// </summary>
     public class AFLPositionView : Form
     {
@@ -33,14 +31,8 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         public void RefreshPositions()
         {
             gridPositions.Rows.Clear();
-            string message;
-            var instances = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message).Select(instance => new
-            {
-                Name = instance.Name.Split('~'),
-                Data = _cProvider.InstanceManager.GetPlugInInstance(string.Format(UserControlPanel.PlugInInstanceKeyFormat, _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instance.AlgoInstanceId))
-            });
-            foreach (var group in instances.GroupBy(instance => new { Description = instance.Name[2], Strategy = instance.Name[3] }))
-                gridPositions.Rows.Add(group.Key.Description, group.Key.Strategy, group.Sum(instance => Convert.ToInt32(instance.Data.GetAlgoInstanceParam("Position").Value)), group.Sum(instance => Convert.ToDouble(instance.Data.GetAlgoInstanceParam("TotalPL").Value)));
+            foreach (string line in UserControlPanel.PositionLines(_cProvider))
+                gridPositions.Rows.Add(line.Split(','));
         }
     }
 }

@@ -715,41 +715,48 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             {
                 try
                 {
-
-
-                    List<string> list = new List<string>();
-                    string message;
-                    foreach (var pluginInstance in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out message))
-                    {
-                        var key = string.Format(PlugInInstanceKeyFormat, _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, pluginInstance.AlgoInstanceId);
-                        IPlugInInstanceData instanceData = _cProvider.InstanceManager.GetPlugInInstance(key);
-
-                        bool addorUpdate = true;
-                        int position = Convert.ToInt32(instanceData.GetAlgoInstanceParam("Position").Value);
-                        double pl = Convert.ToDouble(instanceData.GetAlgoInstanceParam("TotalPL").Value);
-
-
-                        var item = list.Find(iterator => (iterator.Split(new char[] { ',' })[0] == pluginInstance.Name.Split(new char[] { '~' })[2])
-                                            && (iterator.Split(new char[] { ',' })[1] == pluginInstance.Name.Split(new char[] { '~' })[3]));
-                        if (item != null)
-                        {
-                            var prePos = Int32.Parse(item.Split(new char[] { ',' })[2]);
-                            var prePL = double.Parse(item.Split(new char[] { ',' })[3]);
-                            list.Remove(item);
-                            list.Add(string.Format("{0},{1},{2},{3}", pluginInstance.Name.Split(new char[] { '~' })[2], pluginInstance.Name.Split(new char[] { '~' })[3], position + prePos, pl + prePL));
-                        }
-                        else
-                        {
-                            list.Add(string.Format("{0},{1},{2},{3}", pluginInstance.Name.Split(new char[] { '~' })[2], pluginInstance.Name.Split(new char[] { '~' })[3], position, pl));
-                        }
-                    }
-                    File.WriteAllLines(_positionFile, list);
+                    File.WriteAllLines(_positionFile, PositionLines(_cProvider));
                 }
                 catch (Exception exp)
                 {
                     _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Exps:" + exp.StackTrace,"","");
                 }
             }
+        }
+
+        /// <summary>
+        /// The position file's lines, "instrument,strategy,position,total P/L", summed over the
+        /// instances of each instrument and strategy; the position view shows them too.
+        /// </summary>
+        internal static List<string> PositionLines(AlgoPlugInLauncher cProvider)
+        {
+            List<string> list = new List<string>();
+            string message;
+            foreach (var pluginInstance in cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(cProvider.PluginAlgoInfo.AlgoId, cProvider.PortfolioID, out message))
+            {
+                var key = string.Format(PlugInInstanceKeyFormat, cProvider.PluginAlgoInfo.AlgoId, cProvider.PortfolioID, pluginInstance.AlgoInstanceId);
+                IPlugInInstanceData instanceData = cProvider.InstanceManager.GetPlugInInstance(key);
+
+                bool addorUpdate = true;
+                int position = Convert.ToInt32(instanceData.GetAlgoInstanceParam("Position").Value);
+                double pl = Convert.ToDouble(instanceData.GetAlgoInstanceParam("TotalPL").Value);
+
+
+                var item = list.Find(iterator => (iterator.Split(new char[] { ',' })[0] == pluginInstance.Name.Split(new char[] { '~' })[2])
+                                    && (iterator.Split(new char[] { ',' })[1] == pluginInstance.Name.Split(new char[] { '~' })[3]));
+                if (item != null)
+                {
+                    var prePos = Int32.Parse(item.Split(new char[] { ',' })[2]);
+                    var prePL = double.Parse(item.Split(new char[] { ',' })[3]);
+                    list.Remove(item);
+                    list.Add(string.Format("{0},{1},{2},{3}", pluginInstance.Name.Split(new char[] { '~' })[2], pluginInstance.Name.Split(new char[] { '~' })[3], position + prePos, pl + prePL));
+                }
+                else
+                {
+                    list.Add(string.Format("{0},{1},{2},{3}", pluginInstance.Name.Split(new char[] { '~' })[2], pluginInstance.Name.Split(new char[] { '~' })[3], position, pl));
+                }
+            }
+            return list;
         }
 
         private void buttonLoadInput_Click(object sender, EventArgs e)

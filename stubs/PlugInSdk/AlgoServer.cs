@@ -294,17 +294,19 @@ namespace QUAVANO.SELDAREX.PlugIn.HostManager
         private void Fill(AlgoInstance instance)
         {
             foreach (var map in instance.SymbolMaps)
+            {
+                Symbol symbol = _symbols.GetSymbol(map.ExchangeSegment, map.InstrumentId);
+                PlugInMarketDepthEventMessage depth = _marketData.GetMarketDepthEventMessage(map.ExchangeSegment, map.InstrumentId);
+                if (symbol == null || depth == null) continue;
                 foreach (var client in instance.Clients)
                 {
-                    Symbol symbol = _symbols.GetSymbol(map.ExchangeSegment, map.InstrumentId);
-                    PlugInMarketDepthEventMessage depth = _marketData.GetMarketDepthEventMessage(map.ExchangeSegment, map.InstrumentId);
-                    if (symbol == null || depth == null) continue;
                     var position = instance.Positions.Find(p => p.ClientID == client.ClientID && p.ExchangeSegment == map.ExchangeSegment && p.ExchangeInstrumentID == map.InstrumentId);
                     if (position == null) instance.Positions.Add(position = new PositionInfo { ClientID = client.ClientID, ExchangeSegment = map.ExchangeSegment, ExchangeInstrumentID = map.InstrumentId });
                     int quantity = symbol.LotSize * client.AlgoInstanceClientMappingDetails.QtyMultiplier;
                     position.LongPosition += quantity;
                     position.SumOfTradedQuantityAndPriceBuy += quantity * depth.BestAskPrice;
                 }
+            }
         }
 
         public bool SendRemoveInstanceRequest(string algoId, int portfolioId, long instanceId, out string error)
