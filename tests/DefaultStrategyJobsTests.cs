@@ -286,6 +286,19 @@ namespace QUAVANO.Tests
             Assert.Equal(-37.7, (double)clientRow.Cells[1].Value, 6);
             Assert.Equal(-37.7, (double)clientRow.Cells[2].Value, 6);
 
+            // B trades for CL002 (multiplier 3) alone, without A's SBIN: 3 x (2950.5 - 2950.55) + 225 x (120 - 120.25); shown again, A keeps CL001's own MTM.
+            var b = Instance(portfolio, "B");
+            Server.UnSubscribeClient(Algo.AlgoId, portfolio.PortfolioID, b.InstanceId, new QUAVANO.SELDAREX.PlugIn.Common.Algo.PlugInClientDetails("CL001", 2), ref error);
+            Server.SubscribeClient(Algo.AlgoId, portfolio.PortfolioID, b.InstanceId, new QUAVANO.SELDAREX.PlugIn.Common.Algo.PlugInClientDetails("CL002", 3), ref error);
+            Server.UpdateInstanceParameter(Algo.AlgoId, portfolio.PortfolioID, b.InstanceId, new[] { Algo.Parameters.First(p => p.Name == "OrderRouting").SetValue(true) }, ref error);
+            Select(view, 1);
+            Gui.Find<Button>(view, "buttonStart").PerformClick();
+            Assert.Equal(-56.4, (double)Gui.Find<DataGridView>(view, "gridMappedClients").Rows[0].Cells[1].Value, 6);
+            Select(view, 0);
+            clientRow = Gui.Find<DataGridView>(view, "gridMappedClients").Rows[0];
+            Assert.Equal("CL001", clientRow.Cells[0].Value);
+            Assert.Equal(-37.7, (double)clientRow.Cells[1].Value, 6);
+
             Server.AddRemoveTradingClient("CL004", PlugInClientAction.Add);
             Assert.Contains(Gui.Host.Logger.Lines, l => l.Contains("Trading client CL004 Add"));
             Server.AddRemoveTradingClient("CL004", PlugInClientAction.Remove);

@@ -536,9 +536,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateInstanceStats(instanceId, plugInAlgoInstanceStats)));
                 return;
             }
-            // The statistics update refreshes the positions, the portfolio's MTM and the mapped
-            // clients' MTM.
-            _positionInfo = _instanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
+            // The statistics update refreshes the portfolio's MTM and the mapped clients' MTM.
             _portfolioMTM = 0;
             foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
                 UpdateMTMOfIntsance(RowIndexOf($"{_algo.AlgoId}|{_portfolioID}|{instanceData.InstanceId}"), instanceData.InstanceId);
@@ -902,6 +900,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 dggridSymbols.Rows.Add(symbolMap.Name, symbolMap.ExchangeSegment, symbolMap.InstrumentId, symbol?.Description, marketData?.LastPrice);
             }
             gridMappedClients.Rows.Clear();
+            _positionInfo = TryGetInstanceOfRow(rowIndex, out IPlugInInstanceData instanceData) ? _instanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceData.InstanceId) : null;
             foreach (string clientId in _mappedClients)
                 gridMappedClients.Rows.Add(clientId, GetClientWiseMTM(clientId), GetTodaysClientWiseMTM(clientId));
             ShowState(rowIndex);
