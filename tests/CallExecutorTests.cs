@@ -21,15 +21,16 @@ namespace QUAVANO.Tests
             return new AddIn("QUAVANO Call Executor");
         }
 
-        /// <summary>Connect, Local Folder, Browse, Connect.</summary>
-        private static string ConnectFolder(AddIn addIn, params string[] lines)
+        /// <summary>Connect, Local Folder, Browse (or the path typed), Connect.</summary>
+        private static string ConnectFolder(AddIn addIn, bool typed, params string[] lines)
         {
             string folder = Path.Combine(Directory.GetCurrentDirectory(), "calls");
             Directory.CreateDirectory(folder);
             File.WriteAllLines(Path.Combine(folder, "calls.csv"), new[] { Header }.Concat(lines));
             addIn.ClickPanel("buttonConnectDisconnect", form =>
             {
-                Gui.Answering(() => Gui.Find<Button>(form, "buttonBrowse").PerformClick(), Gui.PickFolder(folder));
+                if (typed) Gui.Find<TextBox>(form, "textBoxFolderPath").Text = folder;
+                else Gui.Answering(() => Gui.Find<Button>(form, "buttonBrowse").PerformClick(), Gui.PickFolder(folder));
                 Gui.Find<Button>(form, "button2").PerformClick();
                 return DialogResult.OK;
             });
@@ -40,7 +41,7 @@ namespace QUAVANO.Tests
         public void CallFilesCreateAndUpdateInstancesAndDisconnectStopsThem()
         {
             var addIn = CallExecutor();
-            string file = ConnectFolder(addIn, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL999,NSECM,TCS,NA,NA,0,AFL1,2,4200,4000", "CL002,NSEFO,NIFTY,20261224,NA,0,AFL2,1,17600,17400");
+            string file = ConnectFolder(addIn, false, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL999,NSECM,TCS,NA,NA,0,AFL1,2,4200,4000", "CL002,NSEFO,NIFTY,20261224,NA,0,AFL2,1,17600,17400");
 
             Assert.True(Gui.Pump(() => addIn.Grid.RowCount == 2));
             Assert.Equal(new[] { "A3~CallEx~INFY-EQ~AFL1~CL001", "A3~CallEx~NIFTY26DECFUT~AFL2~CL002" }, addIn.Instances.Select(i => i.Name));
@@ -70,7 +71,8 @@ namespace QUAVANO.Tests
             File.WriteAllLines(clients, new[] { "Client,Multiplier", "CL001,2", "CL003,3" });
             Gui.Find<CheckBox>(addIn.Panel, "checkBoxClientInputFromFile").Checked = true;
             addIn.ClickPanel("buttonLoadInput", Gui.PickFile(clients));
-            ConnectFolder(addIn, "CL001,NSECM,RELIANCE,NA,NA,0,AFL5,2,3000,2900");
+            // The folder's path is typed, and the call file ends with a blank line.
+            ConnectFolder(addIn, true, "CL001,NSECM,RELIANCE,NA,NA,0,AFL5,2,3000,2900", "");
 
             Assert.True(Gui.Pump(() => addIn.Grid.RowCount == 2));
             Assert.Equal(new[] { "CL001", "CL003" }, addIn.Instances.Select(i => i.Clients.Single().ClientID));
@@ -101,7 +103,7 @@ namespace QUAVANO.Tests
         public void SquareOffAllAndShowPositionAsThePositionFileSumsThem()
         {
             var addIn = CallExecutor();
-            ConnectFolder(addIn, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL001,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900", "CL002,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900");
+            ConnectFolder(addIn, false, "CL001,NSECM,INFY,NA,NA,0,AFL1,2,1900.5,1880", "CL001,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900", "CL002,NSECM,RELIANCE,NA,NA,0,MOMO,1,3000,2900");
             Assert.True(Gui.Pump(() => addIn.Grid.RowCount == 3));
             addIn.ClickPanel("buttonSquareOffAll", Gui.Reply(DialogResult.Yes));
             Assert.All(addIn.Instances, i => Assert.Equal(new[] { "Square Off" }, i.ActionsReceived));

@@ -7,12 +7,14 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 {
     /// <summary>
     /// Watches one call file: each line appended to it raises OnNewLine, and each line whose text
-    /// changed raises OnLineChanged, with its 1-based line number. The file is read every half second.
+    /// changed raises OnLineChanged, with its 1-based line number. The file is read every half second
+    /// until Stop.
     /// </summary>
     public class CsvFileWatcher
     {
         private readonly string _path;
         private List<string> _lines;
+        private volatile bool _stopped;
 
         public event NewLineHandler OnNewLine;
         public event LineChangedHandler OnLineChanged;
@@ -23,6 +25,9 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             _lines = Read();
             new Thread(Watch) { IsBackground = true, Name = "CsvFileWatcher " + Path.GetFileName(path) }.Start();
         }
+
+        /// <summary>Ends the watching thread; a stopped watcher raises no more events.</summary>
+        public void Stop() { _stopped = true; }
 
         private List<string> Read()
         {
@@ -41,7 +46,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
         private void Watch()
         {
-            while (true)
+            while (!_stopped)
             {
                 Thread.Sleep(500);
                 List<string> lines = Read();

@@ -56,15 +56,16 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     MessageBox.Show("Select Folder", "ERROR");
                 }
             }
+            folderBrowserDialog1.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             if (radioButtonLocalFolder.Checked)
             {
-                // _FolderPath is set only by a confirmed Browse dialog; typing into the folder
-                // text box does not set it.
-                if (_FolderPath == null)
+                // The folder is the one in the text box, typed or set by Browse.
+                _FolderPath = textBoxFolderPath.Text;
+                if (!Directory.Exists(_FolderPath))
                 {
                     MessageBox.Show("Please Select Folder containing call file/s");
                     return;

@@ -139,6 +139,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     FileBrowser fileBrowser = new FileBrowser(this);
                     fileBrowser.StartPosition = FormStartPosition.CenterScreen;
                     fileBrowser.ShowDialog();
+                    fileBrowser.Dispose();
                 }
                 
             }
@@ -168,6 +169,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     {
                         watcher.OnNewLine -= CsvWatcher_OnNewLine;
                         watcher.OnLineChanged -= CsvWatcher_OnLineChanged;
+                        watcher.Stop();
                     }
                     csvWatchers.Clear();
 
@@ -341,9 +343,9 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 var result = _symbolInputList.Where(ln => !string.IsNullOrEmpty(ln) && !string.IsNullOrWhiteSpace(ln)).ToList();
                 if (result.Count == 0)
                 {
-                    return _symbolInputList;
+                    return result;
                 }
-                return _symbolInputList;
+                return result;
             }
             catch (Exception)
             {

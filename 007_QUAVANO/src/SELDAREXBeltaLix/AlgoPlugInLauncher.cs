@@ -51,9 +51,10 @@ namespace QUAVANO.SELDAREXBeltaLix
         private void OnStopClientMenu(string menuName, long instanceId)
         {
             // A new dialog is created per menu click for the clicked instance; ShowDialog blocks
-            // until the user closes it.
+            // until the user closes it, and the closed dialog is disposed.
             ManualSignal xxx = new ManualSignal(this, instanceId);
             xxx.ShowDialog();
+            xxx.Dispose();
         }
     }
 }
