@@ -54,11 +54,12 @@ namespace QUAVANO.Tests
         public void RowsLandUnderTheTitleRowsOnceEachAndAFailedClientIsDropped()
         {
             _server.SendData("1#0|NIFTY,1|17500.5");
-            _server.SendData("2#0|BANKNIFTY,27|NULL");
+            _server.SendData("2#0|BANKNIFTY,27|NULL,52|NSE");
             Assert.True(Wait(() => "BANKNIFTY".Equals(Cell("A8"))));
             Assert.Equal("NIFTY", Cell("A7"));
             Assert.Equal("17500.5", Cell("B7"));
             Assert.Equal("", Cell("AB8"));
+            Assert.Equal("NSE", Cell("BA8"));
 
             var other = new OtherExcel();
             var factory = new DuplexChannelFactory<IRTDServer>(other, new NetTcpBinding(), new EndpointAddress(ExcelLinkerExample.Program.Endpoint));

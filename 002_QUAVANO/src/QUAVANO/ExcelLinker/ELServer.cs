@@ -29,18 +29,22 @@ namespace QUAVANO.ExcelLinker
         public void SendData(string x)
         {            
             int i = 0;
-            while (i < _clients.Count)
+            // Clients register and unregister on the service's threads while the terminal sends.
+            lock (_clients)
             {
-                IRTDClient tTemp = _clients[i];
-                try
+                while (i < _clients.Count)
                 {
-                    tTemp.SendValue(x);
-                    i++;
-                }
-                catch (Exception e)
-                {
-                    Unregister(tTemp);
-                    _logger.WriteLine(LogType.Fatal, new MessageFetcher(() => { return "Error in SendData() of ELServer Class. Error: " + e.Message; }));
+                    IRTDClient tTemp = _clients[i];
+                    try
+                    {
+                        tTemp.SendValue(x);
+                        i++;
+                    }
+                    catch (Exception e)
+                    {
+                        Unregister(tTemp);
+                        _logger.WriteLine(LogType.Fatal, new MessageFetcher(() => { return "Error in SendData() of ELServer Class. Error: " + e.Message; }));
+                    }
                 }
             }
         }
@@ -50,8 +54,10 @@ namespace QUAVANO.ExcelLinker
             try {
                 IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
                 // A client that registers twice still gets each update only once.
-                if (!_clients.Exists(c => SameClient(c, tCallback))) {
-                    _clients.Add(tCallback);                    
+                lock (_clients) {
+                    if (!_clients.Exists(c => SameClient(c, tCallback))) {
+                        _clients.Add(tCallback);                    
+                    }
                 }
             }
             catch (Exception e) {
@@ -71,7 +77,7 @@ namespace QUAVANO.ExcelLinker
 
         private void Unregister(IRTDClient callback)
         {            
-            _clients.RemoveAll(c => SameClient(c, callback));
+            lock (_clients) _clients.RemoveAll(c => SameClient(c, callback));
         }
 
         /// <summary>

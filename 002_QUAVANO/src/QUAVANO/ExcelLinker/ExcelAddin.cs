@@ -60,15 +60,14 @@ namespace QUAVANO.ExcelLinker
                 {
                     _temp = _colArray[i].Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
                     colIndex = int.Parse(_temp[0]) + 1;
-                    // Columns past Z take an "A" prefix, so only A through AZ (1 to 52) can be
-                    // addressed.
+                    // Columns past Z take two letters, so A through ZZ (1 to 702) can be addressed.
                     if (colIndex <= 26)
                     {
                         index = GetStringFromNumber(colIndex) + (rowIndex);
                     }
                     else
                     {
-                        index = "A" + GetStringFromNumber(colIndex - 26) + (rowIndex);
+                        index = GetStringFromNumber((colIndex - 1) / 26) + GetStringFromNumber((colIndex - 1) % 26 + 1) + (rowIndex);
                     }
                     // The literal "NULL" clears the cell.
                     if (_temp[1] == "NULL")

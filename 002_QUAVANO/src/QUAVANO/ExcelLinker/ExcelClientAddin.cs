@@ -34,7 +34,7 @@ namespace QUAVANO.ExcelLinker
         private bool CloseExcelRequested = false;
         /// <summary>
         /// This only records the request. Stopping is deferred to Excel_WorkbookDeactivate, which
-        /// acts only once this flag is set.
+        /// acts only once this flag is set and the closing workbook is the last one open.
         /// </summary>
         private void Excel_WorkbookBeforeClose(Microsoft.Office.Interop.Excel.Workbook workbook, ref bool Cancel)
         {
@@ -46,6 +46,10 @@ namespace QUAVANO.ExcelLinker
         private void Excel_WorkbookDeactivate(Microsoft.Office.Interop.Excel.Workbook wb)
         {
             _logger.Info("Excel_WorkbookDeactivate -> Entry");
+            // With other workbooks open, a workbook is closing alone or its close was cancelled:
+            // the server stays registered for the others.
+            if (wb.Application.Workbooks.Count > 1)
+                CloseExcelRequested = false;
             if (CloseExcelRequested)
             {
                 try
@@ -91,9 +95,9 @@ namespace QUAVANO.ExcelLinker
                 string keyForXTSAPI = @"HKEY_CURRENT_USER";
                 string levelOneForXTSAPI = @"SOFTWARE";
                 string levelTwoForXTSAPI = @"SELDAREX";
-                // The XLL file name is expected to read "Name_Version". Without an underscore,
-                // indexing [1] throws, the exception is caught, and the default port is kept.
-                string[] appNameAndVersion = ExcelDnaUtil.XllPathInfo.Name.Split('_');
+                // The XLL file name, less its extension, is expected to read "Name_Version". Without
+                // an underscore, indexing [1] throws, the exception is caught, and the default port is kept.
+                string[] appNameAndVersion = System.IO.Path.GetFileNameWithoutExtension(ExcelDnaUtil.XllPathInfo.Name).Split('_');
                 string appName = appNameAndVersion[0];
                 string appVersion = appNameAndVersion[1];
                 //KeyplementKey is for getting values similar to registry path
@@ -145,7 +149,7 @@ namespace QUAVANO.ExcelLinker
                     if (colIndex <= 26)
                         index = GetStringFromNumber(colIndex) + rowIndex;
                     else
-                        index = "A" + GetStringFromNumber(colIndex - 26) + rowIndex;
+                        index = GetStringFromNumber((colIndex - 1) / 26) + GetStringFromNumber((colIndex - 1) % 26 + 1) + rowIndex;
                     // The literal "NULL" stands for no value and is stored as an empty string.
                     if (_temp[1] == @"NULL")
                         _temp[1] = string.Empty;
