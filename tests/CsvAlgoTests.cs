@@ -19,6 +19,9 @@ namespace QUAVANO.Tests
             var addIn = new AddIn("QUAVANO Candle Breakout");
             var messages = addIn.Create(AddIn.Submit("buttonCrt", Candle.Concat(new (string, object)[] { ("textEntryEndTime", "09:00:00") }).ToArray()));
             Assert.Equal(new[] { "End Time Should be greater than strat time" }, messages);
+            // SBIN is picked, then the exchange changes and no new instrument is chosen.
+            messages = addIn.Create(AddIn.Submit("buttonCrt", Candle.Concat(new (string, object)[] { ("comboBoxExchange", "NSEFO") }).ToArray()));
+            Assert.Equal(new[] { "Select Symbol" }, messages);
             Assert.Empty(addIn.Instances);
 
             addIn.Create(AddIn.Submit("buttonCrt", Candle));
@@ -31,6 +34,9 @@ namespace QUAVANO.Tests
             var values = AddIn.Values(instance);
             addIn.Menu("Changeparameter", instance, form => { AddIn.Type(Gui.Find<NumericUpDown>(form, "numericUpDownStoploss"), "9"); return AddIn.Submit("buttonSubmit")(form); });
             values["Stoploss"] = 9m;
+            Assert.Equal(values, AddIn.Values(addIn.Instances.Single()));
+            messages = addIn.Menu("Changeparameter", instance, form => { AddIn.Type(Gui.Find<TextBox>(form, "textEntryStartTime"), "9:30:00"); return AddIn.Submit("buttonSubmit")(form); });
+            Assert.Equal(new[] { "Provide Proper Time format HH:mm:ss" }, messages);
             Assert.Equal(values, AddIn.Values(addIn.Instances.Single()));
         }
 

@@ -68,9 +68,17 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         void buttonSubmit_Click(object sender, EventArgs e)
         {
             string format = "HH:mm:ss";
-            // The text must match HH:mm:ss exactly, or ParseExact throws.
-            DateTime d1 = DateTime.ParseExact(textEntryStartTime.Text, format, null);
-            DateTime d2 = DateTime.ParseExact(textEntryEndTime.Text, format, null);
+            // The text must match HH:mm:ss exactly, or ParseExact throws and nothing is sent.
+            try
+            {
+                DateTime d1 = DateTime.ParseExact(textEntryStartTime.Text, format, null);
+                DateTime d2 = DateTime.ParseExact(textEntryEndTime.Text, format, null);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Provide Proper Time format HH:mm:ss", "ERROR");
+                return;
+            }
             // The texts carry no date, so both parse to today and only the time of day is
             // compared. For example, 09:15:00 to 15:30:00 gives 22500 seconds. A window that
             // crosses midnight comes out negative and is rejected.

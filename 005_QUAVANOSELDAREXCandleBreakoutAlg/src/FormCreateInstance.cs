@@ -37,11 +37,12 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 comboBoxAccounts.SelectedIndex = 0;
 
             // The timer refreshes the last price once a second for whichever instrument is
-            // currently selected.
+            // currently selected, until the form closes.
             timer = new System.Windows.Forms.Timer();
             timer.Interval = 1000;
             timer.Tick += new System.EventHandler(this.Timer_Tick);
             timer.Start();
+            FormClosed += (s, e) => timer.Dispose();
             InitFormWithDefault();
 
         }
@@ -172,8 +173,10 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 DialogResult = DialogResult.OK;
                 this.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
         private bool validatePera()
@@ -267,6 +270,8 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         /// </summary>
         private void comboBoxExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A new choice above the strike drops the instrument until the chain is complete again.
+            selectedInstrument = null;
             if (comboBoxExchange.SelectedIndex < 0)
             {
                 return;
@@ -317,6 +322,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 
         private void comboBoxSegment_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             if ((comboBoxExchange.SelectedIndex < 0) || (comboBoxSegment.SelectedIndex < 0))
             {
                 return;
@@ -352,6 +358,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 
         private void comboBoxSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             comboBoxExpiry.SelectedItem = " ";
             comboBoxOptionType.SelectedItem = " ";
             comboBoxStrikePrice.SelectedItem = " ";
@@ -413,8 +420,9 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         }
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             comboBoxOptionType.SelectedItem = " ";
-            comboBoxStrikePrice.SelectedItem = " ";
+            comboBoxStrikePrice.SelectedIndex = -1;
 
             if ((comboBoxExchange.SelectedIndex < 0) || (comboBoxSegment.SelectedIndex < 0) || (comboBoxSymbol.SelectedIndex < 0) || (comboBoxExpiry.SelectedIndex < 0))
             {

@@ -81,9 +81,9 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 }
                 return errorString;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return "File Not Found";
+                return ex is FileNotFoundException ? "File Not Found" : ex.Message;
             }
 
         }

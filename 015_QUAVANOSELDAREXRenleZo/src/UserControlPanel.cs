@@ -33,6 +33,7 @@ namespace QUAVANO.SELDAREX.RenleZo
             browser.StartPosition = FormStartPosition.CenterScreen;
             // Modal, so this blocks until the browser closes.
             browser.ShowDialog();            
+            browser.Dispose();
         }
 
         private void buttonSquareOffAll_Click(object sender, EventArgs e)
