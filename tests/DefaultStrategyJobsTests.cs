@@ -133,10 +133,14 @@ namespace QUAVANO.Tests
             Assert.Equal(9, Instance(portfolio, "A").GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(9, grid.Rows[0].Cells["Quantity"].Value);
 
+            string error = "";
+            Server.UpdateInstanceParameter(Algo.AlgoId, portfolio.PortfolioID, Instance(portfolio, "B").InstanceId, new[] { Algo.Parameters.First(p => p.Name == "EntryPrice").SetValue(101.5) }, ref error);
+            grid.Rows[0].Cells["EntryPrice"].Value = "0"; // typed again, unchanged
             Type(grid, "3");
             Gui.Answering(() => Click(view, "toolStripButtonChgAllParameters"), Gui.Reply(DialogResult.Yes));
             Assert.Equal(3, Instance(portfolio, "A").GetAlgoInstanceParam("Quantity").Value);
             Assert.Equal(3, Instance(portfolio, "B").GetAlgoInstanceParam("Quantity").Value);
+            Assert.Equal(101.5, Instance(portfolio, "B").GetAlgoInstanceParam("EntryPrice").Value);
 
             Gui.Find<NumericUpDown>(view, "PublishInterval").Value = 1500;
             Gui.Find<ComboBox>(view, "cmbLogLevel").SelectedItem = PlugInLoggingLevel.Debug;

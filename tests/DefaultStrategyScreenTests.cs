@@ -72,6 +72,12 @@ namespace QUAVANO.Tests
             var setting = Gui.Launcher.GetPortfolioSettings(algo.AlgoId, portfolio.PortfolioID);
             Assert.True(setting.IsClosed);
             Assert.False(setting.General.ShowSwitchView);
+
+            // A settings file holding no settings opens with the defaults and saves them.
+            string empty = Path.GetTempFileName() + ".json";
+            File.WriteAllText(empty, "{}");
+            Assert.False(Gui.Find<SplitContainer>(Gui.Open(algo, Gui.NewPortfolio(), empty), "splitterMain").Panel2Collapsed);
+            Assert.Contains(algo.AlgoId, File.ReadAllText(empty));
         }
     }
 }

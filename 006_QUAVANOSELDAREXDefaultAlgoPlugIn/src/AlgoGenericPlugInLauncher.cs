@@ -234,10 +234,10 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     return new PluginUserSetting { PortfolioID = portfolioId };
                 }
                 string jsonText = File.ReadAllText(_jsonPath);
-                // Replaces the whole in-memory settings map with the file contents. The dictionary
-                // built here uses the default comparer, not the ordinal ignore-case one set in the
-                // field initializer, so algo ids are matched case-sensitively from this point on.
-                _portfolioUserSetting = JsonConvert.DeserializeObject<ConcurrentDictionary<string, List<PluginUserSetting>>>(jsonText);
+                // Replaces the whole in-memory settings map with the file contents, keeping the
+                // ordinal ignore-case comparer of the field initializer for algo ids.
+                var fileSettings = JsonConvert.DeserializeObject<Dictionary<string, List<PluginUserSetting>>>(jsonText);
+                _portfolioUserSetting = fileSettings == null ? null : new ConcurrentDictionary<string, List<PluginUserSetting>>(fileSettings, StringComparer.OrdinalIgnoreCase);
                 // An empty or null file yields no settings, and null is returned.
                 // SaveSettingsInJson recreates the map if it is null.
                 if (_portfolioUserSetting == null || _portfolioUserSetting.Count == 0)

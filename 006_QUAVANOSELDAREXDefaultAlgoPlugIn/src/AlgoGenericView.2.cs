@@ -237,10 +237,14 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                             {
                                 string[] details = data.Split('|');
                                 string clientId = details[0];
-                                // int.Parse throws on a missing or non-numeric multiplier. By this
-                                // point the instance already exists on the server, so an exception
-                                // here leaves it created but only partly subscribed.
-                                int multiplier = int.Parse(details[1]);
+                                // By this point the instance already exists on the server, so a
+                                // client with a missing or non-numeric multiplier is skipped.
+                                int multiplier;
+                                if (details.Length < 2 || !int.TryParse(details[1], out multiplier))
+                                {
+                                    _logger.WriteAlgoLogLine(PlugInLogType.Warn, () => $"No multiplier for client {clientId}");
+                                    continue;
+                                }
 
                                 var clientInfo = new PlugInClientDetails(clientId.ToString(), Convert.ToInt32(multiplier));
                                 AlgoGenericPlugInLauncher.Instance.InstanceManager.AddClient(portfolio, clientId);
@@ -353,10 +357,11 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                         }
                         else
                         {
-                            tradingSymFormat = instrument.Name;
+                            // An instrument no longer in the symbol list is written with no series or name.
+                            tradingSymFormat = instrument?.Name;
                         }
                         // Convert AlgoSymbolMap to a string format for CSV
-                        symbolTexts.Add($"{symbolMap.Name}|{symbolMap.ExchangeSegment}|{instrument.Series}" + $"-" + tradingSymFormat);
+                        symbolTexts.Add($"{symbolMap.Name}|{symbolMap.ExchangeSegment}|{instrument?.Series}" + $"-" + tradingSymFormat);
                     }
                     string registeredSymbols = string.Join(";", symbolTexts);
 

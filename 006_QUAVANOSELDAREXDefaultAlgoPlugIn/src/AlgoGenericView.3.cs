@@ -80,7 +80,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                             {
                                 // A parameter joins the list only when its grid cell differs from
                                 // the stored value.
-                                if (paramInfo != null && paramInfo.Value != algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells[j].Value)
+                                if (paramInfo != null && Convert.ToString(paramInfo.Value) != Convert.ToString(algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells[j].Value))
                                 {
                                     paramInfo.SetValue(algoInstanceGridView.Rows[_prevSelectedRowIndex].Cells[j].Value);
                                     updatedparams_list.Add(paramInfo);
@@ -480,9 +480,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             if (e.ColumnIndex < 0) return;
             if (e.RowIndex < 0) return;
 
-            // Requires _pluginUserSetting to be loaded before the grid paints, since it is read on
-            // every formatted cell.
-            if (_pluginUserSetting.Strategy.IsSet)
+            // Settings that could not be read give the default colours.
+            if (_pluginUserSetting != null && _pluginUserSetting.Strategy.IsSet)
             {
                 // Read-only columns take the "In" colours and editable columns the "Out" colours;
                 // Color.FromArgb(int) reads a packed ARGB value, so -1 gives opaque white.

@@ -73,7 +73,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 algoInstanceGridView.Columns.Add(new DataGridViewTextBoxColumn { Name = param.Name, HeaderText = param.DisplayName, SortMode = DataGridViewColumnSortMode.NotSortable });
             }
 
-            _pluginUserSetting = AlgoGenericPlugInLauncher.Instance.GetPortfolioSettings(_algo.AlgoId, _portfolioID);
+            // A settings file that could not be read gives the defaults, as no file does.
+            _pluginUserSetting = AlgoGenericPlugInLauncher.Instance.GetPortfolioSettings(_algo.AlgoId, _portfolioID) ?? new PluginUserSetting { PortfolioID = _portfolioID };
             ApplyUserSetting();
             AlgoGenericPlugInLauncher.Instance.SaveSettingsInJson(_algo.AlgoId, _pluginUserSetting);
 

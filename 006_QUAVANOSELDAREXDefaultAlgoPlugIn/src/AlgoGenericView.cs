@@ -710,7 +710,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 currentGridDataRow.Cells["algoInstanceName"].Value = instanceData.Name;
                 currentGridDataRow.Cells["algoInstanceKey"].Value = instanceKey;
 
-                bool isStrategySet = _pluginUserSetting.Strategy.IsSet;
+                bool isStrategySet = _pluginUserSetting != null && _pluginUserSetting.Strategy.IsSet;
                 // Symbols that cannot be resolved are left out rather than shown blank.
                 string finalMappedSymbols = string.Join("|", _algoSymbolsMap.Select(item =>
                     AlgoGenericPlugInLauncher.Instance.SymbolContainer.GetSymbol(item.ExchangeSegment, item.InstrumentId)?.Description)
@@ -735,7 +735,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             }
             catch (Exception loEx)
             {
-
+                _logger.WriteAlgoLogLine(loEx);
             }
         }
 
