@@ -16,6 +16,9 @@ namespace QUAVANO.Tests
             var addIn = new AddIn("QUAVANO Master Scalping");
             var messages = addIn.Create(AddIn.Submit("buttonCrt", Fields.Concat(new (string, object)[] { ("numericUpDownMaxOpenLot", 1) }).ToArray()));
             Assert.Equal(new[] { "MaxOpenlot should always be greater than Lot." }, messages);
+            // The option is picked, then the symbol changes and no new instrument is chosen.
+            messages = addIn.Create(AddIn.Submit("buttonCrt", Fields.Concat(new (string, object)[] { ("comboBoxSymbol", "NIFTY") }).ToArray()));
+            Assert.Equal(new[] { "Select Symbol" }, messages);
             Assert.Empty(addIn.Instances);
 
             string ltp = null;

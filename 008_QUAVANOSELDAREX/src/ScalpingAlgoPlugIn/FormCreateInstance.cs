@@ -38,11 +38,12 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
 
             InitializeComponent();
             // This is a Windows Forms timer, so Tick runs on the UI thread and the handler can
-            // write textBoxCurrentLtp directly.
+            // write textBoxCurrentLtp directly. It ends with the form.
             timer = new Timer();
             timer.Interval = 1000; // 1 second interval
             timer.Tick += Timer_Tick;
             timer.Start();
+            FormClosed += (s, e) => timer.Dispose();
             InitFormWithDefault();
         }
         private void InitFormWithDefault()
@@ -87,8 +88,8 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         }
         /// <summary>
         /// Creates the instance in this order: field checks, instrument check, lot check, naming,
-        /// parameters, create request, client mapping. Any exception inside is caught and dropped,
-        /// and the dialog stays open.
+        /// parameters, create request, client mapping. Any exception inside is caught, shown and
+        /// logged, and the dialog stays open.
         /// </summary>
         private void buttonCrt_Click(object sender, EventArgs e)
         {
@@ -182,7 +183,8 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
         /// <summary>
@@ -320,6 +322,8 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// </summary>
         private void comboBoxExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A new choice above the strike drops the instrument until the chain is complete again.
+            selectedInstrument = null;
             if (comboBoxExchange.SelectedIndex < 0)
             {
                 return;
@@ -372,6 +376,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// </summary>
         private void comboBoxSegment_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             if (comboBoxExchange.SelectedIndex < 0 || comboBoxSegment.SelectedIndex < 0)
             {
                 return;
@@ -406,6 +411,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// </summary>
         private void comboBoxSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             comboBoxExpiry.SelectedItem = " ";
             comboBoxOptionType.SelectedItem = " ";
             comboBoxStrikePrice.SelectedItem = " ";
@@ -466,8 +472,9 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// </summary>
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             comboBoxOptionType.SelectedItem = " ";
-            comboBoxStrikePrice.SelectedItem = " ";
+            comboBoxStrikePrice.SelectedIndex = -1;
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0)
             {
                 Exchange exch = getExchange(comboBoxExchange.Text);

@@ -106,8 +106,8 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             }
             catch (Exception )
             {
-                // Every exception, not only a missing file, gives this text, and lines read before
-                // the failure stay in _symbolInput.
+                // Every exception, not only a missing file, gives this text, and the caller then
+                // creates nothing.
                 return "File Not Found";
             }
         }
@@ -118,6 +118,11 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         public void createInstancesFromFile(string cFile)
         {
             var check = ParseFile(cFile);
+            if (check.Length > 0)
+            {
+                MessageBox.Show(check);
+                return;
+            }
             int i = 0;
             List<string> noSymbolLines = new List<string>();
             string errorLine = "";
