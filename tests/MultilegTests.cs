@@ -63,12 +63,20 @@ namespace QUAVANO.Tests
             var messages = addIn.Load("buttonLoadInstance",
                 "CL001,2,09:20:00,15:10:00,NIFTY,20261224,CE,17600,1,NIFTY,20261224,PE,17400,-1,NA,NA,NA,0,0,NA,NA,NA,0,0,NRML,10,2,3,True,4000,2000,3",
                 "CL404,2,09:20:00,15:10:00,NIFTY,20261224,CE,17600,1,NIFTY,20261224,PE,17400,-1,NA,NA,NA,0,0,NA,NA,NA,0,0,NRML,10,2,3,True,4000,2000,3",
+                "CL002,1,09:20:00,15:10:00,NIFTY,20261224,CE,17600,1",
                 "CL003,2,09:20:00,15:10:00,BANKNIFTY,20261231,NA,0,1,BANKNIFTY,20261231,CE,45900,-1,NA,NA,NA,0,0,NA,NA,NA,0,0,MIS,10,2,3,False,4000,2000,3");
 
-            Assert.Equal(new[] { "CL404 is Not a valid client at line Number 2 ", "selectedInstrument for Leg2" }, messages);
+            Assert.Equal(3, messages.Count);
+            Assert.Equal(new[] { "CL404 is Not a valid client at line Number 2 ", "selectedInstrument for Leg2" }, new[] { messages[0], messages[2] });
+            Assert.StartsWith("Error while creating Instance ", messages[1]);
+            Assert.EndsWith(" for Line Number 3", messages[1]);
             var instance = addIn.Instances.Single();
             Assert.Equal("NSEFO 35008 1~NSEFO 35005 -1", instance.GetAlgoInstanceParam("MultilegSYMBOLS").Value);
             Assert.Equal("CL001", instance.Clients.Single().ClientID);
+
+            // A leg count that is no number ends the load with a message.
+            messages = addIn.Load("buttonLoadInstance", "CL001,two,09:20:00,15:10:00,NIFTY,20261224,CE,17600,1");
+            Assert.StartsWith("Error while loading instances ", messages.Single());
         }
 
         [Fact]
@@ -96,6 +104,14 @@ namespace QUAVANO.Tests
             Assert.Equal(-190m, shown);
             instance = addIn.Instances.Single();
             Assert.Equal(new object[] { 3m, 120m, 45m, 25m, 6m }, new[] { "Rounds", "EntryLevel", "ProfitLevel", "StopLossLevel", "StopLossTrail" }.Select(n => instance.GetAlgoInstanceParam(n).Value));
+
+            // The instance goes from the server while its dialog is open: the refusal is shown.
+            var messages = addIn.Menu("ChangeParam", instance, form =>
+            {
+                Gui.Host.Server.SendRemoveInstanceRequest(addIn.Algo.AlgoId, addIn.Portfolio.PortfolioID, instance.InstanceId, out string error);
+                return AddIn.Submit("Btn_change")(form);
+            });
+            Assert.Equal(new[] { $"Error while changing parameters Instance {instance.InstanceId} not found" }, messages);
         }
     }
 }

@@ -58,6 +58,7 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             // Modal for the clicked instance; the handler returns only after the dialog closes.
             ChangeParamForm frm = new ChangeParamForm(this, instanceId);
             frm.ShowDialog();
+            frm.Dispose();
 
 
         }

@@ -73,10 +73,15 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             var _result = _cProvider.InstanceManager.UpdateInstanceParameter( _cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,
     _instanceId,paramList.ToArray(),ref error);
 
-            // The dialog closes whether or not the update succeeded; only success is logged.
+            // The dialog closes when the update succeeded; a refusal is shown and the dialog stays open.
             if (_result)
             {
                 _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"Changed param successfully");
+            }
+            else
+            {
+                MessageBox.Show("Error while changing parameters " + error);
+                return;
             }
             this.Close();
 

@@ -464,10 +464,11 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            // Cleared on every expiry change, so an option type or strike from the previous expiry
-            // is not reused.
+            // Cleared on every expiry change, so an instrument, option type or strike from the
+            // previous expiry is not reused.
+            selectedInstrument = null;
             comboBoxOptionType.SelectedItem = " ";
-            comboBoxStrikePrice.SelectedItem = " ";
+            comboBoxStrikePrice.SelectedIndex = -1;
 
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0)
             {

@@ -421,8 +421,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
         /// </summary>
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // The instrument and strike of the previous expiry are dropped.
+            selectedInstrument = null;
             comboBoxOptionType.SelectedItem = " ";
-            comboBoxStrikePrice.SelectedItem = " ";
+            comboBoxStrikePrice.SelectedIndex = -1;
 
             if (comboBoxExchange.SelectedIndex < 0 || comboBoxSegment.SelectedIndex < 0 || comboBoxSymbol.SelectedIndex < 0 || comboBoxExpiry.SelectedIndex < 0)
                 return;

@@ -50,13 +50,14 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             // legs left over from a previously opened window.
             AlgoGenericPlugInLauncher._MultiLegDetailsList.Clear();
 
-            // The timer is stopped whenever an instrument is missing, a leg is duplicated, the leg
-            // list is empty, or an instance is created.
+            // The timer is stopped whenever an instrument is missing, its feed is missing, a leg is
+            // duplicated, the leg list is empty, or an instance is created, and ends with the form.
             timer = new Timer();
 
             timer.Interval = 1000;
 
             timer.Tick += Timer_Tick;
+            FormClosed += (s, e) => timer.Dispose();
 
             InitFormWithDefault();
         }
@@ -367,8 +368,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 DialogResult = DialogResult.OK;
                 Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
 
@@ -553,11 +556,11 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                             return;
                         }
 
-                        // When depth is missing, the feed is subscribed and the timer is left as
-                        // it is. A running timer therefore retries on the next tick, once data may
-                        // have arrived.
+                        // When depth is missing, the timer is stopped, so no message piles up each
+                        // second, and the feed is subscribed for the next Get Value.
                         if(_cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment,dSymbol.selectedInstrument.ExchangeInstrumentID)== null)
                         {
+                            timer.Stop();
                             MessageBox.Show($"No Feed Available for Leg {AlgoGenericPlugInLauncher._MultiLegDetailsList.IndexOf(dSymbol) + 1} --> {dSymbol.selectedInstrument.Description}");
 
                             _cProvider.MarketDataManager.SubScribeMarketData(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID);

@@ -69,7 +69,15 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                createInstancesFromFile(openFileDialog1.FileName);
+                try
+                {
+                    createInstancesFromFile(openFileDialog1.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Error while loading instances " + ex.Message);
+                    _cProvider.Logger.WriteAlgoLogLine(ex, String.Empty, String.Empty);
+                }
             }
 
         }
@@ -78,6 +86,11 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
         public void createInstancesFromFile(String cFile)
         {
             string fileOpenStatus = ParseFile(cFile);
+            if (fileOpenStatus.Length > 0)
+            {
+                MessageBox.Show(fileOpenStatus);
+                return;
+            }
 
             int instancesData = 0;
             string error = "";
@@ -104,7 +117,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 var symbolLeg = "";
                 int index = 1;
                 // The leg count drives which per-leg columns are read; a non-numeric value throws
-                // here, outside the try below, and ends the whole load.
+                // here, outside the try below, and ends the whole load with a message.
                 int Legs = Convert.ToInt32(symbolFileToken[1]);
                 List<IPlugInAlgoSymbolMap> rsSymbolMap = new List<IPlugInAlgoSymbolMap>();
 
@@ -173,7 +186,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
                 }
 
-                // Any exception from here on skips this line without a message and the loop goes
+                // Any exception from here on skips this line with a message and the loop goes
                 // on with the next line.
                 try
                 {
@@ -187,8 +200,8 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     instanceSettings.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EndTime").SetValue(symbolFileToken[3]));
                     instanceSettings.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "Leg").SetValue(symbolFileToken[1]));
                     // Columns 24 to 31 are read at fixed positions whatever the leg count, so a
-                    // row needs at least 32 fields; a shorter row throws and is skipped by the
-                    // catch.
+                    // row needs at least 32 fields; a shorter row throws and is reported and skipped
+                    // by the catch.
                     instanceSettings.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ProductType").SetValue(symbolFileToken[24]));
                     instanceSettings.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "StartPrice").SetValue(symbolFileToken[25]));
                     instanceSettings.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EntryDiff").SetValue(symbolFileToken[26]));
@@ -227,8 +240,9 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     }
                 }
                 #endregion
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show($"Error while creating Instance {ex.Message} for Line Number {instancesData}");
                 }
             }
         }

@@ -47,9 +47,10 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
             AlgoGenericPlugInLauncher._MultiLegDetailsList.Clear();
 
             timer = new Timer();
-            // Every second the timer clicks Get Value to keep the combined price current.
+            // Every second the timer clicks Get Value to keep the combined price current, until the form closes.
             timer.Interval = 1000;
             timer.Tick += new EventHandler(Timer_Tick);
+            FormClosed += (s, e) => timer.Dispose();
 
             InitFormWithDefault();
 
@@ -282,6 +283,8 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex, string.Empty, string.Empty);
             }
         }
 
@@ -475,7 +478,9 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                         dpLeg = _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID);
                         if (dpLeg == null)
                         {
-                            // The feed is requested after the message and the timer is left as is.
+                            // The timer is stopped, so no message piles up each second, and the feed
+                            // is requested after the message.
+                            timer.Stop();
                             MessageBox.Show(String.Format("No Feed Available for Leg {0} --> {1}", AlgoGenericPlugInLauncher._MultiLegDetailsList.IndexOf(dSymbol) + 1, dSymbol.selectedInstrument.Description));
                             _cProvider.MarketDataManager.SubScribeMarketData(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID);
 
