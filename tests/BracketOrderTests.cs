@@ -14,6 +14,10 @@ namespace QUAVANO.Tests
         public void TheFormCreatesAnInstanceOnThePickedOptionAndShowsItsLastPrice()
         {
             var addIn = new AddIn("QUAVANO Bracket Order");
+            // The option is picked, then the exchange changes and no new instrument is chosen.
+            var messages = addIn.Create(AddIn.Submit("buttonCrt", Option.Concat(Fields).Concat(new (string, object)[] { ("comboBoxExchange", "NSECM") }).ToArray()));
+            Assert.Equal(new[] { "Select Symbol" }, messages);
+
             string ltp = null;
             addIn.Create(form =>
             {

@@ -53,6 +53,7 @@ namespace QUAVANO.Tests
             var messages = addIn.Load("buttonLoadInstance",
                 "CL001,NSECM,RELIANCE,NA,NA,0,BUY,10,2,30,1,CNC,2900,3000",
                 "CL009,NSECM,TCS,NA,NA,0,BUY,10,2,30,1,CNC,4000,4200",
+                "CL001",
                 "CL002,NSEFO,NIFTY,20261224,NA,0,SELL,4,1,60,1,NRML,17000,18000");
             Assert.Equal(new[] { "CL009 is Not a valid client at line Number 2 " }, messages);
             Assert.Equal(new long[] { 2885, 35001 }, addIn.Instances.Select(i => i.SymbolMaps.Single().InstrumentId));
@@ -72,6 +73,14 @@ namespace QUAVANO.Tests
             Assert.Equal("10/2900", shown);
             values["SliceLot"] = 5m;
             Assert.Equal(values, AddIn.Values(addIn.Instances[0]));
+
+            // The instance goes from the server while its form is open: the refusal is shown.
+            messages = addIn.Menu("Changeparameter", first, form =>
+            {
+                Gui.Host.Server.SendRemoveInstanceRequest(addIn.Algo.AlgoId, addIn.Portfolio.PortfolioID, first.InstanceId, out string error);
+                return AddIn.Submit("buttonSubmit")(form);
+            });
+            Assert.Equal(new[] { $"Error while changing parameters Instance {first.InstanceId} not found" }, messages);
         }
     }
 }

@@ -53,8 +53,9 @@ namespace QUAVANO.Tests
             var messages = addIn.Load("buttonLoadInstance",
                 "CL001,NSECM,SBIN,NA,NA,0,09:20:00,15:10:00,MIS,BUY,810,1,2,LastPrice,5,3,TRUE,LIMIT,1,820",
                 "CL404,NSECM,TCS,NA,NA,0,09:20:00,15:10:00,MIS,BUY,4100,1,2,LastPrice,5,3,TRUE,LIMIT,1,4150",
-                "CL003,NSEFO,NIFTY,20261231,PE,17400,09:30:00,15:00:00,NRML,SELL,20,1,2,AveragePrice,5,3,FALSE,LIMIT,1,25");
-            Assert.Equal(new[] { "CL404 is Not a valid client at line Number 2 " }, messages);
+                "CL003,NSEFO,NIFTY,20261231,PE,17400,09:30:00,15:00:00,NRML,SELL,20,1,2,AveragePrice,5,3,FALSE,LIMIT,1,25",
+                "CL002,NSECM,SBIN,NA,NA,0");
+            Assert.Equal(new[] { "CL404 is Not a valid client at line Number 2 ", "Error occure While reading rows 4 " }, messages);
             Assert.Equal(new long[] { 3045, 35011 }, addIn.Instances.Select(i => i.SymbolMaps.Single().InstrumentId));
             Assert.Equal("CL003", addIn.Instances[1].Clients.Single().ClientID);
 
@@ -72,6 +73,17 @@ namespace QUAVANO.Tests
             Assert.Equal("09:30:00-15:00:00", shown);
             values["StartPrice"] = 9m;
             Assert.Equal(values, AddIn.Values(addIn.Instances[1]));
+
+            var second = addIn.Instances[1];
+            messages = addIn.Menu("Changeparameter", second, form => { AddIn.Type(Gui.Find<TextBox>(form, "textEntryStartTime"), "9:30"); return AddIn.Submit("buttonSubmit")(form); });
+            Assert.Equal(new[] { "Provide Proper Time format HH:mm:ss" }, messages);
+            // The instance goes from the server while its form is open: the refusal is shown.
+            messages = addIn.Menu("Changeparameter", second, form =>
+            {
+                Gui.Host.Server.SendRemoveInstanceRequest(addIn.Algo.AlgoId, addIn.Portfolio.PortfolioID, second.InstanceId, out string error);
+                return AddIn.Submit("buttonSubmit")(form);
+            });
+            Assert.Equal(new[] { $"Error while changing parameters Instance {second.InstanceId} not found" }, messages);
         }
     }
 }

@@ -32,13 +32,14 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             // The first client becomes the default only when at least one client ID exists.
             if (comboBoxAccounts.Items.Count != 0)
                 comboBoxAccounts.SelectedIndex = 0;
-            // A 1000 ms interval refreshes the displayed last price once per second.
+            // A 1000 ms interval refreshes the displayed last price once per second, until the form closes.
             this.timer = new Timer()
             {
                 Interval = 1000
             };
             this.timer.Tick += new EventHandler(this.Timer_Tick);
             this.timer.Start();
+            FormClosed += (s, e) => timer.Dispose();
             InitFormWithDefault();
         }
 
@@ -234,8 +235,10 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
 
@@ -337,6 +340,8 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
         private void comboBoxExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A new choice above the strike drops the instrument until the chain is complete again.
+            selectedInstrument = null;
             if (this.comboBoxExchange.SelectedIndex >= 0)
             {
                 // Changing the exchange invalidates everything below it. Downstream lists are
@@ -377,6 +382,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
         private void comboBoxSegment_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             if (this.comboBoxExchange.SelectedIndex >= 0 && this.comboBoxSegment.SelectedIndex >= 0)
             {
                 // A segment change clears symbol and everything below it. Symbol is re-enabled
@@ -420,6 +426,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
         private void comboBoxSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             comboBoxExpiry.SelectedItem = " ";
             comboBoxOptionType.SelectedItem = " ";
             comboBoxStrikePrice.SelectedItem = " ";
@@ -475,8 +482,9 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             this.comboBoxOptionType.SelectedItem = (object)" ";
-            this.comboBoxStrikePrice.SelectedItem = (object)" ";
+            this.comboBoxStrikePrice.SelectedIndex = -1;
 
             if (this.comboBoxExchange.SelectedIndex >= 0 && this.comboBoxSegment.SelectedIndex >= 0 && this.comboBoxSymbol.SelectedIndex >= 0 && this.comboBoxExpiry.SelectedIndex >= 0)
             {

@@ -337,7 +337,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 {
                     long instanceId = item.AlgoInstanceId;
                     // The scan stops at the first command named "Square Off", whether the send
-                    // succeeds or not. Each instance gets at most one request.
+                    // succeeds or not. Each instance gets at most one request; a refusal is shown.
                     for (int i = 0; i < _cProvider.PluginAlgoInfo.ActionCommands.Length; i++)
                     {
                         if (_cProvider.PluginAlgoInfo.ActionCommands[i].Name == "Square Off")
@@ -352,6 +352,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                             }
                             else
                             {
+                                MessageBox.Show("Could not square off instance " + instanceId + " Reason -" + message);
                                 break;
                             }
                               

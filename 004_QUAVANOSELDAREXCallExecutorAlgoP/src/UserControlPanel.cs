@@ -433,9 +433,9 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 else
                 {
                     OptionSymbolType optType;
-                    Enum.TryParse<OptionSymbolType>(symbolFileToken[4], true, out optType);
+                    bool isOptionType = Enum.TryParse<OptionSymbolType>(symbolFileToken[4], true, out optType);
                     double sp;
-                    if (double.TryParse(symbolFileToken[5], out sp))
+                    if (isOptionType && double.TryParse(symbolFileToken[5], out sp))
                     {
                         try
                         {

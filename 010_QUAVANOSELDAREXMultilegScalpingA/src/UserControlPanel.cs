@@ -159,9 +159,9 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     {
                         //Options
                         OptionSymbolType optType;
-                        Enum.TryParse(symbolFileToken[(int)FileTokenOptionType], true, out optType);
+                        bool isOptionType = Enum.TryParse(symbolFileToken[(int)FileTokenOptionType], true, out optType);
                         double sp;
-                        if (double.TryParse(symbolFileToken[(int)FileTokenStrikePrice], out sp))
+                        if (isOptionType && double.TryParse(symbolFileToken[(int)FileTokenStrikePrice], out sp))
                             selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(Exchange.NSEFO).ToList().Find(iterator => iterator.Name.Equals(symbolFileToken[(int)fileTokensymbol], StringComparison.InvariantCultureIgnoreCase)
                                     && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[(int)fileTokenexpiry], StringComparison.InvariantCultureIgnoreCase)
                                      && (iterator.OptionSymbolType == optType && iterator.StrikePrice == sp));

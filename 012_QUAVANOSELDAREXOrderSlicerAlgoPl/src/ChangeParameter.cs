@@ -57,7 +57,12 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             iplugInAlgoInstanceParamInfos.Add(this._cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "LowerLimit").SetValue(textBoxLowerLimit.Text));
             iplugInAlgoInstanceParamInfos.Add(this._cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "UpperLimit").SetValue(textBoxUpperLimit.Text));
             String message = string.Empty;
-            this._cProvider.InstanceManager.UpdateInstanceParameter(this._cProvider.PluginAlgoInfo.AlgoId, this._cProvider.PortfolioID, this.instanceid, iplugInAlgoInstanceParamInfos.ToArray(), ref message);
+            // A refusal is shown and the form stays open.
+            if (!this._cProvider.InstanceManager.UpdateInstanceParameter(this._cProvider.PluginAlgoInfo.AlgoId, this._cProvider.PortfolioID, this.instanceid, iplugInAlgoInstanceParamInfos.ToArray(), ref message))
+            {
+                MessageBox.Show("Error while changing parameters " + message);
+                return;
+            }
             this.Close();
         }
 

@@ -81,18 +81,19 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             if (AlgoGenericPlugInLauncher._clientID != null)
             {
                 this.comboBoxAccounts.SelectedItem = AlgoGenericPlugInLauncher._clientID;
+
+                // Setting Text as well shows the remembered ID even when it is not in the account
+                // list.
+                comboBoxAccounts.Text = AlgoGenericPlugInLauncher._clientID;
             }
 
-            // Setting Text as well shows the remembered ID even when it is not in the account
-            // list.
-            comboBoxAccounts.Text = AlgoGenericPlugInLauncher._clientID;
-
             // This one-second timer drives the live LTP box and the first seeding of the price
-            // band. See Timer_Tick.
+            // band, until the form closes. See Timer_Tick.
             timer = new Timer();
             timer.Interval = 1000;
             timer.Tick += Timer_Tick;
             timer.Start();
+            FormClosed += (s, e) => timer.Dispose();
             InitFormWithDefault();
         }
 
@@ -258,7 +259,8 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                this._cProvider.Logger.WriteAlgoLogLine(ex);
             }
         }
 
@@ -362,6 +364,8 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
         }
         private void comboBoxExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A new choice above the strike drops the instrument until the chain is complete again.
+            selectedInstrument = null;
             if (comboBoxExchange.SelectedIndex >= 0)
             {
                 // Picking an exchange clears every downstream box and enables only the segment
@@ -401,6 +405,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
         }
         private void comboBoxSegment_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0)
             {
                 comboBoxSegment.Enabled = true;
@@ -434,6 +439,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
         private void comboBoxSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
+            selectedInstrument = null;
             //clear on symbol selection 
             comboBoxExpiry.SelectedItem = " "; comboBoxOptionType.SelectedItem = " "; comboBoxStrikePrice.SelectedItem = " ";
 
@@ -494,7 +500,8 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
-            comboBoxOptionType.SelectedItem = " "; comboBoxStrikePrice.SelectedItem = " ";
+            selectedInstrument = null;
+            comboBoxOptionType.SelectedItem = " "; comboBoxStrikePrice.SelectedIndex = -1;
 
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0)
             {
@@ -509,10 +516,14 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     {//successfully adding symbol
                         _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
-                        double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
+                        // With no data yet the timer seeds the band once it arrives.
+                        if (this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID) != null)
+                        {
+                            double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
 
-                        textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
-                        textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();
+                            textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
+                            textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();
+                        }
                     }
                 }
                 else if (comboBoxSegment.Text.Contains("OPT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("O")))
@@ -577,10 +588,14 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 {//successfully adding symbol here
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
-                    double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
+                    // With no data yet the timer seeds the band once it arrives.
+                    if (this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID) != null)
+                    {
+                        double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
 
-                    textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
-                    textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();
+                        textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
+                        textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();
+                    }
                 }
             }
         }

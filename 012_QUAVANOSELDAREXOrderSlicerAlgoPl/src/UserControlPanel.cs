@@ -99,6 +99,11 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
         {
 
             string parseStatus = ParseFile(cFile);
+            if (parseStatus.Length > 0)
+            {
+                MessageBox.Show(parseStatus);
+                return;
+            }
             int instanceCount = 0;
 
             List<string> instKeyList = new List<string>();
@@ -133,9 +138,10 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     continue;
                 }
                 Exchange ex;
-                if (!Enum.TryParse<Exchange>(symbolFileToken[1], out ex))
+                // A row holding only a client has no exchange and is skipped here.
+                if (!Enum.TryParse<Exchange>(symbolFileToken.ElementAtOrDefault(1), out ex))
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => symbolFileToken[1] + " not available", "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => symbolFileToken.ElementAtOrDefault(1) + " not available", "", "");
                     continue;
                 }
                 try
@@ -164,9 +170,9 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     {
                         var b1 = Enum.TryParse<OptionSymbolType>(symbolFileToken[4], true, out optType);
                         double sp;
-                        // If the strike does not parse, symbol stays null and the row is reported
-                        // as having no symbol data.
-                        if (Double.TryParse(symbolFileToken[5], out sp))
+                        // If the option type or the strike does not parse, symbol stays null and the
+                        // row is reported as having no symbol data.
+                        if (b1 && Double.TryParse(symbolFileToken[5], out sp))
                         {
                             symbol = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find((iterator) => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
                                && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd") as string).Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
@@ -237,8 +243,9 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 }
                 catch (Exception exception)
                 {
-                    // Any exception in a row, including a row with too few columns, is logged and
-                    // the loop goes on.
+                    // Any exception in a row, including a row with too few columns, is logged, the
+                    // row is named in the message after the load, and the loop goes on.
+                    exceptionrows += instanceCount + " ";
                     _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => "Error occured in FormCreateInstance.btnCreate_Click()", "", "");
                     _cProvider.Logger.WriteAlgoLogLine(exception, "", "");
                 }
@@ -275,7 +282,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                         }
                         if (!_cProvider.InstanceManager.SendActionCommandRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceId, _cProvider.PluginAlgoInfo.ActionCommands[j], ref errorMsg))
                         {
-
+                            MessageBox.Show("Could not square off instance " + instanceId + " Reason -" + errorMsg);
                             break;
                         }
                         _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "Clicked on Square instance " + instanceId.ToString(), "", "");

@@ -37,8 +37,17 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 
         private void buttonSubmit_Click(object sender, EventArgs e)
         {         
-            var startTime = DateTime.ParseExact(textEntryStartTime.Text, "HH:mm:ss", null);
-            var endTime = DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
+            // Times not in HH:mm:ss form are refused and nothing is sent.
+            try
+            {
+                var startTime = DateTime.ParseExact(textEntryStartTime.Text, "HH:mm:ss", null);
+                var endTime = DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Provide Proper Time format HH:mm:ss", "ERROR");
+                return;
+            }
             // Both times are parsed onto the same date, so for 09:15:00 to 15:30:00 this gives
             // 22500, and an end past midnight comes out negative.
             int ChangeTime = (int)(DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null)
@@ -64,7 +73,12 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 
              
                 string status = null;
-                _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid, updateparameter.ToArray(), ref status);
+                // A refusal is shown and the form stays open.
+                if (!_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid, updateparameter.ToArray(), ref status))
+                {
+                    MessageBox.Show("Error while changing parameters " + status);
+                    return;
+                }
                 Close();
 
             }

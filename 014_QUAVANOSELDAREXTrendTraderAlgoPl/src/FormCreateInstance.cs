@@ -108,6 +108,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             timer.Interval = 1000; // Use your desired interval
             timer.Tick += Timer_Tick; // Attach event handler
             timer.Start(); // Start the timer
+            FormClosed += (s, e) => timer.Dispose(); // Ends with the form
 
             InitFormWithDefault();
         }
@@ -164,6 +165,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             timer.Interval = 1000; // Use your desired interval
             timer.Tick += Timer_Tick; // Attach event handler
             timer.Start(); // Start the timer
+            FormClosed += (s, e) => timer.Dispose(); // Ends with the form
 
             InitFormWithDefault();
 
@@ -315,7 +317,8 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             }
             catch (Exception ex)
             {
-                return;
+                MessageBox.Show("Error while creating Instance " + ex.Message);
+                _cProvider.Logger.WriteAlgoLogLine(ex);
             }
         }
 
@@ -483,6 +486,8 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         {
             if (comboBoxExchange.SelectedIndex >= 0)
             {
+                // A new choice above the strike drops the instrument until the chain is complete again.
+                selectedInstrument = null;
                 comboBoxSegment.Items.Clear();
                 comboBoxSymbol.Items.Clear();
                 comboBoxExpiry.Items.Clear();
@@ -523,6 +528,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0)
             {
+                selectedInstrument = null;
                 comboBoxSegment.Enabled = true;
                 comboBoxExpiry.Enabled = false;
                 comboBoxOptionType.Enabled = false;
@@ -564,6 +570,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0)
             {
+                selectedInstrument = null;
                 comboBoxExpiry.Items.Clear();
                 comboBoxOptionType.Items.Clear();
                 comboBoxStrikePrice.Items.Clear();
@@ -611,10 +618,11 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         {
 
             comboBoxOptionType.SelectedItem = " ";
-            comboBoxStrikePrice.SelectedItem = " ";
+            comboBoxStrikePrice.SelectedIndex = -1;
 
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0)
             {
+                selectedInstrument = null;
                 IEnumerable<double> StrikePrice = null;
                 IEnumerable<double> s_StrikePrice = null;
                 QUAVANO.SELDAREX.PlugIn.Common.Exchange ex = getExchange(comboBoxExchange.Text);

@@ -98,6 +98,11 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         public void createInstancesFromFile(string cFile)
         {
             string fileContentError = ParseFile(cFile);
+            if (fileContentError.Length > 0)
+            {
+                MessageBox.Show(fileContentError);
+                return;
+            }
             int count = 0;
             List<string> errorRows = new List<string>();
             string errors = "";
@@ -117,8 +122,8 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 // A 1-based position among kept lines, not the physical file line, because the
                 // header and digitless lines were already removed.
                 count++;
-                // Tokens 0 and 1 are read outside the try block, so every line must have at least
-                // two fields.
+                // Tokens 0 and 1 are read outside the try block; a line holding only a client has no
+                // exchange and is skipped.
                 string[] symbolFileToken = fileLine.Split(',');
                 if (!_cProvider.ClientManager.GetClientIDs().Contains(symbolFileToken[0]))
                 {
@@ -128,9 +133,9 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 Exchange ex;
                 // Case-sensitive, and a numeric string also parses. A failure is only logged, with
                 // no message to the user.
-                if(!Enum.TryParse(symbolFileToken[1],out ex))
+                if(!Enum.TryParse(symbolFileToken.ElementAtOrDefault(1),out ex))
                 {
-                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => symbolFileToken[1] + " not available", "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => symbolFileToken.ElementAtOrDefault(1) + " not available", "", "");
                     continue;
                 }
                 try
@@ -154,13 +159,11 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                     else
                     {
                         OptionSymbolType optType;
-                        // The parse result is ignored. If token 4 does not parse, optType keeps
-                        // the enum's default value and the search still runs with it.
-                        Enum.TryParse(symbolFileToken[4], true, out optType);
+                        bool isOptionType = Enum.TryParse(symbolFileToken[4], true, out optType);
                         double sp;
-                        // Current-culture parse and exact equality on strike. If the strike does
-                        // not parse, the symbol stays null and the line is reported below.
-                        if (double.TryParse(symbolFileToken[5],out sp))
+                        // Current-culture parse and exact equality on strike. If the option type or
+                        // the strike does not parse, the symbol stays null and the line is reported below.
+                        if (isOptionType && double.TryParse(symbolFileToken[5],out sp))
                         {
                             expectedSymbole = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(iterator => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
                                                                && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
@@ -256,6 +259,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 }
                 catch (Exception ex1)
                 {
+                    errors += count + " ";
                     _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => "Error occured in FormCreateInstance.btnCreate_Click()", "", "");
                     _cProvider.Logger.WriteAlgoLogLine(ex1, "", "");
                 }
