@@ -27,7 +27,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         private WebSocketServer wss = null;
 
         CsvFileWatcher csvWatcher = null;
-        /// <summary>One watcher per call file of the folder; Disconnect unhooks their handlers.</summary>
+        /// <summary>One watcher per call file of the folder; Disconnect unhooks and stops them all.</summary>
         List<CsvFileWatcher> csvWatchers = new List<CsvFileWatcher>();
 
         string[] headerLineToken = null;
@@ -341,10 +341,6 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     }
                 }
                 var result = _symbolInputList.Where(ln => !string.IsNullOrEmpty(ln) && !string.IsNullOrWhiteSpace(ln)).ToList();
-                if (result.Count == 0)
-                {
-                    return result;
-                }
                 return result;
             }
             catch (Exception)
