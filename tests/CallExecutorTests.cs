@@ -31,7 +31,7 @@ namespace QUAVANO.Tests
             {
                 if (typed) Gui.Find<TextBox>(form, "textBoxFolderPath").Text = folder;
                 else Gui.Answering(() => Gui.Find<Button>(form, "buttonBrowse").PerformClick(), Gui.PickFolder(folder));
-                Gui.Find<Button>(form, "button2").PerformClick();
+                Gui.Find<Button>(form, "buttonConnect").PerformClick();
                 return DialogResult.OK;
             });
             return Path.Combine(folder, "calls.csv");
@@ -83,7 +83,7 @@ namespace QUAVANO.Tests
         public void WebsocketAndAmiFuseCallsAreReceived()
         {
             var addIn = CallExecutor();
-            addIn.ClickPanel("buttonConnectDisconnect", form => AddIn.Submit("buttonConnectWebSocket", ("radioButtonWebSocket", true), ("TextBoxHost", "127.0.0.1"), ("textBoxPort", "18765"))(form));
+            addIn.ClickPanel("buttonConnectDisconnect", form => AddIn.Submit("buttonConnectWebSocket", ("radioButtonWebSocket", true), ("textBoxHost", "127.0.0.1"), ("textBoxPort", "18765"))(form));
             using (var socket = new WebSocketSharp.WebSocket("ws://127.0.0.1:18765/FileSync"))
             {
                 Assert.True(Gui.Pump(() => { if (socket.ReadyState != WebSocketSharp.WebSocketState.Open) socket.Connect(); return socket.ReadyState == WebSocketSharp.WebSocketState.Open; }, 5000));
@@ -93,7 +93,7 @@ namespace QUAVANO.Tests
             Assert.Equal(new[] { "A3~CallEx~SBIN-EQ~AFL7~CL002", "A3~CallEx~TCS-EQ~AFL7~CL003" }, addIn.Instances.Select(i => i.Name));
 
             var amiFuse = CallExecutor();
-            amiFuse.ClickPanel("buttonConnectDisconnect", form => AddIn.Submit("buttonConnectWebSocket", ("radioButtonAmiFuse", true), ("TextBoxHost", "127.0.0.1"), ("textBoxPort", "18766"))(form));
+            amiFuse.ClickPanel("buttonConnectDisconnect", form => AddIn.Submit("buttonConnectWebSocket", ("radioButtonAmiFuse", true), ("textBoxHost", "127.0.0.1"), ("textBoxPort", "18766"))(form));
             using (var web = new WebClient())
                 web.UploadString("http://127.0.0.1:18766/AmiFuse/", "{\"name\":\"NIFTY\",\"orderMode\":\"BUY\",\"year\":2026,\"month\":12,\"day\":14,\"hour\":10,\"minute\":5,\"barInterval\":5,\"strategyID\":\"AFL9\"}");
             Assert.True(Gui.Pump(() => { lock (Gui.Host.Logger.Lines) return Gui.Host.Logger.Lines.Any(l => l.Contains("Data Recived V1") && l.EndsWith("NIFTY AFL9 BUY")); }, 3000));

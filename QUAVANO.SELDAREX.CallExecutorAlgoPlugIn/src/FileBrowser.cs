@@ -18,37 +18,36 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         private System.Windows.Forms.Label labelFolderPath;
         private System.Windows.Forms.TextBox textBoxFolderPath;
         private System.Windows.Forms.Button buttonBrowse;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button buttonConnect;
         private System.Windows.Forms.RadioButton radioButtonLocalFolder;
         private System.Windows.Forms.RadioButton radioButtonWebSocket;
         private System.Windows.Forms.TextBox textBoxPort;
         private System.Windows.Forms.Label labelPort;
-        private System.Windows.Forms.TextBox TextBoxHost;
+        private System.Windows.Forms.TextBox textBoxHost;
         private System.Windows.Forms.Label labelHost;
         private System.Windows.Forms.RadioButton radioButtonAmiFuse;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxSource;
         private System.Windows.Forms.GroupBox groupBoxWebSocket;
         private System.Windows.Forms.GroupBox groupBoxFile;
         private System.Windows.Forms.Button buttonConnectWebSocket;
         private string _FolderPath;
 
-        public FileBrowser(UserControlPanel cProvider)
+        public FileBrowser(UserControlPanel userControl)
         {
-            _UserControl = cProvider;
+            _UserControl = userControl;
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
-            folderBrowserDialog1.ShowNewFolderButton = true;
-            DialogResult result = folderBrowserDialog1.ShowDialog();
+            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            folderBrowserDialog.ShowNewFolderButton = true;
+            DialogResult result = folderBrowserDialog.ShowDialog();
 
             if(result == DialogResult.OK)
             {
-                Environment.SpecialFolder root = folderBrowserDialog1.RootFolder;
-                textBoxFolderPath.Text = folderBrowserDialog1.SelectedPath;
-                _FolderPath = folderBrowserDialog1.SelectedPath;
+                textBoxFolderPath.Text = folderBrowserDialog.SelectedPath;
+                _FolderPath = folderBrowserDialog.SelectedPath;
 
                 // The empty path is kept and shown even though the message is raised.
                 if(_FolderPath.Length < 1)
@@ -56,10 +55,10 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     MessageBox.Show("Select Folder", "ERROR");
                 }
             }
-            folderBrowserDialog1.Dispose();
+            folderBrowserDialog.Dispose();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonConnect_Click(object sender, EventArgs e)
         {
             if (radioButtonLocalFolder.Checked)
             {
@@ -111,7 +110,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             if (radioButtonWebSocket.Checked)
             {
                 labelHost.Visible = true;
-                TextBoxHost.Visible = true;
+                textBoxHost.Visible = true;
                 labelPort.Visible = true;
                 textBoxPort.Visible = true;
 
@@ -123,14 +122,14 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
                 if (fileinfo.Exists)
                 {
-                    TextBoxHost.Text = File.ReadAllText(fileinfo.FullName).Split(',')[0];
+                    textBoxHost.Text = File.ReadAllText(fileinfo.FullName).Split(',')[0];
                     textBoxPort.Text = File.ReadAllText(fileinfo.FullName).Split(',')[1];
                 }
             }
             else
             {
                 labelHost.Visible = false;
-                TextBoxHost.Visible = false;
+                textBoxHost.Visible = false;
                 labelPort.Visible = false;
                 textBoxPort.Visible = false;
             }
@@ -141,14 +140,14 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             if (radioButtonAmiFuse.Checked)
             {
                 labelHost.Visible = true;
-                TextBoxHost.Visible = true;
+                textBoxHost.Visible = true;
                 labelPort.Visible = true;
                 textBoxPort.Visible = true;
             }
             else
             {
                 labelHost.Visible = false;
-                TextBoxHost.Visible = false;
+                textBoxHost.Visible = false;
                 labelPort.Visible = false;
                 textBoxPort.Visible = false;
             }
@@ -159,16 +158,16 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             if (radioButtonWebSocket.Checked)
             {
                 // The settings file is written only after startwebSocket returns.
-                _UserControl.startwebSocket(TextBoxHost.Text, textBoxPort.Text);
+                _UserControl.startwebSocket(textBoxHost.Text, textBoxPort.Text);
 
                 string homeDir = Directory.GetCurrentDirectory();
                 FileInfo fileinfo = new FileInfo(homeDir + Path.DirectorySeparatorChar + "CallExPluginConfig.ini");
-                File.WriteAllText(fileinfo.FullName, TextBoxHost.Text + ","+ textBoxPort.Text);
+                File.WriteAllText(fileinfo.FullName, textBoxHost.Text + ","+ textBoxPort.Text);
 
             }
             else if (radioButtonAmiFuse.Checked)
             {
-                _UserControl.InitializeRest(TextBoxHost.Text, textBoxPort.Text);
+                _UserControl.InitializeRest(textBoxHost.Text, textBoxPort.Text);
             }
             Close();
         }
@@ -193,19 +192,19 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.labelFolderPath = new System.Windows.Forms.Label();
             this.textBoxFolderPath = new System.Windows.Forms.TextBox();
             this.buttonBrowse = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonConnect = new System.Windows.Forms.Button();
             this.radioButtonLocalFolder = new System.Windows.Forms.RadioButton();
             this.radioButtonWebSocket = new System.Windows.Forms.RadioButton();
             this.textBoxPort = new System.Windows.Forms.TextBox();
             this.labelPort = new System.Windows.Forms.Label();
-            this.TextBoxHost = new System.Windows.Forms.TextBox();
+            this.textBoxHost = new System.Windows.Forms.TextBox();
             this.labelHost = new System.Windows.Forms.Label();
             this.radioButtonAmiFuse = new System.Windows.Forms.RadioButton();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxSource = new System.Windows.Forms.GroupBox();
             this.groupBoxWebSocket = new System.Windows.Forms.GroupBox();
             this.buttonConnectWebSocket = new System.Windows.Forms.Button();
             this.groupBoxFile = new System.Windows.Forms.GroupBox();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxSource.SuspendLayout();
             this.groupBoxWebSocket.SuspendLayout();
             this.groupBoxFile.SuspendLayout();
             this.SuspendLayout();
@@ -237,18 +236,18 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.buttonBrowse.TabIndex = 2;
             this.buttonBrowse.Text = "Browse";
             this.buttonBrowse.UseVisualStyleBackColor = true;
-            this.buttonBrowse.Click += new System.EventHandler(this.button1_Click);
+            this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
             // 
-            // button2
+            // buttonConnect
             // 
-            this.button2.Location = new System.Drawing.Point(422, 23);
-            this.button2.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(109, 34);
-            this.button2.TabIndex = 3;
-            this.button2.Text = "Connect";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonConnect.Location = new System.Drawing.Point(422, 23);
+            this.buttonConnect.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.buttonConnect.Name = "buttonConnect";
+            this.buttonConnect.Size = new System.Drawing.Size(109, 34);
+            this.buttonConnect.TabIndex = 3;
+            this.buttonConnect.Text = "Connect";
+            this.buttonConnect.UseVisualStyleBackColor = true;
+            this.buttonConnect.Click += new System.EventHandler(this.buttonConnect_Click);
             // 
             // radioButtonLocalFolder
             // 
@@ -300,15 +299,15 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.labelPort.Text = "Port";
             this.labelPort.Visible = false;
             // 
-            // TextBoxHost
+            // textBoxHost
             // 
-            this.TextBoxHost.Location = new System.Drawing.Point(122, 32);
-            this.TextBoxHost.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.TextBoxHost.Name = "TextBoxHost";
-            this.TextBoxHost.Size = new System.Drawing.Size(93, 22);
-            this.TextBoxHost.TabIndex = 7;
-            this.TextBoxHost.Text = "127.0.0.1";
-            this.TextBoxHost.Visible = false;
+            this.textBoxHost.Location = new System.Drawing.Point(122, 32);
+            this.textBoxHost.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.textBoxHost.Name = "textBoxHost";
+            this.textBoxHost.Size = new System.Drawing.Size(93, 22);
+            this.textBoxHost.TabIndex = 7;
+            this.textBoxHost.Text = "127.0.0.1";
+            this.textBoxHost.Visible = false;
             // 
             // labelHost
             // 
@@ -335,23 +334,23 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.radioButtonAmiFuse.UseVisualStyleBackColor = false;
             this.radioButtonAmiFuse.CheckedChanged += new System.EventHandler(this.radioButtonAmiFuse_CheckedChanged);
             // 
-            // groupBox1
+            // groupBoxSource
             // 
-            this.groupBox1.Controls.Add(this.radioButtonLocalFolder);
-            this.groupBox1.Controls.Add(this.radioButtonAmiFuse);
-            this.groupBox1.Controls.Add(this.radioButtonWebSocket);
-            this.groupBox1.Location = new System.Drawing.Point(76, 8);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(403, 51);
-            this.groupBox1.TabIndex = 11;
-            this.groupBox1.TabStop = false;
+            this.groupBoxSource.Controls.Add(this.radioButtonLocalFolder);
+            this.groupBoxSource.Controls.Add(this.radioButtonAmiFuse);
+            this.groupBoxSource.Controls.Add(this.radioButtonWebSocket);
+            this.groupBoxSource.Location = new System.Drawing.Point(76, 8);
+            this.groupBoxSource.Name = "groupBoxSource";
+            this.groupBoxSource.Size = new System.Drawing.Size(403, 51);
+            this.groupBoxSource.TabIndex = 11;
+            this.groupBoxSource.TabStop = false;
             // 
             // groupBoxWebSocket
             // 
             this.groupBoxWebSocket.Controls.Add(this.buttonConnectWebSocket);
             this.groupBoxWebSocket.Controls.Add(this.labelHost);
             this.groupBoxWebSocket.Controls.Add(this.textBoxPort);
-            this.groupBoxWebSocket.Controls.Add(this.TextBoxHost);
+            this.groupBoxWebSocket.Controls.Add(this.textBoxHost);
             this.groupBoxWebSocket.Controls.Add(this.labelPort);
             this.groupBoxWebSocket.Location = new System.Drawing.Point(13, 153);
             this.groupBoxWebSocket.Name = "groupBoxWebSocket";
@@ -374,7 +373,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             // groupBoxFile
             // 
             this.groupBoxFile.Controls.Add(this.labelFolderPath);
-            this.groupBoxFile.Controls.Add(this.button2);
+            this.groupBoxFile.Controls.Add(this.buttonConnect);
             this.groupBoxFile.Controls.Add(this.textBoxFolderPath);
             this.groupBoxFile.Controls.Add(this.buttonBrowse);
             this.groupBoxFile.Location = new System.Drawing.Point(13, 65);
@@ -391,7 +390,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.ClientSize = new System.Drawing.Size(571, 160);
             this.Controls.Add(this.groupBoxFile);
             this.Controls.Add(this.groupBoxWebSocket);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.groupBoxSource);
             this.ForeColor = System.Drawing.Color.Black;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -401,8 +400,8 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "Call Source";
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxSource.ResumeLayout(false);
+            this.groupBoxSource.PerformLayout();
             this.groupBoxWebSocket.ResumeLayout(false);
             this.groupBoxWebSocket.PerformLayout();
             this.groupBoxFile.ResumeLayout(false);

@@ -64,11 +64,10 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
             int day, int hour, int minute, int barInterval, string strategyID)
         {
             Symbol = name;
-            OrderMode OM = OrderMode.None;
             // TryParse ignores case, so "buy" or "Buy" both map to BUY. On an unrecognised or null
             // string it leaves OrderMode.None, and the constructor never throws for a bad mode.
-            Enum.TryParse<OrderMode>(orderMode, true, out OM);
-            OrderMode = OM;
+            Enum.TryParse(orderMode, true, out OrderMode mode);
+            OrderMode = mode;
             Year = year;
             Month = month;
             Day = day;
@@ -98,8 +97,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         {
             // The summary leaves out date, time and bar interval, so two different signals can
             // print the same text.
-            string strOut = string.Format("{0} {1} {2}", Symbol, StrategyID, OrderMode);
-            return strOut;
+            return string.Format("{0} {1} {2}", Symbol, StrategyID, OrderMode);
         }
 
     }

@@ -109,8 +109,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         }
         void PlugInRestServer_OnRestDataReceived(string data)
         {
-            OrderInfo orderInfo = null;
-            orderInfo = JsonConvert.DeserializeObject<OrderInfo>(data, QUAVANOJsonSerializerSettings.Instance);
+            OrderInfo orderInfo = JsonConvert.DeserializeObject<OrderInfo>(data, QUAVANOJsonSerializerSettings.Instance);
             string errorString;
             ProcessSignal(orderInfo, out errorString);
         }
@@ -120,7 +119,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         #endregion
 
         #region  Transmitter selection 
-        void buttonConnectDisconnect_Click(object sender1, EventArgs e1)
+        void buttonConnectDisconnect_Click(object sender, EventArgs e)
         {
             if (dropboxConnect == false)
             {
@@ -148,13 +147,13 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 DialogResult dialogResult = MessageBox.Show("Do you want to Disconnect??", "Confirm SquareOff!!", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    diconnectHandler();
+                    disconnectHandler();
                 }
 
             }
         }
 
-        public void diconnectHandler()
+        public void disconnectHandler()
         {
             buttonConnectDisconnect.BackColor = System.Drawing.Color.Red;
             dropboxConnect = false;
@@ -233,9 +232,9 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
 
         #region  Signal Processing 
-        public void ProcessSignal(OrderInfo orderInfo, out string errorString2)
+        public void ProcessSignal(OrderInfo orderInfo, out string errorString)
         {
-            errorString2 = string.Empty;
+            errorString = string.Empty;
 
 
             _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => "***************************************( Data Recived V1)***************************************" + orderInfo.ToString()  ,"","");
@@ -326,7 +325,6 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
         public List<string> ParseFile(string fileName)
         {
-            string message = string.Empty;
             List<string> _symbolInputList = new List<string>();
             try
             {
@@ -377,21 +375,9 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
         }
         private void createInstancesFromList(List<string> _symbolInputList)
         {
-            List<string> processLineData = new List<string>();
-            string message;
-
-            string currenttime = "(" + DateTime.Now.DayOfYear.ToString() + ")" + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
-
-
-
-            int cntListItems = _symbolInputList.Count;
-            DateTime cStart = DateTime.Now;
             for (int i = 1; i < _symbolInputList.Count; i++)
             {
-                bool cprocessdone = true;
-
-                var fileLine = _symbolInputList[i];
-                var processlog = createOrupdateInstancefromFileLine(fileLine);
+                createOrupdateInstancefromFileLine(_symbolInputList[i]);
             }
         }
 
@@ -418,11 +404,11 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 if (symbolFileToken[3].Equals("NA"))
                 {
 
-                    selectedInstrument = _cProvider.SymbolContainer.GetAllEquitySymbols(ex).ToList().Find(iterator => ((Symbol)iterator).Series.Equals(ex == Exchange.NSECM ? "EQ" : "A", StringComparison.InvariantCultureIgnoreCase) && ((Symbol)iterator).Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase));
+                    selectedInstrument = _cProvider.SymbolContainer.GetAllEquitySymbols(ex).ToList().Find(iterator => iterator.Series.Equals(ex == Exchange.NSECM ? "EQ" : "A", StringComparison.InvariantCultureIgnoreCase) && iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase));
                 }
                 else if (symbolFileToken[4].Equals("NA"))
                 {
-                    selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(ex).ToList().Find(iterator => ((Symbol)iterator).Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
+                    selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(ex).ToList().Find(iterator => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
                                              && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase));
 
                 }
@@ -435,7 +421,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                     {
                         try
                         {
-                            selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(iterator => ((Symbol)iterator).Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
+                            selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(iterator => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
                                              && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase) && iterator.OptionSymbolType == optType && iterator.StrikePrice == sp);
                         }
                         catch (Exception)
@@ -538,7 +524,6 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                         }
 
 
-                        var plugInClientDetails = new PlugInClientDetails(symbolFileToken[0],  1);
                         this.Invoke(new Action<long>(_cProvider.UpdateGrid), _createInstanceResponse.InstanceID);
 
                         #endregion
@@ -735,7 +720,6 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                 var key = string.Format(PlugInInstanceKeyFormat, cProvider.PluginAlgoInfo.AlgoId, cProvider.PortfolioID, pluginInstance.AlgoInstanceId);
                 IPlugInInstanceData instanceData = cProvider.InstanceManager.GetPlugInInstance(key);
 
-                bool addorUpdate = true;
                 int position = Convert.ToInt32(instanceData.GetAlgoInstanceParam("Position").Value);
                 double pl = Convert.ToDouble(instanceData.GetAlgoInstanceParam("TotalPL").Value);
 
@@ -759,17 +743,17 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
 
         private void buttonLoadInput_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
 
-            openFileDialog1.Title = "C# Corner Open File Dialog";
-            openFileDialog1.InitialDirectory = "c:\\";
-            openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
-            openFileDialog1.FilterIndex = 2;
-            openFileDialog1.RestoreDirectory = true;
+            openFileDialog.Title = "C# Corner Open File Dialog";
+            openFileDialog.InitialDirectory = "c:\\";
+            openFileDialog.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
+            openFileDialog.FilterIndex = 2;
+            openFileDialog.RestoreDirectory = true;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                string message = openFileDialog1.FileName;
+                string message = openFileDialog.FileName;
                 if (message.Length > 4)
                 {
                     if (message.Substring(message.Length - 4) == ".csv")
@@ -835,7 +819,7 @@ namespace QUAVANO.SELDAREX.CallExecutorAlgoPlugIn
                                     return null;
                                 }
                                 int rLot = 0 ; 
-                                if (!Int32.TryParse(line.Split(new char[] { ',' })[1].ToString() , out rLot) )
+                                if (!Int32.TryParse(line.Split(new char[] { ',' })[1] , out rLot) )
                                 {
                                     MessageBox.Show(line.Split(new char[] { ',' })[1] + " Not Valid Round at Line " + _symbolInputList.Count.ToString()    );
                                     return null;

@@ -37,24 +37,24 @@ namespace QUAVANO.SELDAREXBeltaLix
         {
             // The menu entry is registered each time the panel is requested, before the panel is
             // built; the result is only logged, so a failed registration does not stop the panel.
-            bool ret = AddInContextMenu("ManualSignal", OnStopClientMenu);
+            bool ret = AddInContextMenu("ManualSignal", OnManualSignalMenu);
             Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return string.Format("AddInContextMenu res:{0}", ret); }, string.Empty, string.Empty);
             userPanel = new UserControlPanel(this);
             return userPanel;
         }
 
         /// <summary>
-        /// Called when[stop client menu].
+        /// Called when the ManualSignal menu item is clicked.
         /// </summary>
         /// <param name="menuName">Name of the menu.</param>
         /// <param name="instanceId">The instance identifier.</param>
-        private void OnStopClientMenu(string menuName, long instanceId)
+        private void OnManualSignalMenu(string menuName, long instanceId)
         {
             // A new dialog is created per menu click for the clicked instance; ShowDialog blocks
             // until the user closes it, and the closed dialog is disposed.
-            ManualSignal xxx = new ManualSignal(this, instanceId);
-            xxx.ShowDialog();
-            xxx.Dispose();
+            ManualSignal manualSignal = new ManualSignal(this, instanceId);
+            manualSignal.ShowDialog();
+            manualSignal.Dispose();
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using QUAVANO.SELDAREX.PlugIn.Common.Interfaces;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
 namespace QUAVANO.SELDAREXBeltaLix
 {
@@ -109,7 +110,7 @@ namespace QUAVANO.SELDAREXBeltaLix
               List<IPlugInAlgoInstanceParamInfo> parameters = new List<IPlugInAlgoInstanceParamInfo>();
                 // If the algorithm has no "SignalReceived" parameter, Find returns null and
                 // SetValue throws. The catch below logs that, and nothing is sent.
-                parameters.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "SignalReceived").SetValue(comboBoxSignal.Text));
+                parameters.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "SignalReceived").SetValue(comboBoxSignal.Text));
 
 
                 if (_instanceId != 0)
@@ -117,13 +118,13 @@ namespace QUAVANO.SELDAREXBeltaLix
                     string errorString = string.Empty;
                     if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, _instanceId, parameters.ToArray(), ref errorString))
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent:"; }, "", "");
+                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent:"; }, "", "");
 
 
                     }
                     else
                     {
-                        _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return " Not Able to  send Signal: " + comboBoxSignal.Text + " reason:" + errorString; }, "", "");
+                        _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return " Not Able to  send Signal: " + comboBoxSignal.Text + " reason:" + errorString; }, "", "");
 
                     }
                 }
@@ -140,13 +141,13 @@ namespace QUAVANO.SELDAREXBeltaLix
                         {
                             if (_cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, x.AlgoInstanceId, parameters.ToArray(), ref errorString))
                             {
-                                _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent: " + comboBoxSignal.Text + " for " + aSymbolName + " " + aName; }, "", "");
+                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return "Signal Sent: " + comboBoxSignal.Text + " for " + aSymbolName + " " + aName; }, "", "");
 
 
                             }
                             else
                             {
-                                _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => { return " Not Able to  send Signal: " + comboBoxSignal.Text + " reason:" + errorString; }, "", "");
+                                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => { return " Not Able to  send Signal: " + comboBoxSignal.Text + " reason:" + errorString; }, "", "");
 
                             }
                         }
@@ -158,7 +159,7 @@ namespace QUAVANO.SELDAREXBeltaLix
 
             catch (Exception ex)
             {
-                _cProvider.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Error, () => { return "Exception:" + ex.Message; }, "", "");
+                _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => { return "Exception:" + ex.Message; }, "", "");
 
 
             }

@@ -90,11 +90,10 @@ namespace QUAVANO.SELDAREX.SELDAREXBeltaLix
             // If the mode text is null, empty or matches no OrderMode name, TryParse fails and
             // sets the value to default, so OrderMode stays None here only if None is the enum's
             // zero value.
-            OrderMode orderMode2 = OrderMode.None;
             // Parsing ignores case, so "buy" and "Buy" give the same mode; the return value is not
             // checked, so bad text never throws.
-            Enum.TryParse(orderMode, true, out orderMode2);
-            this.OrderMode = orderMode2;
+            Enum.TryParse(orderMode, true, out OrderMode mode);
+            OrderMode = mode;
             Year = year;
             Month = month;
             Day = day;
