@@ -55,7 +55,7 @@ namespace QUAVANO.ExcelLinker.Common
         /// <summary>
         /// Not a DataMember, so it is not sent; a received instance always starts with false.
         /// </summary>
-        public bool IsProcesssed
+        public bool IsProcessed
         {
             get; set;
         }

@@ -179,13 +179,13 @@ namespace QUAVANO.ExcelLinker
                     // Zero means no process id was resolved, so nothing is killed.
                     if (_processId != 0)
                     {
-                        Process tProcess = Process.GetProcessById((int)_processId);
+                        Process process = Process.GetProcessById((int)_processId);
 
-                        tProcess.CloseMainWindow();
-                        tProcess.Refresh();
+                        process.CloseMainWindow();
+                        process.Refresh();
                         // Kill follows CloseMainWindow without waiting, so Excel is always
                         // terminated even if it would have shown a dialog.
-                        tProcess.Kill();
+                        process.Kill();
                     }
                 }
                 return true;

@@ -34,15 +34,15 @@ namespace QUAVANO.ExcelLinker
             {
                 while (i < _clients.Count)
                 {
-                    IRTDClient tTemp = _clients[i];
+                    IRTDClient client = _clients[i];
                     try
                     {
-                        tTemp.SendValue(x);
+                        client.SendValue(x);
                         i++;
                     }
                     catch (Exception e)
                     {
-                        Unregister(tTemp);
+                        Unregister(client);
                         _logger.WriteLine(LogType.Fatal, new MessageFetcher(() => { return "Error in SendData() of ELServer Class. Error: " + e.Message; }));
                     }
                 }
@@ -52,11 +52,11 @@ namespace QUAVANO.ExcelLinker
         public void Register()
         {
             try {
-                IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
+                IRTDClient callback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
                 // A client that registers twice still gets each update only once.
                 lock (_clients) {
-                    if (!_clients.Exists(c => SameClient(c, tCallback))) {
-                        _clients.Add(tCallback);                    
+                    if (!_clients.Exists(c => SameClient(c, callback))) {
+                        _clients.Add(callback);                    
                     }
                 }
             }
@@ -71,8 +71,8 @@ namespace QUAVANO.ExcelLinker
         /// </summary>
         public void UnRegister()
         {
-            IRTDClient tCallback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
-            Unregister(tCallback);
+            IRTDClient callback = OperationContext.Current.GetCallbackChannel<IRTDClient>();
+            Unregister(callback);
         }
 
         private void Unregister(IRTDClient callback)

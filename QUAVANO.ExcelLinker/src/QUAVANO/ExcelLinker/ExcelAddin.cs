@@ -28,10 +28,10 @@ namespace QUAVANO.ExcelLinker
             // add-in does not open.
             EndpointAddress endpointAddress = new EndpointAddress("net.tcp://127.0.0.1:6067/hello");
             NetTcpBinding netTcpBinding = new NetTcpBinding();
-            DuplexChannelFactory<IRTDServer> _httpsChannelFactory = new DuplexChannelFactory<IRTDServer>(this, netTcpBinding, endpointAddress);
-            _server = _httpsChannelFactory.CreateChannel();
+            DuplexChannelFactory<IRTDServer> channelFactory = new DuplexChannelFactory<IRTDServer>(this, netTcpBinding, endpointAddress);
+            _server = channelFactory.CreateChannel();
             _server.Register();
-            _excel = ((_Excel.Application)ExcelDnaUtil.Application);
+            _excel = (_Excel.Application)ExcelDnaUtil.Application;
             // RTD is reached by reflection; a 250 ms throttle lets Excel refresh at most four
             // times a second.
             var rtd = _excel.GetType().InvokeMember("RTD", System.Reflection.BindingFlags.GetProperty, null, _excel, null);
@@ -63,11 +63,11 @@ namespace QUAVANO.ExcelLinker
                     // Columns past Z take two letters, so A through ZZ (1 to 702) can be addressed.
                     if (colIndex <= 26)
                     {
-                        index = GetStringFromNumber(colIndex) + (rowIndex);
+                        index = GetStringFromNumber(colIndex) + rowIndex;
                     }
                     else
                     {
-                        index = GetStringFromNumber((colIndex - 1) / 26) + GetStringFromNumber((colIndex - 1) % 26 + 1) + (rowIndex);
+                        index = GetStringFromNumber((colIndex - 1) / 26) + GetStringFromNumber((colIndex - 1) % 26 + 1) + rowIndex;
                     }
                     // The literal "NULL" clears the cell.
                     if (_temp[1] == "NULL")

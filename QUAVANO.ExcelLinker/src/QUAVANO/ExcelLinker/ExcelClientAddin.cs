@@ -100,13 +100,13 @@ namespace QUAVANO.ExcelLinker
                 string[] appNameAndVersion = System.IO.Path.GetFileNameWithoutExtension(ExcelDnaUtil.XllPathInfo.Name).Split('_');
                 string appName = appNameAndVersion[0];
                 string appVersion = appNameAndVersion[1];
-                //KeyplementKey is for getting values similar to registry path
-                string keyplementKeyForXTSAPI = keyForXTSAPI + "\\" + levelOneForXTSAPI + "\\" + levelTwoForXTSAPI + "\\" + appName + "\\" + appVersion;
+                //The registry key path of this add-in's name and version
+                string registryKeyForXTSAPI = keyForXTSAPI + "\\" + levelOneForXTSAPI + "\\" + levelTwoForXTSAPI + "\\" + appName + "\\" + appVersion;
 
                 string PortValue = "PortInUse";
                 // A missing value yields the 40851 default. A missing key makes GetValue return
                 // null, so the int cast throws and the catch keeps the default.
-                portNumber = (int)Registry.GetValue(keyplementKeyForXTSAPI, PortValue, 40851);
+                portNumber = (int)Registry.GetValue(registryKeyForXTSAPI, PortValue, 40851);
                 _logger.Info("Port Connected to:" + portNumber.ToString());
 
             }
@@ -167,7 +167,6 @@ namespace QUAVANO.ExcelLinker
                     {
                         cellInfo.CellValue = _temp[1];
                     }
-                    cellInfo = null;
                 }
             }
             catch (Exception ex)
@@ -210,8 +209,7 @@ namespace QUAVANO.ExcelLinker
         /// </summary>
         private string GetStringFromNumber(int n)
         {
-            char ch = (char)(n + 64);
-            return ch.ToString();
+            return ((char)(n + 64)).ToString();
         }
 
         #region > Server/Channel Handling Section ###
