@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using QUAVANO.SELDAREX.PlugIn.Common;
 using QUAVANO.SELDAREX.PlugIn.Common.Attributes;
+using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
 [assembly: SELDAREXPlugInAssembly(EntryClass = "QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn.AlgoGenericPlugInLauncher")]
 
 namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 {
-    [QUAVANO.SELDAREX.PlugIn.Common.Attributes.PlugInCreateInstanceAttributes("Symphony", "{FD4E133C-ACCE-43F6-B413-B77C2429EF33}", "QUAVANO Candle Breakout", "1.1")]
+    [PlugInCreateInstanceAttributes("Symphony", "{FD4E133C-ACCE-43F6-B413-B77C2429EF33}", "QUAVANO Candle Breakout", "1.1")]
     public class AlgoGenericPlugInLauncher : PlugInCreateInstanceBase
     {
         /// <summary>
@@ -18,8 +19,8 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             UserControlPanel container = new UserControlPanel(this);
             // The result is only logged, so if the host refuses the menu entry the panel is still
             // returned and nothing else changes.
-            bool res = this.AddInContextMenu("Changeparameter", new OnContextMenuClientEvent(OnChangeparameterClick));
-            this.Logger.WriteAlgoLogLine(QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums.PlugInLogType.Info, () => string.Format("ChangeParameter res:{0}",res));
+            bool res = this.AddInContextMenu("Changeparameter", OnChangeparameterClick);
+            this.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => string.Format("ChangeParameter res:{0}",res));
             return container;
         }
         /// <summary>
@@ -29,7 +30,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         {
             // A new form is built on every menu click and shown modeless, so several parameter
             // forms can be open at once; the clicked instance id is not passed to it.
-            QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn.ChangeParameter form = new QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn.ChangeParameter(this);
+            ChangeParameter form = new ChangeParameter(this);
             form.StartPosition = FormStartPosition.CenterScreen;
             form.Show();
         }

@@ -71,8 +71,8 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             // The text must match HH:mm:ss exactly, or ParseExact throws and nothing is sent.
             try
             {
-                DateTime d1 = DateTime.ParseExact(textEntryStartTime.Text, format, null);
-                DateTime d2 = DateTime.ParseExact(textEntryEndTime.Text, format, null);
+                DateTime.ParseExact(textEntryStartTime.Text, format, null);
+                DateTime.ParseExact(textEntryEndTime.Text, format, null);
             }
             catch (FormatException)
             {
@@ -83,7 +83,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             // compared. For example, 09:15:00 to 15:30:00 gives 22500 seconds. A window that
             // crosses midnight comes out negative and is rejected.
             int diffSeconds = (int)DateTime.ParseExact(textEntryEndTime.Text, format, null).Subtract(DateTime.ParseExact(textEntryStartTime.Text, format, null)).TotalSeconds;
-            string userID = null;
+            string errorString = null;
             if (diffSeconds <= 0)
             {
                 MessageBox.Show( "End Time Should be greater than strat time", "ERROR");
@@ -104,7 +104,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             _plugInInstanceParams.Add(_cProvider.PluginAlgoInfo.Parameters.
                 ToList().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
             // Addresses the same algo, portfolio and instance triple used to look the instance up.
-            _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid, _plugInInstanceParams.ToArray(), ref userID);
+            _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid, _plugInInstanceParams.ToArray(), ref errorString);
             Close();
         }
         private void Form_KeyDown(object sender, KeyEventArgs e)

@@ -58,21 +58,17 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null)
+            if (selectedInstrument != null)
             {
-                if (selectedInstrument != null)
+                // This runs on every tick, so the same instrument is subscribed repeatedly
+                // while the dialog is open.
+                _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                // Depth can be null before the first data arrives; the box then keeps its
+                // previous text.
+                if (marketDepth != null)
                 {
-                    // This runs on every tick, so the same instrument is subscribed repeatedly
-                    // while the dialog is open.
-                    _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-                    var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-                    // Depth can be null before the first data arrives; the box then keeps its
-                    // previous text.
-                    if (marketDepth != null)
-                    {
-                        Double lastPrice = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
-                        textBoxCurrentLtp.Text = lastPrice.ToString();
-                    }
+                    textBoxCurrentLtp.Text = marketDepth.LastPrice.ToString();
                 }
             }
         }
@@ -92,7 +88,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
         {
             try
             {
-                if (!validatePera())
+                if (!validateParameters())
                 {
                     return;
                 }
@@ -106,9 +102,9 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                     MessageBox.Show("Select ProductType");
                     return;
                 }
-                string retreivalError;
+                string retrievalError;
                 //read all the created instances of algo
-                var instanceInfos = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out retreivalError);
+                var instanceInfos = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out retrievalError);
                 // Day of year in brackets, then hour, minute and second with no zero padding. Day
                 // 45 at 9:05:07 gives "(45)9:5:7".
                 string currentTime = "(" + DateTime.Now.DayOfYear + ")" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
@@ -116,7 +112,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 // The identifier starts with the instance count plus one, padded to two digits.
                 // With 4 existing instances it starts "05_CandleBreakout:"; with 11 it starts
                 // "12_". The series text comes from textBoxPortfolio.
-                var instantIdentifier = (_countOfInstance.Length == 1 ? ("0" + _countOfInstance) : _countOfInstance) + "_CandleBreakout:" + textBoxPortfolio.Text + "_" + selectedInstrument.Description + "_" + currentTime + "_" + comboBoxAccounts.Text;
+                var instanceIdentifier = (_countOfInstance.Length == 1 ? ("0" + _countOfInstance) : _countOfInstance) + "_CandleBreakout:" + textBoxPortfolio.Text + "_" + selectedInstrument.Description + "_" + currentTime + "_" + comboBoxAccounts.Text;
                 var algorithmSymbolData = new List<IPlugInAlgoSymbolMap>();
                 // Only the first registered symbol slot is mapped, and it is mapped to the chosen
                 // instrument.
@@ -145,7 +141,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 // result.ErrorString. errorString is reused below by SubscribeClient.
                 string errorString = string.Empty;
                 var result = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID,
-                     instantIdentifier, _cProvider.ClientManager.UserID, instanceData.ToArray(), algorithmSymbolData.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
+                     instanceIdentifier, _cProvider.ClientManager.UserID, instanceData.ToArray(), algorithmSymbolData.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
                 if (!result.IsSuccess)
                 {
@@ -179,7 +175,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 _cProvider.Logger.WriteAlgoLogLine(ex, "", "");
             }
         }
-        private bool validatePera()
+        private bool validateParameters()
         {
             try
             {
@@ -207,27 +203,27 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             }
             // uint.TryParse on the decimal's text fails for any fractional value. Together with
             // the lower bound, the period must be a whole number from 1 upward.
-            if (numericUpDownCandlePeriod.Value < 1 || (!uint.TryParse(numericUpDownCandlePeriod.Value.ToString(), out uint intCandlePeriod)))
+            if (numericUpDownCandlePeriod.Value < 1 || (!uint.TryParse(numericUpDownCandlePeriod.Value.ToString(), out _)))
             {
                 MessageBox.Show("Enter valid CandlePeriod", "ERROR");
                 return false;
             }
-            else if (numericUpDownLot.Value < 1 || (!uint.TryParse(numericUpDownLot.Value.ToString(), out uint Lot)))
+            else if (numericUpDownLot.Value < 1 || (!uint.TryParse(numericUpDownLot.Value.ToString(), out _)))
             {
                 MessageBox.Show("Enter valid Lot", "ERROR");
                 return false;
             }
-            else if (numericUpDownProfit.Value < 1 || !Double.TryParse(numericUpDownProfit.Value.ToString(), out Double Profit))
+            else if (numericUpDownProfit.Value < 1 || !Double.TryParse(numericUpDownProfit.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid Profit.");
                 return false;
             }
-            else if (numericUpDownStoploss.Value < 1 || !Double.TryParse(numericUpDownStoploss.Value.ToString(), out Double Stoploss))
+            else if (numericUpDownStoploss.Value < 1 || !Double.TryParse(numericUpDownStoploss.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid Stoploss.");
                 return false;
             }
-            else if (numericUpDownMaxLoss.Value < 0 || !Double.TryParse(numericUpDownMaxLoss.Value.ToString(), out Double MaxLoss))
+            else if (numericUpDownMaxLoss.Value < 0 || !Double.TryParse(numericUpDownMaxLoss.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid Maxloss.");
                 return false;
@@ -293,8 +289,8 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             comboBoxOptionType.Enabled = false;
             comboBoxStrikePrice.Enabled = false;
 
-            Exchange _segment = getExchange(comboBoxExchange.Text);
-            string[] allSeries = _cProvider.SymbolContainer.GetAllSeries(_segment, SymbolSet.All);
+            Exchange exchange = getExchange(comboBoxExchange.Text);
+            string[] allSeries = _cProvider.SymbolContainer.GetAllSeries(exchange, SymbolSet.All);
             List<string> symbols = allSeries.ToList();
             symbols.Sort();
             comboBoxSegment.Items.AddRange(symbols.ToArray());
@@ -304,16 +300,16 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 comboBoxSegment.SelectedIndex = 0;
 
             // NSECM defaults to the EQ series instead of the first sorted entry.
-            if (_segment == Exchange.NSECM)
+            if (exchange == Exchange.NSECM)
                 comboBoxSegment.Text = "EQ";
             // Only MCXFO and NSECD override the trading window. Other exchanges keep whatever
             // times are already in the boxes.
-            if (_segment == Exchange.MCXFO)
+            if (exchange == Exchange.MCXFO)
             {
                 textEntryStartTime.Text = "09:00:00";
                 textEntryEndTime.Text = "23:55:00";
             }
-            if (_segment == Exchange.NSECD)
+            if (exchange == Exchange.NSECD)
             {
                 textEntryStartTime.Text = "09:00:00";
                 textEntryEndTime.Text = "17:00:00";
@@ -343,9 +339,9 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             comboBoxStrikePrice.SelectedItem = " ";
 
             IEnumerable<string> symbolNames = null;
-            Exchange _segment = getExchange(comboBoxExchange.Text);
+            Exchange exchange = getExchange(comboBoxExchange.Text);
             // Several contracts share one name, so names are de-duplicated before sorting.
-            symbolNames = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(_segment, SymbolSet.All, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
+            symbolNames = _cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchange, SymbolSet.All, comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct();
 
             if (symbolNames != null)
             {
@@ -371,7 +367,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             comboBoxOptionType.Items.Clear();
             comboBoxStrikePrice.Items.Clear();
 
-            Exchange _segment = getExchange(comboBoxExchange.Text);
+            Exchange exchange = getExchange(comboBoxExchange.Text);
             // Exchanges ending in "CM" need no expiry, so the symbol alone picks the instrument.
             // Everything else waits for an expiry, and options also wait for a type and strike.
             if (comboBoxExchange.Text.EndsWith("CM"))
@@ -379,7 +375,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 comboBoxExpiry.Enabled = false;
                 comboBoxOptionType.Enabled = false;
                 comboBoxStrikePrice.Enabled = false;
-                this.selectedInstrument = _cProvider.SymbolContainer.GetAllEquitySymbols(_segment).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text);
+                this.selectedInstrument = _cProvider.SymbolContainer.GetAllEquitySymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text);
 
                 if (selectedInstrument != null)
                 {
@@ -387,8 +383,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                     var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
                     if (marketDepth != null)
                     {
-                        Double lastPrice = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
-                        textBoxCurrentLtp.Text = lastPrice.ToString();
+                        textBoxCurrentLtp.Text = marketDepth.LastPrice.ToString();
                     }
                 }
             }
@@ -397,7 +392,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 //FUT OR OPT
                 if (comboBoxSegment.Text.Contains("FUT") || (comboBoxSegment.Text.Length == 2) && comboBoxSegment.Text.Contains("F"))
                 {
-                    IEnumerable<string> dates = _cProvider.SymbolContainer.GetAllFutureSymbols(_segment).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct();
+                    IEnumerable<string> dates = _cProvider.SymbolContainer.GetAllFutureSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct();
                     // Expiries sort by parsed date, so they appear in calendar order rather than
                     // string order. DateTime.Parse uses the current culture and throws on text it
                     // cannot read.
@@ -409,7 +404,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 {
                     if (comboBoxSegment.Text.Contains("OPT") || (comboBoxSegment.Text.Length == 2) && comboBoxSegment.Text.Contains("O"))
                     {
-                        IEnumerable<string> dates = _cProvider.SymbolContainer.GetAllOptionSymbols(_segment).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct();
+                        IEnumerable<string> dates = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct();
                         IEnumerable<string> expiries = dates.OrderBy(expiry => DateTime.Parse(expiry));
                         comboBoxExpiry.Enabled = true;
                         comboBoxExpiry.Items.AddRange(expiries.ToArray());
@@ -428,10 +423,10 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             {
                 return;
             }
-            Exchange _segment = getExchange(comboBoxExchange.Text);
+            Exchange exchange = getExchange(comboBoxExchange.Text);
             if (comboBoxSegment.Text.Contains("FUT") || (comboBoxSegment.Text.Length == 2) && comboBoxSegment.Text.Contains("F"))
             {
-                this.selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(_segment).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text);
+                this.selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text);
                 comboBoxOptionType.Enabled = false;
                 comboBoxStrikePrice.Enabled = false;
                 // The last-price box is not touched here; the one-second timer fills it once depth
@@ -443,7 +438,7 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
                 if (comboBoxSegment.Text.Contains("OPT") || (comboBoxSegment.Text.Length == 2) && comboBoxSegment.Text.Contains("O"))
                 {
                     // Strikes are de-duplicated and sorted in ascending numeric order.
-                    IEnumerable<double> strikePrices = _cProvider.SymbolContainer.GetAllOptionSymbols(_segment).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text).Select(p => p.StrikePrice).Distinct();
+                    IEnumerable<double> strikePrices = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().FindAll(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text).Select(p => p.StrikePrice).Distinct();
                     IEnumerable<double> strikeprice = strikePrices.OrderBy(sp => sp);
                     comboBoxOptionType.Enabled = true;
                     comboBoxStrikePrice.Enabled = true;
@@ -466,11 +461,11 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             {
                 return;
             }
-            Exchange _segment = getExchange(comboBoxExchange.Text);
+            Exchange exchange = getExchange(comboBoxExchange.Text);
             // An option instrument needs type and strike both set. This handler and the strike
             // handler run the same lookup, so picking either one last completes the choice. The
             // strike items came from doubles, so their text converts back to the same value.
-            this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(_segment).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE)
+            this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE)
             && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
             if (this.selectedInstrument != null) _cProvider.MarketDataManager.SubScribeMarketData(this.selectedInstrument.ExchangeSegment, this.selectedInstrument.ExchangeInstrumentID);
         }
@@ -481,8 +476,8 @@ namespace QUAVANO.SELDAREX.CandleBreakoutAlgoPlugIn
             {
                 return;
             }
-            Exchange _segment = getExchange(comboBoxExchange.Text);
-            this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(_segment).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE)
+            Exchange exchange = getExchange(comboBoxExchange.Text);
+            this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(exchange).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE)
                 && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
             if (this.selectedInstrument != null) _cProvider.MarketDataManager.SubScribeMarketData(this.selectedInstrument.ExchangeSegment, this.selectedInstrument.ExchangeInstrumentID);
         }

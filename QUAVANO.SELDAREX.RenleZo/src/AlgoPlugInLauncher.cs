@@ -15,7 +15,7 @@ using AlgoEnums = QUAVANO.SELDAREX.PlugIn.Common.Enums.AlgoEnums;
 
 namespace QUAVANO.SELDAREX.RenleZo
 {
-    [QUAVANO.SELDAREX.PlugIn.Common.Attributes.PlugInCreateInstanceAttributes("Symphony", "{92783066-7D4C-4266-BC2F-E64847EABFB8}", "Partner1Strategy", "1.0.0.0")]
+    [PlugInCreateInstanceAttributes("Symphony", "{92783066-7D4C-4266-BC2F-E64847EABFB8}", "Partner1Strategy", "1.0.0.0")]
     public class AlgoPlugInLauncher : PlugInCreateInstanceBase
     {
         private readonly List<string> _file_inputList = new List<string>();
@@ -139,25 +139,25 @@ namespace QUAVANO.SELDAREX.RenleZo
                     // The name is built before the request, so the count inside it does not yet
                     // include the instance being created.
                     string instanceName = GetNewInstanceName();
-                    var createInstanceRequest = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID,
+                    var createInstanceResponse = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID,
                         instanceName, ClientManager.UserID,
                         instanceParameterInfo.ToArray(), new IPlugInAlgoSymbolMap[0],
                         AlgoEnums.PlugInAlgoInstanceMode.Automatic, ref errorString);
                     // When creation fails the line is skipped and no client is mapped.
-                    if (createInstanceRequest.IsSuccess == false)
+                    if (createInstanceResponse.IsSuccess == false)
                     {
-                        MessageBox.Show($"Error while creating Instance {createInstanceRequest.ErrorString} for Line Number {lineNumber}");
+                        MessageBox.Show($"Error while creating Instance {createInstanceResponse.ErrorString} for Line Number {lineNumber}");
                         continue;
                     }
                     // The client is mapped only after the instance exists, and the grid refreshes
                     // only after mapping succeeds.
                     PlugInClientDetails plugInClient = new PlugInClientDetails(symbolFileToken[0], 1);
-                    if (InstanceManager.SubscribeClient(PluginAlgoInfo.AlgoId, this.PortfolioID, createInstanceRequest.InstanceID, plugInClient, ref errorString))
+                    if (InstanceManager.SubscribeClient(PluginAlgoInfo.AlgoId, this.PortfolioID, createInstanceResponse.InstanceID, plugInClient, ref errorString))
                     {
                         Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"{plugInClient.ClientID} Client mapped successfully");
-                        string instanceKey = $"{PluginAlgoInfo.AlgoId}|{PortfolioID}|{createInstanceRequest.InstanceID}";
+                        string instanceKey = $"{PluginAlgoInfo.AlgoId}|{PortfolioID}|{createInstanceResponse.InstanceID}";
                         Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"Instance Created successfully {instanceKey}");
-                        UpdateGrid(createInstanceRequest.InstanceID);
+                        UpdateGrid(createInstanceResponse.InstanceID);
                     }
                     else
                     {
@@ -180,11 +180,11 @@ namespace QUAVANO.SELDAREX.RenleZo
 
         internal string GetNewInstanceName()
         {
-            string instanceName = String.Empty;
+            string errorString = String.Empty;
 
-            // The returned list is used only for its count; the name set through the out argument
-            // is overwritten by the return value.
-            int preexistingInstances = this.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(this.PluginAlgoInfo.AlgoId, this.PortfolioID, out instanceName).Count;
+            // The returned list is used only for its count; the error text set through the out
+            // argument is not read.
+            int preexistingInstances = this.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(this.PluginAlgoInfo.AlgoId, this.PortfolioID, out errorString).Count;
             // Hour, minute and second are not zero-padded, for example day 45 at 9:05:07 gives
             // "(45)9:5:7".
             string postFix = "(" + DateTime.Now.DayOfYear.ToString() + ")" + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();

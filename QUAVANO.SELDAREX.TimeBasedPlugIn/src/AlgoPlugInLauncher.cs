@@ -110,7 +110,7 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 errorString = string.Empty;
                 try
                 {
-                    List<IPlugInAlgoInstanceParamInfo> InputParams = new List<IPlugInAlgoInstanceParamInfo>()
+                    List<IPlugInAlgoInstanceParamInfo> inputParams = new List<IPlugInAlgoInstanceParamInfo>()
                     {
                       algoParams.Find(iterator=>iterator.Name=="OrderRouting").SetValue(true),
                       algoParams.Find(iterator=>iterator.Name=="PublishInterval").SetValue(1000),
@@ -125,48 +125,48 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                       algoParams.Find(iterator=>iterator.Name=="TradeOption").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="Lot").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="Capital").SetValue(symbolFileToken[tokenIndex++]),
-                      algoParams.Find(iterator=>iterator.Name=="UseCapital").SetValue((symbolFileToken[tokenIndex++]=="TRUE")?true:false),
+                      algoParams.Find(iterator=>iterator.Name=="UseCapital").SetValue(symbolFileToken[tokenIndex++]=="TRUE"),
                       algoParams.Find(iterator=>iterator.Name=="Round").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="BreakOut").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="Intraday_Hedge").SetValue(symbolFileToken[tokenIndex++]),
-                      algoParams.Find(iterator=>iterator.Name=="FirstEntryOnly").SetValue((symbolFileToken[tokenIndex++]=="TRUE")?true:false),
+                      algoParams.Find(iterator=>iterator.Name=="FirstEntryOnly").SetValue(symbolFileToken[tokenIndex++]=="TRUE"),
                       algoParams.Find(iterator=>iterator.Name=="Profit").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="StopLoss").SetValue(symbolFileToken[tokenIndex++]),
-                      algoParams.Find(iterator=>iterator.Name=="IsCombine").SetValue((symbolFileToken[tokenIndex++]=="TRUE")?true:false),
+                      algoParams.Find(iterator=>iterator.Name=="IsCombine").SetValue(symbolFileToken[tokenIndex++]=="TRUE"),
                       algoParams.Find(iterator=>iterator.Name=="MarketMoveBy").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="StopLossMoveBY").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="ReEntryCountOnPT").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="ReEntryCountOnSL").SetValue(symbolFileToken[tokenIndex++]),
-                      algoParams.Find(iterator=>iterator.Name=="TrailToCost").SetValue((symbolFileToken[tokenIndex++]=="TRUE")?true:false),
+                      algoParams.Find(iterator=>iterator.Name=="TrailToCost").SetValue(symbolFileToken[tokenIndex++]=="TRUE"),
                       algoParams.Find(iterator=>iterator.Name=="MaxProfit").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="MaxLoss").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="TrailLoss").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="LockProfit").SetValue(symbolFileToken[tokenIndex++]),
                       algoParams.Find(iterator=>iterator.Name=="TrailLockProfit").SetValue(symbolFileToken[tokenIndex++]),
-                      algoParams.Find(iterator=>iterator.Name=="ConsiderOpen").SetValue((symbolFileToken[tokenIndex++]=="TRUE")?true:false),
+                      algoParams.Find(iterator=>iterator.Name=="ConsiderOpen").SetValue(symbolFileToken[tokenIndex++]=="TRUE"),
                       algoParams.Find(iterator=>iterator.Name=="PortfolioLoss").SetValue(userPanel.numericUpDownPortfolioLoss.Value)
                     };
                     // Column order of this list is the CSV layout: column 0 is the client ID, then
                     // Index, StartTime, EndTime and so on in list order, each taking the next
                     // token. A row with fewer columns throws IndexOutOfRangeException, which the
                     // catch below logs, so that row is skipped without a message box.
-                    var freezeLot = getFreezLot(InputParams.Find(iterator => iterator.Name == "Index").Value.ToString());
+                    var freezeLot = getFreezeLot(inputParams.Find(iterator => iterator.Name == "Index").Value.ToString());
                     // A zero freeze limit means the index is not in the map or has no future
                     // symbols loaded, so the row is rejected rather than allowing any lot size.
                     // Lot is converted with Convert.ToInt16, so a non-numeric or out-of-range lot
                     // throws and the row is skipped through the catch.
-                    if (freezeLot == 0 || freezeLot < Convert.ToInt16(InputParams.Find(iterator => iterator.Name == "Lot").Value))
+                    if (freezeLot == 0 || freezeLot < Convert.ToInt16(inputParams.Find(iterator => iterator.Name == "Lot").Value))
                     {
-                        MessageBox.Show($"Not valid Input lot as MaxLot:{freezeLot}  for :{InputParams.Find(iterator => iterator.Name == "Index").Value.ToString()} ");
+                        MessageBox.Show($"Not valid Input lot as MaxLot:{freezeLot}  for :{inputParams.Find(iterator => iterator.Name == "Index").Value.ToString()} ");
                         continue;
                     }
                     // Re-entry counts containing "X" must be paired: if either SL or PT uses a
                     // single "X" form, the other must contain "X" as well. A value containing "XX"
                     // bypasses this check for its own side only.
-                    if (!InputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("XX")) {        
-                        if (InputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("X"))
+                    if (!inputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("XX")) {        
+                        if (inputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("X"))
                         {
-                            if (!Convert.ToBoolean(InputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("X")))
+                            if (!inputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("X"))
                             {
                                 MessageBox.Show($"If You are using X in Reentry cont on SL than provide same value in reEntrycount on PT ");
                                 continue;
@@ -175,11 +175,11 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                     }
                     // Mirror of the SL check above. Both are needed so the pairing is enforced
                     // whichever side is given the "X" first.
-                    if (!InputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("XX"))
+                    if (!inputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("XX"))
                     {
-                        if (InputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("X"))
+                        if (inputParams.Find(iterator => iterator.Name == "ReEntryCountOnPT").Value.ToString().Contains("X"))
                         {
-                            if (!Convert.ToBoolean(InputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("X")))
+                            if (!inputParams.Find(iterator => iterator.Name == "ReEntryCountOnSL").Value.ToString().Contains("X"))
                             {
                                 MessageBox.Show($"If You are using X in Reentry cont on PT than provide same value in reEntrycount on SL ");
                                 continue;
@@ -188,9 +188,9 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                     }
                     // BreakOut is compared as the raw CSV text, so only the exact string "0"
                     // triggers this; "0.0" or " 0" do not.
-                    if (InputParams.Find(iterator => iterator.Name == "BreakOut").Value.ToString() == "0")
+                    if (inputParams.Find(iterator => iterator.Name == "BreakOut").Value.ToString() == "0")
                     {
-                        if (Convert.ToBoolean(InputParams.Find(iterator => iterator.Name == "FirstEntryOnly").Value))
+                        if (Convert.ToBoolean(inputParams.Find(iterator => iterator.Name == "FirstEntryOnly").Value))
                         {
                             MessageBox.Show($"Error Breakout can't be 0 while FirstEntryOnly");
                             continue;
@@ -198,13 +198,13 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                     }
                     // Strategy-level MaxProfit, MaxLoss and TrailLoss must be absolute values; a
                     // "%" anywhere in any of them rejects the row.
-                    if (InputParams.Find(iterator => iterator.Name == "MaxProfit").Value.ToString().Contains("%") || InputParams.Find(iterator => iterator.Name == "MaxLoss").Value.ToString().Contains("%") || InputParams.Find(iterator => iterator.Name == "TrailLoss").Value.ToString().Contains("%"))
+                    if (inputParams.Find(iterator => iterator.Name == "MaxProfit").Value.ToString().Contains("%") || inputParams.Find(iterator => iterator.Name == "MaxLoss").Value.ToString().Contains("%") || inputParams.Find(iterator => iterator.Name == "TrailLoss").Value.ToString().Contains("%"))
                     {
                         MessageBox.Show($"Strategy level Max/P/L/T not allowed in % ");
                         continue;
                     }
                     var instanceName = GetNewInstanceName();
-                    IPlugInCreateInstanceResponse response = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID, instanceName, ClientManager.UserID, InputParams.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.Automatic, ref errorString);
+                    IPlugInCreateInstanceResponse response = InstanceManager.CreateAlgoInstanceRequest(PluginAlgoInfo.AlgoId, PortfolioID, instanceName, ClientManager.UserID, inputParams.ToArray(), new IPlugInAlgoSymbolMap[0], PlugInAlgoInstanceMode.Automatic, ref errorString);
                     if(!response.IsSuccess)
                     {
                         MessageBox.Show($"Error while creating Instance {response.ErrorString} for Line Number {index}");
@@ -232,11 +232,11 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 catch (Exception ex)
                 {
                     Logger.WriteAlgoLogLine(PlugInLogType.Error, new PlugInMessageFetcher(() => "Error occured in FormCreateInstance.btnCreate_Click()"), string.Empty, string.Empty);
-                    Logger.WriteAlgoLogLine((ex), string.Empty, string.Empty);
+                    Logger.WriteAlgoLogLine(ex, string.Empty, string.Empty);
                 }
             }
         }
-        private double getFreezLot(string symbolName)
+        private double getFreezeLot(string symbolName)
         {
            
             if (_IndexSegmentExDetails.ContainsKey(symbolName))
@@ -247,40 +247,39 @@ namespace QUAVANO.SELDAREX.TimeBasedPlugIn
                 List<FutureSymbol> futureSymbols = SymbolContainer
                    .GetAllFutureSymbols(_IndexSegmentExDetails[symbolName])
                    .ToList()
-                   .FindAll(x => (x as Symbol).Name == symbolName)
-                   .ToArray()
+                   .FindAll(x => x.Name == symbolName)
                    .OrderBy(x => x.ContractExpiration)
                    .ToList();
                 if (futureSymbols.Count == 0)
                 {
                     return 0;
                 }
-                double FreezeQty = (futureSymbols[0] as Symbol).FreezeQty;
-                int LotSize = (futureSymbols[0] as Symbol).LotSize;
+                double freezeQty = futureSymbols[0].FreezeQty;
+                int lotSize = futureSymbols[0].LotSize;
                 var enableBuffer = _IndexSegmentExDetails[symbolName] == Exchange.BSEFO ? 1 : 0;
                 // Maximum lots per order is the freeze quantity divided by lot size, using the
                 // nearest-expiry future. For BSEFO one unit is taken off the freeze quantity
                 // first, so with freeze 1000 and lot 10 the result is 99.9 lots, not 100. NSEFO
                 // would give 100.
-                return (FreezeQty - enableBuffer) / LotSize;
+                return (freezeQty - enableBuffer) / lotSize;
             }
             return 0;
         }
         internal string GetNewInstanceName()
         {
-            string algoInstaceNotDecripted = String.Empty;
-            var regisstedInstanecCount = InstanceManager.GetMappedAlgoRegisteredInstanceInfo(PluginAlgoInfo.AlgoId, PortfolioID, out algoInstaceNotDecripted).Count;
+            string errorString = String.Empty;
+            var registeredInstanceCount = InstanceManager.GetMappedAlgoRegisteredInstanceInfo(PluginAlgoInfo.AlgoId, PortfolioID, out errorString).Count;
             string day = DateTime.Now.DayOfYear.ToString();
             string hr = DateTime.Now.Hour.ToString();
             string min = DateTime.Now.Minute.ToString();
             string sec = DateTime.Now.Second.ToString();
             // The timestamp is day-of-year plus unpadded h:m:s, for example "(45)9:5:7". Names
             // built within the same second with the same count would be equal.
-            string DateTimeText = "(" + day + ")" + hr + ":" + min + ":" + sec;
+            string dateTimeText = "(" + day + ")" + hr + ":" + min + ":" + sec;
             // The instance number is one more than the registered count, padded to two digits. For
             // example, 4 registered instances give "05"; 99 give "100" with no padding.
-            string count = (regisstedInstanecCount + 1).ToString().Length == 1 ? ("0" + (regisstedInstanecCount + 1)) : (regisstedInstanecCount + 1).ToString();
-            return count + " MLTB_" + ClientManager.UserID + "_" + DateTimeText;
+            string count = (registeredInstanceCount + 1).ToString().Length == 1 ? ("0" + (registeredInstanceCount + 1)) : (registeredInstanceCount + 1).ToString();
+            return count + " MLTB_" + ClientManager.UserID + "_" + dateTimeText;
         }
 
     }
