@@ -22,7 +22,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
     public partial class AlgoGenericPlugInLauncher : PlugInBase
     {
         private static AlgoGenericPlugInLauncher _instance;
-        private List<AlgoGenericView> _algoGenricControlArray = new List<AlgoGenericView>();
+        private List<AlgoGenericView> _algoGenericControlArray = new List<AlgoGenericView>();
         private Dictionary<string, AlgoGenericView> _userControls = new Dictionary<string, AlgoGenericView>();
         private IPlugInPortfolioInfo _portfolioInfo = null;
         /// <summary>
@@ -170,7 +170,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             }
         }
 
-        public override bool GetUserControl(IPlugInAlgoInfo plugInAlgoInfo, QUAVANO.SELDAREX.PlugIn.Common.Interfaces.IPlugInPortfolioInfo portfolioInfo, int portfolioID, string portfolioName, Control owner, string JsonPath, out System.Windows.Forms.UserControl userControl, out string errorString)
+        public override bool GetUserControl(IPlugInAlgoInfo plugInAlgoInfo, IPlugInPortfolioInfo portfolioInfo, int portfolioID, string portfolioName, Control owner, string JsonPath, out System.Windows.Forms.UserControl userControl, out string errorString)
         {
             _portfolioInfo = portfolioInfo;
             string key = string.Format(keyformat, plugInAlgoInfo.AlgoId, portfolioID);
@@ -185,17 +185,16 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 return true;
             }
 
-            int i = -1;
             // Getting list of algoInstanceInfo as now we support multiple algo instance.
-            string algoServiceName;
-            List<IPluginAlgoInstanceInfo> algoInstanceInfo = InstanceManager.GetMappedAlgoRegisteredInstanceInfo(plugInAlgoInfo.AlgoId, portfolioID, out algoServiceName);
+            string retrievalError;
+            List<IPluginAlgoInstanceInfo> algoInstanceInfo = InstanceManager.GetMappedAlgoRegisteredInstanceInfo(plugInAlgoInfo.AlgoId, portfolioID, out retrievalError);
             // i is the index the new view will occupy, so the list and the dictionary both refer
             // to the same view object.
-            i = _algoGenricControlArray.Count;
+            int i = _algoGenericControlArray.Count;
             _jsonPath = JsonPath;
-            _algoGenricControlArray.Add(new AlgoGenericView(InstanceManager, ClientManager, SymbolContainer, PlugInDirectory, AssemblyPath, plugInAlgoInfo, _portfolioInfo, portfolioID, algoInstanceInfo, ServerResponseCreateInstance, ColumnSettingDirectory, owner, JsonPath));
-            _userControls.Add(key, _algoGenricControlArray[i]);
-            userControl = _algoGenricControlArray[i];
+            _algoGenericControlArray.Add(new AlgoGenericView(InstanceManager, ClientManager, SymbolContainer, PlugInDirectory, AssemblyPath, plugInAlgoInfo, _portfolioInfo, portfolioID, algoInstanceInfo, ServerResponseCreateInstance, ColumnSettingDirectory, owner, JsonPath));
+            _userControls.Add(key, _algoGenericControlArray[i]);
+            userControl = _algoGenericControlArray[i];
             userControl.Name = portfolioName;
             return true;
         }
@@ -264,7 +263,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             catch (Exception ex)
             {
                 PlugInLogger.WriteLine(PlugInLogType.Info, () => "Error Occured in AlgoGenericPluginLauncher -> GetPortfolioSettings() .");
-                PlugInLogger.WriteLine(PlugInLogType.Info, () => "Error Message : " + ex.Message.ToString());
+                PlugInLogger.WriteLine(PlugInLogType.Info, () => "Error Message : " + ex.Message);
                 return null;
             }
 
@@ -310,7 +309,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             catch (Exception ex)
             {
                 PlugInLogger.WriteLine(PlugInLogType.Error, () => "Error occurred in UserSettings->Save_Settings.");
-                PlugInLogger.WriteLine(PlugInLogType.Error, () => "ErrorMessage : " + ex.Message.ToString());
+                PlugInLogger.WriteLine(PlugInLogType.Error, () => "ErrorMessage : " + ex.Message);
             }
         }
 
@@ -328,9 +327,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         /// </summary>
         public AlgoGenericView GetAlgoGenericView(string algoId, int portfolioId)
         {
-            if (_algoGenricControlArray == null)
+            if (_algoGenericControlArray == null)
                 return null;
-            foreach (AlgoGenericView controlView in _algoGenricControlArray)
+            foreach (AlgoGenericView controlView in _algoGenericControlArray)
             {
                 if (controlView == null)
                     continue;
@@ -355,7 +354,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         public void AddInContainer(int i, AlgoGenericView algoGenericView)
         {
             // i must be an existing index, or the list throws ArgumentOutOfRangeException.
-            _algoGenricControlArray[i] = algoGenericView;
+            _algoGenericControlArray[i] = algoGenericView;
         }
 
     }

@@ -95,7 +95,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
             foreach (IPluginAlgoInstanceInfo instanceInfo in algoInstanceInfo ?? new List<IPluginAlgoInstanceInfo>())
             {
-                UpdateToGrid1(instanceInfo.AlgoInstanceId);
+                AddQueuedInstancesToGrid(instanceInfo.AlgoInstanceId);
             }
         }
 

@@ -186,7 +186,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         /// Adds every position's total figure into the shared portfolio total; the row index is not
         /// used, and calling twice for the same instance adds it twice.
         /// </summary>
-        public void UpdateMTMOfIntsance(int rowIndex, long instanceId)
+        public void UpdateMTMOfInstance(int rowIndex, long instanceId)
         {
 
             List<IPlugInPositionInfo> positionInfoResponse = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
@@ -205,7 +205,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 }
                 catch (Exception ex)
                 {
-                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateMTMOfIntsance");
+                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateMTMOfInstance");
                     _logger.WriteAlgoLogLine(ex);
 
                 }
@@ -213,7 +213,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         }
 
-        public void UpdateTodaysMTMOfIntsance(int rowIndex, long instanceId)
+        public void UpdateTodaysMTMOfInstance(int rowIndex, long instanceId)
         {
 
             List<IPlugInPositionInfo> positionInfoResponse = AlgoGenericPlugInLauncher.Instance.InstanceManager.GetPositionInfo(_algo.AlgoId, _portfolioID, instanceId);
@@ -231,7 +231,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 }
                 catch (Exception ex)
                 {
-                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateTodaysMTMOfIntsance");
+                    _logger.WriteAlgoLogLine(PlugInLogType.Exception, () => "Error occurred in AlgoGenericView->UpdateTodaysMTMOfInstance");
                     _logger.WriteAlgoLogLine(ex);
 
                 }
@@ -343,9 +343,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     string messageString = string.Empty;
                     // The message is logged at Error level whether or not the version check
                     // passed.
-                    bool IsValid = PlugInAPIVersionInfo.VerifyPlugInAPIVersion(loPlugInCreateInstanceAttributes.APIVersion, loSELDAREXPlugInAssembly.GetName().Name, ref messageString);
+                    bool isValid = PlugInAPIVersionInfo.VerifyPlugInAPIVersion(loPlugInCreateInstanceAttributes.APIVersion, loSELDAREXPlugInAssembly.GetName().Name, ref messageString);
                     _logger.WriteLine(PlugInLogType.Error, () => messageString);
-                    if (!IsValid)
+                    if (!isValid)
                     {
                         return retValue;
                     }
@@ -423,9 +423,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             // An add-in's UpdateGrid lands here, on the UI thread; the row is added as the queue would.
             if (algoInstanceGridView.InvokeRequired)
-                algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateToGrid1(instanceId)));
+                algoInstanceGridView.Invoke(new MethodInvoker(() => AddQueuedInstancesToGrid(instanceId)));
             else
-                UpdateToGrid1(instanceId);
+                AddQueuedInstancesToGrid(instanceId);
         }
 
         public bool AddInContextMenu(string menuName, OnContextMenuClientEvent onClick)
@@ -539,7 +539,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             // The statistics update refreshes the portfolio's MTM and the mapped clients' MTM.
             _portfolioMTM = 0;
             foreach (IPlugInInstanceData instanceData in _instanceDataCollection.Values.ToList())
-                UpdateMTMOfIntsance(RowIndexOf($"{_algo.AlgoId}|{_portfolioID}|{instanceData.InstanceId}"), instanceData.InstanceId);
+                UpdateMTMOfInstance(RowIndexOf($"{_algo.AlgoId}|{_portfolioID}|{instanceData.InstanceId}"), instanceData.InstanceId);
             ShowOrderStatus($"Trade: instance {instanceId}   Portfolio MTM: {_portfolioMTM:0.00}");
             UpdatePeripheralParams(_prevSelectedRowIndex);
         }
@@ -573,7 +573,6 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 if (_instanceDataCollection.ContainsKey(instanceKey)) return;
                 _instanceDataCollection.TryAdd(instanceKey, algoInstanceInfo);
 
-                var valueOfInInstanceData = (IPlugInInstanceData)algoInstanceInfo;
                 if (algoInstanceInfo.AlgoSymbolMap != null)
                 {
                     _algoSymbolsMap = algoInstanceInfo.AlgoSymbolMap.ToList();
@@ -596,13 +595,13 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 //Set instance Name
                 lblInstanceName.Text = string.Format(lblInstanceName.Tag.ToString(), algoInstanceInfo.Name);
 
-                // The row must already exist; UpdateToGrid1 grows RowCount before calling this
+                // The row must already exist; AddQueuedInstancesToGrid grows RowCount before calling this
                 // with the next free index.
                 UpdateGridWithDefaultValues(algoInstanceInfo, _instanceRowCount, instanceKey);
 
                 DataGridViewImageCell algoStartButtonCell = new DataGridViewImageCell();
                 algoStartButtonCell.Value = Resources.algo_stop;
-                ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Cells["ColSelect"].Value = false;
+                algoInstanceGridView.Rows[_instanceRowCount].Cells["ColSelect"].Value = false;
 
                 // Update Required Params which can not be update by Algo instance parameters.
                 UpdatePeripheralParams(_instanceRowCount);
@@ -623,9 +622,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         private void ProcessOutboundMessageQueueItem(long instanceId, int unprocessedItemCount)
         {
             if (algoInstanceGridView.InvokeRequired)
-                algoInstanceGridView.Invoke(new MethodInvoker(() => UpdateToGrid1(instanceId)));
+                algoInstanceGridView.Invoke(new MethodInvoker(() => AddQueuedInstancesToGrid(instanceId)));
             else
-                UpdateToGrid1(instanceId);
+                AddQueuedInstancesToGrid(instanceId);
         }
 
         private void HandleOutboundMessageException(long currentQueueItem, Exception oEx)
@@ -633,7 +632,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             _logger.WriteAlgoLogLine(oEx);
         }
 
-        public void UpdateToGrid1(long instanceId)
+        public void AddQueuedInstancesToGrid(long instanceId)
         {
             List<long> itemsInQueue = new List<long>();
             // Everything still queued is handled in this pass, so later queue items may find their
@@ -668,8 +667,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
             // Rows are counted first and RowCount is raised once, so each new instance gets a
             // consecutive index starting at the old row count.
             if (newInstanceAdded == 0) return;
-            int algoInstanceGridViewRowCount = ((DataGridView)algoInstanceGridView).RowCount;
-            ((DataGridView)algoInstanceGridView).RowCount += newInstanceAdded;
+            int algoInstanceGridViewRowCount = algoInstanceGridView.RowCount;
+            algoInstanceGridView.RowCount += newInstanceAdded;
 
 
             for (int loInstanceIdIndex = 0; loInstanceIdIndex < itemsInQueue.Count; loInstanceIdIndex++)
@@ -701,7 +700,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         {
             try
             {
-                DataGridViewRow currentGridDataRow = ((DataGridView)algoInstanceGridView).Rows[rowIndex];
+                DataGridViewRow currentGridDataRow = algoInstanceGridView.Rows[rowIndex];
 
                 currentGridDataRow.Cells["ColSelect"].Value = false;
 
@@ -720,9 +719,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                 currentGridDataRow.Cells[ParamName_MappedClients].Value = finalMappedclients;
                 currentGridDataRow.Cells[ParamName_PortfolioName].Value = _portfolioInfo.PortfolioName;
 
-                for (int loColumnIndex = 0; loColumnIndex < ((DataGridView)algoInstanceGridView).Columns.Count; loColumnIndex++)
+                for (int loColumnIndex = 0; loColumnIndex < algoInstanceGridView.Columns.Count; loColumnIndex++)
                 {
-                    IPlugInAlgoInstanceParamInfo algoInstanceParam = instanceData.GetAlgoInstanceParam(((DataGridView)algoInstanceGridView).Columns[loColumnIndex].Name);
+                    IPlugInAlgoInstanceParamInfo algoInstanceParam = instanceData.GetAlgoInstanceParam(algoInstanceGridView.Columns[loColumnIndex].Name);
 
 
                     // Only columns whose names match an instance parameter with a value are
@@ -770,23 +769,23 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
                 //Set instance Name
                 lblInstanceName.Text = string.Format(lblInstanceName.Tag.ToString(),algoInstanceInfo.Name);
-                ((DataGridView)algoInstanceGridView).Refresh();
-                ((DataGridView)algoInstanceGridView).SelectionChanged -= new System.EventHandler(algoInstanceGridView_SelectionChanged);
+                algoInstanceGridView.Refresh();
+                algoInstanceGridView.SelectionChanged -= new System.EventHandler(algoInstanceGridView_SelectionChanged);
                 // The selection handler is detached while the row is added and selected, so
                 // programmatic selection does not fire it.
                 if (!doesItemExists)
                 {
-                    ((DataGridView)algoInstanceGridView).Rows.Add();
-                    _instanceRowCount = ((DataGridView)algoInstanceGridView).RowCount - 1;
+                    algoInstanceGridView.Rows.Add();
+                    _instanceRowCount = algoInstanceGridView.RowCount - 1;
                 }
                 UpdateGridWithDefaultValues(algoInstanceInfo, _instanceRowCount, instanceKey);
 
-                ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Selected = true;
+                algoInstanceGridView.Rows[_instanceRowCount].Selected = true;
 
-                ((DataGridView)algoInstanceGridView).CurrentCell = ((DataGridView)algoInstanceGridView).Rows[_instanceRowCount].Cells["ColSelect"];
+                algoInstanceGridView.CurrentCell = algoInstanceGridView.Rows[_instanceRowCount].Cells["ColSelect"];
                 _prevSelectedRowIndex = _instanceRowCount;
                 UpdatePeripheralParams(_instanceRowCount);
-                ((DataGridView)algoInstanceGridView).SelectionChanged += new System.EventHandler(algoInstanceGridView_SelectionChanged);
+                algoInstanceGridView.SelectionChanged += new System.EventHandler(algoInstanceGridView_SelectionChanged);
             }
             catch (Exception ex)
             {
@@ -935,11 +934,11 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         private void toolStripButtonStart_Click(object sender, EventArgs e)
         {
-            for (int loRowIndex = 0; loRowIndex < ((DataGridView)algoInstanceGridView).RowCount; loRowIndex++)
+            for (int loRowIndex = 0; loRowIndex < algoInstanceGridView.RowCount; loRowIndex++)
             {
                 // Only checked rows are acted on; the check box is cleared afterwards whether or
                 // not the request succeeded.
-                if (!Convert.ToBoolean(((DataGridView)algoInstanceGridView)[1, loRowIndex].Value)) continue;
+                if (!Convert.ToBoolean(algoInstanceGridView[1, loRowIndex].Value)) continue;
 
 
 
@@ -955,7 +954,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
 
 
-                ((DataGridView)algoInstanceGridView)[1, loRowIndex].Value = false;
+                algoInstanceGridView[1, loRowIndex].Value = false;
 
 
                 _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Start instance " + instanceId.ToString());
@@ -964,9 +963,9 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
         private void toolStripButtonPause_Click(object sender, EventArgs e)
         {
-            for (int loRowIndex = 0; loRowIndex < ((DataGridView)algoInstanceGridView).RowCount; loRowIndex++)
+            for (int loRowIndex = 0; loRowIndex < algoInstanceGridView.RowCount; loRowIndex++)
             {
-                if (!Convert.ToBoolean(((DataGridView)algoInstanceGridView)[1, loRowIndex].Value)) continue;
+                if (!Convert.ToBoolean(algoInstanceGridView[1, loRowIndex].Value)) continue;
 
 
                 string instanceKey = algoInstanceGridView.Rows[loRowIndex].Cells["algoInstanceKey"].Value.ToString();
@@ -981,7 +980,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
 
 
 
-                ((DataGridView)algoInstanceGridView)[1, loRowIndex].Value = false;
+                algoInstanceGridView[1, loRowIndex].Value = false;
 
 
                 _logger.WriteAlgoLogLine(PlugInLogType.Info, () => "Clicked on Button Pause instance " + instanceId.ToString());

@@ -161,8 +161,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     PlugInClientDetails plugInClient = null;
                     foreach (string clientId in clientIds)
                     {
-                        bool flag = _mappedClientDetailsList.Any(c => c.ClientID.Equals(clientId, StringComparison.OrdinalIgnoreCase));
-                        if (!flag)
+                        bool isMapped = _mappedClientDetailsList.Any(c => c.ClientID.Equals(clientId, StringComparison.OrdinalIgnoreCase));
+                        if (!isMapped)
                         {
                             // Available clients carry a multiplier of 0. The real multiplier is
                             // read from numQtyMultiplier when the client is mapped.

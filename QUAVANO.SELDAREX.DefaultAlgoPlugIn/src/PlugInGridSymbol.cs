@@ -5,7 +5,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
     public class PlugInGridSymbol
     {
         public string Name { get; private set; }
-        public long IntrumentID { get; private set; }
+        public long InstrumentID { get; private set; }
         public Exchange ExchangeSegment { get; private set; }
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
         public PlugInGridSymbol(string name, long instrumentId,Exchange exchangeSegment)
         {
             Name = name;
-            IntrumentID = instrumentId;
+            InstrumentID = instrumentId;
             ExchangeSegment = exchangeSegment;
         }
 

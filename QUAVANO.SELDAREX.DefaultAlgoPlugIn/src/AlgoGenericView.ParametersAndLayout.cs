@@ -75,8 +75,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                         for (int j = 0; j < algoInstanceGridView.Columns.Count; j++)
                         {
 
-                            string st = algoInstanceGridView.Columns[j].Name.ToString();
-                            if (st == paramInfo1.Name)
+                            string columnName = algoInstanceGridView.Columns[j].Name;
+                            if (columnName == paramInfo1.Name)
                             {
                                 // A parameter joins the list only when its grid cell differs from
                                 // the stored value.
@@ -122,8 +122,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                                     {
                                         if (j != selectedrowindex)
                                         {
-                                            string st = algoInstanceGridView.Columns[j].Name.ToString();
-                                            if (st == item.Name)
+                                            string columnName = algoInstanceGridView.Columns[j].Name;
+                                            if (columnName == item.Name)
                                             {
                                                 if (paramInfo != null)
                                                 {

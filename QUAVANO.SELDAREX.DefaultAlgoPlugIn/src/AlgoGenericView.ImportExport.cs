@@ -89,8 +89,8 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                                 continue;
                             }
 
-                            bool isClientvailable = availableClients.Any(client => client.Equals(clientID, StringComparison.OrdinalIgnoreCase));
-                            if (!(isClientvailable))
+                            bool isClientAvailable = availableClients.Any(client => client.Equals(clientID, StringComparison.OrdinalIgnoreCase));
+                            if (!(isClientAvailable))
                             {
                                 _logger.WriteAlgoLogLine(PlugInLogType.Warn, () => $"Client ID : {clientID} in the CSV is not assigned to Dealer {_clientManager.UserID}.");
                                 continue;
@@ -144,16 +144,14 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                                 string registeredInstrumentName = symbolDataItem[0];
                                 bool isValidExchange = Enum.TryParse(symbolDataItem[segmentIndex], out Exchange exchangeSegment);
                                 // Index 2 holds "Series-Name-Expiry[-OptType-Strike]", as built by
-                                // the export. So idDetails[0] is the series, [1] the name, [2] the
-                                // expiry and so on; the names of the locals below do not match
-                                // those positions. A value with no '-' throws at [1].
-                                string[] idDetails = symbolDataItem[2].Split('-');//0-idType, 1-expDate, 2-optType/PEOrCE or BF (if only Equity),3-StrikePrice
-                                string idType = idDetails[0];
-                                string expiryDate = idDetails[1];
-                                string typePEOrCEOrBF = (idDetails.Length > 2) ? idDetails[2] : null;
-                                string strikePrice = (idDetails.Length > 3) ? idDetails[3] : null;
-                                string OptType = (idDetails.Length > 4) ? idDetails[4] : null;
-                                var symbol = GetSelectedInstrument(exchangeSegment, idType, expiryDate, typePEOrCEOrBF, strikePrice, OptType);
+                                // the export. A value with no '-' throws at [1].
+                                string[] idDetails = symbolDataItem[2].Split('-');
+                                string series = idDetails[0];
+                                string symbolName = idDetails[1];
+                                string expiry = (idDetails.Length > 2) ? idDetails[2] : null;
+                                string optionType = (idDetails.Length > 3) ? idDetails[3] : null;
+                                string strike = (idDetails.Length > 4) ? idDetails[4] : null;
+                                var symbol = GetSelectedInstrument(exchangeSegment, series, symbolName, expiry, optionType, strike);
                                 // An unknown instrument only drops this symbol. The instance is
                                 // still created with the symbols that were found.
                                 if (symbol == null)
@@ -376,12 +374,12 @@ namespace QUAVANO.SELDAREX.DefaultAlgoPlugIn
                     index++;
                 }
 
-                using (var saveFileDialog1 = new SaveFileDialog())
+                using (var saveFileDialog = new SaveFileDialog())
                 {
-                    saveFileDialog1.Filter = "CSV Files (*.csv)|*.csv";
-                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                    saveFileDialog.Filter = "CSV Files (*.csv)|*.csv";
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        System.IO.File.WriteAllText(saveFileDialog1.FileName, csvStringBuilder.ToString());
+                        System.IO.File.WriteAllText(saveFileDialog.FileName, csvStringBuilder.ToString());
                         MessageBox.Show("Instances exported successfully.", "Export Successful", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
