@@ -43,15 +43,10 @@ namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
             
             // Lookup key is "AlgoId|PortfolioID|instanceid", e.g. algo 12, portfolio 3, instance 7
             // gives "12|3|7"; it must match the key the instance manager stores under.
-            string key = string.Format("{0}|{1}|{2}", new object[]
-            {
-                _cProvider.PluginAlgoInfo.AlgoId,
-                _cProvider.PortfolioID,
-                instanceid
-            });
+            string key = string.Format("{0}|{1}|{2}", _cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid);
 
-            IPlugInInstanceData plugIn_InstanceData = _cProvider.InstanceManager.GetPlugInInstance(key);
-            plugInAlgoInstanceParamInfos = plugIn_InstanceData.AlgoInstanceParams;
+            IPlugInInstanceData instanceData = _cProvider.InstanceManager.GetPlugInInstance(key);
+            plugInAlgoInstanceParamInfos = instanceData.AlgoInstanceParams;
 
             // Each named parameter must be in the instance's list, or Find yields null and reading
             // Value throws before the dialog opens.
@@ -87,8 +82,8 @@ namespace QUAVANO.SELDAREX.MasterScalpingAlgoPlugIn
             list.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ExitDiff").SetValue(numericUpDownExitDiff.Value));
             list.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
 
-            bool flag = _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid,list.ToArray(), ref errorString);
-            if (!flag)
+            bool isUpdated = _cProvider.InstanceManager.UpdateInstanceParameter(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceid,list.ToArray(), ref errorString);
+            if (!isUpdated)
             {
                 // The message is built by a lambda, so it is only evaluated when the logger uses
                 // it.

@@ -58,19 +58,15 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null)
+            if (selectedInstrument!=null)
             {
-                if (selectedInstrument!=null)
-                {
                 // The subscription is repeated on every tick, so the latest selection is always
                 // subscribed even if a selection handler did not subscribe it.
                 _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-                PlugInMarketDepthEventMessage _depth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-                if (_depth != null)
+                PlugInMarketDepthEventMessage depth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                if (depth != null)
                 {
-                    double LTP = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
-                    textBoxCurrentLtp.Text = LTP.ToString();
-                    }
+                    textBoxCurrentLtp.Text = depth.LastPrice.ToString();
                 }
             }
         }
@@ -96,7 +92,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             try
             {
                 string errorString;
-                if (!validatePera())
+                if (!validateParameters())
                 {
                     return;
                 }
@@ -115,16 +111,12 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 // The number of instances already registered for this algo and portfolio. It only
                 // feeds the sequence prefix of the name.
                 var instanceCount = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out errorString).Count;
-                // Built from day-of-year and time with no zero padding. Day 45 at 09:05:07 gives
-                // "(45)9:5:7". Two creates within the same second on the same day of year produce
-                // the same value.
-                string uniqueID = "(" + DateTime.Now.DayOfYear.ToString() + ")" + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
                 // Pads to at least two digits. With 4 existing instances it gives "05", with 9 it
                 // gives "10", and with 99 it gives "100".
-                string InstanceIDSequnce = (instanceCount + 1).ToString().Length == 1 ? "0" + (instanceCount + 1).ToString() : (instanceCount + 1).ToString();
+                string instanceIdSequence = (instanceCount + 1).ToString().Length == 1 ? "0" + (instanceCount + 1).ToString() : (instanceCount + 1).ToString();
                 // Example: "05_MasterScalping:P1_<symbol description>_<client>". The portfolio and
                 // client parts come straight from the text boxes.
-                string instanceName = InstanceIDSequnce + "_" + "MasterScalping:" +textBoxPortfolio.Text +"_"+ selectedInstrument.Description + "_" + comboBoxAccounts.Text;
+                string instanceName = instanceIdSequence + "_" + "MasterScalping:" +textBoxPortfolio.Text +"_"+ selectedInstrument.Description + "_" + comboBoxAccounts.Text;
                 List<IPlugInAlgoSymbolMap> symbolMaps = new List<IPlugInAlgoSymbolMap>();
                 // Maps the selected instrument onto the first registered symbol slot. First()
                 // throws when the algo declares no registered symbols.
@@ -132,28 +124,28 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 List<IPlugInAlgoInstanceParamInfo> algoParams = new List<IPlugInAlgoInstanceParamInfo>();
                 // Read as text, so a client ID typed into the combo box is accepted as well as one
                 // picked from the list.
-                string ClientID = comboBoxAccounts.Text;
+                string clientID = comboBoxAccounts.Text;
                 // Each parameter is looked up by exact name among the algo's declared parameters.
                 // Find returns null for a name that is not declared, and the SetValue call then
                 // throws.
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "OrderRouting").SetValue(true));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "PublishInterval").SetValue(100));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "LogLevel").SetValue((short)PlugInLogType.Debug));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "StartTime").SetValue(textEntryStartTime.Text));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "EndTime").SetValue(textEntryEndTime.Text));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "ProductType").SetValue(comboBoxProductType.Text));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "EntrySide").SetValue(comboBoxEntrySide.Text));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "StartPrice").SetValue(numericUpDownStartPrice.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "OrderRouting").SetValue(true));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "PublishInterval").SetValue(100));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "LogLevel").SetValue((short)PlugInLogType.Debug));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "StartTime").SetValue(textEntryStartTime.Text));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EndTime").SetValue(textEntryEndTime.Text));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ProductType").SetValue(comboBoxProductType.Text));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EntrySide").SetValue(comboBoxEntrySide.Text));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "StartPrice").SetValue(numericUpDownStartPrice.Value));
                 // TrailUpto is sent even when the check box is off. The flag sent alongside it
                 // tells the receiver whether it applies.
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "TrailUptoCheck").SetValue(checkBoxTrailUpto.Checked));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "TrailUpto").SetValue(numericUpDownTrailUpto.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "Lot").SetValue(numericUpDownLot.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "EntryDiff").SetValue(numericUpDownEntryDiff.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "ExitDiff").SetValue(numericUpDownExitDiff.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "MaxOpenLot").SetValue(numericUpDownMaxOpenLot.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
-                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList<IPlugInAlgoParamInfo>().Find(iterator => iterator.Name == "SqOffPer").SetValue(numericUpDownSqOffPer.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "TrailUptoCheck").SetValue(checkBoxTrailUpto.Checked));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "TrailUpto").SetValue(numericUpDownTrailUpto.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "Lot").SetValue(numericUpDownLot.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "EntryDiff").SetValue(numericUpDownEntryDiff.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "ExitDiff").SetValue(numericUpDownExitDiff.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxOpenLot").SetValue(numericUpDownMaxOpenLot.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "MaxLoss").SetValue(numericUpDownMaxLoss.Value));
+                algoParams.Add(_cProvider.PluginAlgoInfo.Parameters.ToList().Find(iterator => iterator.Name == "SqOffPer").SetValue(numericUpDownSqOffPer.Value));
                 // The instance is always created in Automatic mode, under the name built above.
                 IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID, algoParams.ToArray(), symbolMaps.ToArray(), PlugInAlgoInstanceMode.Automatic, ref errorString);
 
@@ -161,7 +153,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 // fails. In that case the failure is only shown and logged.
                 if (response.IsSuccess)
                 {
-                    PlugInClientDetails plugInClient = new PlugInClientDetails(ClientID, 1);
+                    PlugInClientDetails plugInClient = new PlugInClientDetails(clientID, 1);
                     if (_cProvider.InstanceManager.SubscribeClient(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, response.InstanceID, plugInClient, ref errorString))
                     {
                         _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => plugInClient.ClientID + " Client mapped successfully", "", "");
@@ -191,17 +183,12 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
         /// Checks the form fields in display order, shows the first problem found and returns
         /// false. It never changes a field.
         /// </summary>
-        private bool validatePera()
+        private bool validateParameters()
         {
-            double SquareOffDown;
-            uint Lot, MaxOpenLot;
-            double EntryDiff, ExitDiff, MaxLoss,SqOff;
-
-            DateTime startTime; DateTime endTime;
             try
             {
-                startTime = DateTime.ParseExact  (textEntryStartTime.Text, "HH:mm:ss", null);
-                endTime = DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
+                DateTime.ParseExact(textEntryStartTime.Text, "HH:mm:ss", null);
+                DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
                 // ParseExact with only a time format puts both values on today's date, so an end
                 // time past midnight yields a negative span. Example: 09:15:00 to 15:30:00 gives
                 // 22500 seconds. Equal times are rejected too.
@@ -221,7 +208,7 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             // TrailUpto is checked only when enabled, and must then be at least 1.
             if (checkBoxTrailUpto.Checked == true)
             {
-                if (!(double.TryParse(numericUpDownTrailUpto.Value.ToString(), out SquareOffDown) && (numericUpDownTrailUpto.Value >= 1)))
+                if (!(double.TryParse(numericUpDownTrailUpto.Value.ToString(), out _) && (numericUpDownTrailUpto.Value >= 1)))
                 {
                     MessageBox.Show("Enter valid TrailUpto", "ERROR");
                     return false;
@@ -229,34 +216,34 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             }
             // Lot and MaxOpenLot must be whole numbers of at least 1. The control maximum of
             // 2147483647 fits in a uint.
-            if ((numericUpDownLot.Value < 1) || !uint.TryParse(numericUpDownLot.Value.ToString(), out Lot))
+            if ((numericUpDownLot.Value < 1) || !uint.TryParse(numericUpDownLot.Value.ToString(), out _))
             {
                 MessageBox.Show("Enter valid Lot", "ERROR");
                 return false;
             }
-            if (numericUpDownMaxOpenLot.Value < 1 || !uint.TryParse(numericUpDownMaxOpenLot.Value.ToString(), out MaxOpenLot))
+            if (numericUpDownMaxOpenLot.Value < 1 || !uint.TryParse(numericUpDownMaxOpenLot.Value.ToString(), out _))
             {
                 MessageBox.Show("Enter valid MaxOpenLot ", "ERROR");
                 return false;
             }
             // EntryDiff and ExitDiff must be strictly positive. MaxLoss must be at least 1.
             // SqOffPer is limited only by its control range, starting at 0.
-            if (numericUpDownEntryDiff.Value <= 0 || !double.TryParse(numericUpDownEntryDiff.Value.ToString(), out EntryDiff))
+            if (numericUpDownEntryDiff.Value <= 0 || !double.TryParse(numericUpDownEntryDiff.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid EntryDiff.");
                 return false;
             }
-            if (numericUpDownExitDiff.Value <= 0 || !double.TryParse(numericUpDownExitDiff.Value.ToString(), out ExitDiff))
+            if (numericUpDownExitDiff.Value <= 0 || !double.TryParse(numericUpDownExitDiff.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid ExitDiff.");
                 return false;
             }
-            if (numericUpDownMaxLoss.Value < 1 || !double.TryParse(numericUpDownMaxLoss.Value.ToString(), out MaxLoss))
+            if (numericUpDownMaxLoss.Value < 1 || !double.TryParse(numericUpDownMaxLoss.Value.ToString(), out _))
             {
                 MessageBox.Show("Please Enter valid Maxloss.");
                 return false;
             }
-            if (!(double.TryParse(numericUpDownSqOffPer.Value.ToString(), out SqOff)))
+            if (!(double.TryParse(numericUpDownSqOffPer.Value.ToString(), out _)))
             {
                 MessageBox.Show("Please Enter valid SqOffPer.");
                 return false;

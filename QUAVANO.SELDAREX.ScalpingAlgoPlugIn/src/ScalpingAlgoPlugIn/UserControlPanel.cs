@@ -124,11 +124,8 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
                 return;
             }
             int i = 0;
-            List<string> noSymbolLines = new List<string>();
             string errorLine = "";
             string timeString = "(" + DateTime.Now.DayOfYear + ")" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second  ;
-            Int32 totalSymbols = _symbolInput.Count;
-            DateTime startTime = DateTime.Now;
             foreach (var fileLine in _symbolInput)
             {
                 var instanceCount = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out string errorString).Count;
@@ -267,9 +264,9 @@ namespace QUAVANO.SELDAREX.ScalpingAlgoPlugIn
             {
                 _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, new PlugInMessageFetcher(() => "SQareOff All"), "", "");
                 string errorString = "";
-                foreach (var i in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out errorString))
+                foreach (var instanceInfo in _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out errorString))
                 {
-                    long instanceId = i.AlgoInstanceId;
+                    long instanceId = instanceInfo.AlgoInstanceId;
                     // Only the first action named "Square Off" is sent to each instance. The loop
                     // stops after that send whether or not it succeeded, and only a success is
                     // logged.
