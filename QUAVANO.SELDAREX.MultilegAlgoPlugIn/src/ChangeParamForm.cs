@@ -42,14 +42,14 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
             string error;
            // Find yields null when no registered instance has this id, and the next line then
            // throws.
-           var _instanceParameter= _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,out error).Find(x => x.AlgoInstanceId == instanceId);
+           var instanceParameter= _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,out error).Find(x => x.AlgoInstanceId == instanceId);
             // A Value outside a box's Minimum..Maximum throws ArgumentOutOfRangeException; Rounds
             // accepts 1 to 2000.
-            this.textRounds.Value = Convert.ToDecimal(_instanceParameter.Parameters.ToList().Find(x => x.Name == "Rounds").Value);
-            this.textEntryLevel.Value = Convert.ToDecimal(_instanceParameter.Parameters.ToList().Find(x => x.Name == "EntryLevel").Value);
-            this.textProfitLevel.Value =Convert.ToDecimal(_instanceParameter.Parameters.ToList().Find(x => x.Name == "ProfitLevel").Value);
-            this.textSLlevel.Value = Convert.ToDecimal(_instanceParameter.Parameters.ToList().Find(x => x.Name == "StopLossLevel").Value);
-            this.textTrailLoss.Value = Convert.ToDecimal(_instanceParameter.Parameters.ToList().Find(x => x.Name == "StopLossTrail").Value);
+            this.textRounds.Value = Convert.ToDecimal(instanceParameter.Parameters.ToList().Find(x => x.Name == "Rounds").Value);
+            this.textEntryLevel.Value = Convert.ToDecimal(instanceParameter.Parameters.ToList().Find(x => x.Name == "EntryLevel").Value);
+            this.textProfitLevel.Value =Convert.ToDecimal(instanceParameter.Parameters.ToList().Find(x => x.Name == "ProfitLevel").Value);
+            this.textSLlevel.Value = Convert.ToDecimal(instanceParameter.Parameters.ToList().Find(x => x.Name == "StopLossLevel").Value);
+            this.textTrailLoss.Value = Convert.ToDecimal(instanceParameter.Parameters.ToList().Find(x => x.Name == "StopLossTrail").Value);
 
 
         }
@@ -70,11 +70,11 @@ namespace QUAVANO.SELDAREX.MultilegAlgoPlugIn
 
 
             string error = string.Empty;
-            var _result = _cProvider.InstanceManager.UpdateInstanceParameter( _cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,
+            var result = _cProvider.InstanceManager.UpdateInstanceParameter( _cProvider.PluginAlgoInfo.AlgoId,_cProvider.PortfolioID,
     _instanceId,paramList.ToArray(),ref error);
 
             // The dialog closes when the update succeeded; a refusal is shown and the dialog stays open.
-            if (_result)
+            if (result)
             {
                 _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Info, () => $"Changed param successfully");
             }

@@ -71,12 +71,9 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if(this != null)
-            {
-                // PerformClick runs the Get Value handler, but it does nothing while the button is
-                // disabled or hidden.
-                buttonGetCurrentValue.PerformClick();
-            }
+            // PerformClick runs the Get Value handler, but it does nothing while the button is
+            // disabled or hidden.
+            buttonGetCurrentValue.PerformClick();
         }
 
         /// <summary>
@@ -244,14 +241,13 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 // only to number the new instance name.
                 int intRunningCount = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out errorString).Count;
 
-                string instancePerfix = "(" + DateTime.Now.DayOfYear + ")" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
                 // The running count plus one is padded to at least two digits. With 4 instances
                 // this gives "05"; with 99 it gives "100".
-                string cin = (intRunningCount + 1).ToString().Length == 1 ? "0" + (intRunningCount + 1).ToString() : (intRunningCount + 1).ToString();
+                string instanceNumber = (intRunningCount + 1).ToString().Length == 1 ? "0" + (intRunningCount + 1).ToString() : (intRunningCount + 1).ToString();
 
                 // Hours, minutes and seconds are not padded. The leg text already ends in "Leg",
                 // so a name reads like "05_MultilegScalping:<portfolio>_2 LegLeg_<client>:9:5:7".
-                string strInstanceName = cin + "_MultilegScalping:" + textBoxPortfolio.Text + "_" + comboBoxSelectLeg.Text + "Leg_" + comboBoxAccounts.Text  + ":" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
+                string strInstanceName = instanceNumber + "_MultilegScalping:" + textBoxPortfolio.Text + "_" + comboBoxSelectLeg.Text + "Leg_" + comboBoxAccounts.Text  + ":" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
 
                 List<IPlugInAlgoInstanceParamInfo> ltAlgoInstanceParam = new List<IPlugInAlgoInstanceParamInfo>();
 
@@ -603,7 +599,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             // The lots are reduced by their greatest common divisor so the price is quoted for the
             // smallest whole ratio. For lots 4 and 6 the divisor is 2 and the ratio is 2:3. The
             // array is never empty here, because an empty leg list returns earlier.
-            int findgcd = findGCD(lotarray, (lotarray.Length));
+            int gcd = findGCD(lotarray, (lotarray.Length));
 
             double dblPrice = 0;
 
@@ -620,7 +616,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                         // the common divisor of all lots. A BUY leg adds its best ask and any
                         // other side subtracts its best bid. For example, BUY 2 lots at ask 100
                         // and SELL 4 lots at bid 60 give a divisor of 2, so 1×100 − 2×60 = −20.
-                        dblPrice += Convert.ToInt32(dSymbol.numericUpDownLot.Value / findgcd) * (dSymbol.comboBoxSide.Text == "BUY" ? _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestAskPrice : (_cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestBidPrice * (-1)));
+                        dblPrice += Convert.ToInt32(dSymbol.numericUpDownLot.Value / gcd) * (dSymbol.comboBoxSide.Text == "BUY" ? _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestAskPrice : (_cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestBidPrice * (-1)));
                     }
                     else
                     {

@@ -33,8 +33,8 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
             {
                 _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Info, () => "SQareOff All", String.Empty, String.Empty);
                 // The instance list is fetched once, before any square-off is sent.
-                var iPluginAlgoInstanceInfoArray = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out string _);
-                foreach (IPluginAlgoInstanceInfo instanceInfo in iPluginAlgoInstanceInfoArray)
+                var instanceInfos = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out string _);
+                foreach (IPluginAlgoInstanceInfo instanceInfo in instanceInfos)
                 {
                     long instanceId = instanceInfo.AlgoInstanceId;
                     for (int i = 0; i < _cProvider.PluginAlgoInfo.ActionCommands.Length; i++)
@@ -92,25 +92,20 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 return;
             }
 
-            int instancesData = 0;
-            string error = "";
-            string currTime = "(" + DateTime.Now.DayOfYear.ToString() + ")" + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
-
-            int count = _symbolInput.Count;
-            DateTime currentDateTime = DateTime.Now;
+            int lineNumber = 0;
             foreach (string fileLine in _symbolInput)
             {
                 #region MyRegion
 
                 int numberOfInstances = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out string errorString).Count;
                 string instanceCount = (numberOfInstances + 1).ToString().Length == 1 ? ("0" + (numberOfInstances + 1).ToString()) : (numberOfInstances + 1).ToString();
-                instancesData++;
+                lineNumber++;
 
                 string[] symbolFileToken = fileLine.Split(',');
                 // An unknown client skips only this line.
                 if (!_cProvider.ClientManager.GetClientIDs().Contains(symbolFileToken[0]))
                 {
-                    MessageBox.Show($"{symbolFileToken[0]} is Not a valid client at line Number {instancesData} ");
+                    MessageBox.Show($"{symbolFileToken[0]} is Not a valid client at line Number {lineNumber} ");
                     continue;
                 }
 
@@ -118,10 +113,10 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                 int index = 1;
                 // The leg count drives which per-leg columns are read; a non-numeric value throws
                 // here, outside the try below, and ends the whole load with a message.
-                int Legs = Convert.ToInt32(symbolFileToken[1]);
+                int legCount = Convert.ToInt32(symbolFileToken[1]);
                 List<IPlugInAlgoSymbolMap> rsSymbolMap = new List<IPlugInAlgoSymbolMap>();
 
-                for (; index <= Legs; index++)
+                for (; index <= legCount; index++)
                 {
                     // Each leg resolves its own instrument; a leg that does not resolve ends the whole load.
                     Symbol selectedInstrument = null;
@@ -218,7 +213,7 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
 
                     if (!instanceStatus.IsSuccess)
                     {
-                        MessageBox.Show($"Error while creating Instance {instanceStatus.ErrorString} for Line Number {instancesData}");
+                        MessageBox.Show($"Error while creating Instance {instanceStatus.ErrorString} for Line Number {lineNumber}");
                         continue;
                     }
 
@@ -235,14 +230,14 @@ namespace QUAVANO.SELDAREX.MultilegScalpingAlgoPlugIn
                     }
                     else
                     {
-                        MessageBox.Show($"Could not map client  {symbolFileToken[0]} for Line Number {instancesData} Reason:{errorString}");
+                        MessageBox.Show($"Could not map client  {symbolFileToken[0]} for Line Number {lineNumber} Reason:{errorString}");
                         _cProvider.Logger.WriteAlgoLogLine(PlugInLogType.Error, () => "Could not map client : " + symbolFileToken[0] + " Reason -" + errorString, String.Empty, String.Empty);
                     }
                 }
                 #endregion
                 catch (Exception ex)
                 {
-                    MessageBox.Show($"Error while creating Instance {ex.Message} for Line Number {instancesData}");
+                    MessageBox.Show($"Error while creating Instance {ex.Message} for Line Number {lineNumber}");
                 }
             }
         }

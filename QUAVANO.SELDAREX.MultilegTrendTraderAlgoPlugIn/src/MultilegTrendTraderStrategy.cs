@@ -62,10 +62,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
         }
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null)
-            {
-                buttonGetCurrentValue.PerformClick();
-            }
+            buttonGetCurrentValue.PerformClick();
         }
         #region Button Event
         /// <summary>
@@ -211,17 +208,15 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                 }
 
                 int instancenumber = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out var errorString).Count;
-                string instancenumberTime = "(" + DateTime.Now.DayOfYear.ToString() + ")" + DateTime.Now.Hour.ToString()
-                      + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
 
                 // The instance number is one more than the count of registered instances, padded
                 // to at least two digits. Zero existing instances gives "01", 9 gives "10", and 99
                 // gives "100".
-                string Id = (instancenumber + 1).ToString().Length == 1 ? "0" + (instancenumber + 1).ToString() : (instancenumber + 1).ToString();
+                string instanceNumber = (instancenumber + 1).ToString().Length == 1 ? "0" + (instancenumber + 1).ToString() : (instancenumber + 1).ToString();
 
-                // The ID has the form Id_MultilegTrendTrader:portfolio_legChoice_account:H:M:S,
+                // The ID has the form number_MultilegTrendTrader:portfolio_legChoice_account:H:M:S,
                 // with unpadded clock fields. Example: "01_MultilegTrendTrader:P1_2 Leg_C1:9:5:7".
-                string plugInInstanceID = Id + "_MultilegTrendTrader:" + textBoxPortfolio.Text + "_" + comboBoxSelectLeg.Text + "_" + comboBoxAccounts.Text + ":" + DateTime.Now.Hour.ToString() + ":"
+                string plugInInstanceID = instanceNumber + "_MultilegTrendTrader:" + textBoxPortfolio.Text + "_" + comboBoxSelectLeg.Text + "_" + comboBoxAccounts.Text + ":" + DateTime.Now.Hour.ToString() + ":"
                     + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
 
                 List<IPlugInAlgoInstanceParamInfo> straddleParameters = new List<IPlugInAlgoInstanceParamInfo>();
@@ -517,7 +512,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
             // Example: BUY 2 lots at ask 100 and SELL 4 lots at bid 60 give a divisor of 2, ratios
             // 1 and 2, and a value of 1×100 − 2×60 = −20.
             int[] arr = _Listlots.ToArray();
-            int gcdd = findGCD(arr, arr.Length);
+            int gcd = findGCD(arr, arr.Length);
             double res = 0;
 
             foreach (DynamicLegInfo dSymbol in AlgoGenericPlugInLauncher._MultiLegDetailsList)
@@ -532,7 +527,7 @@ namespace QUAVANO.SELDAREX.MultilegTrendTraderAlgoPlugIn
                         // best bid. The divisor always divides each lot, so the conversion is
                         // exact. If every lot is zero the divisor is zero, the decimal division
                         // throws, and the catch below logs it as no feed.
-                        res += Convert.ToInt32(dSymbol.numericUpDownLot.Value / gcdd) * (dSymbol.comboBoxSide.Text == "BUY" ? _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestAskPrice : _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestBidPrice * -1);
+                        res += Convert.ToInt32(dSymbol.numericUpDownLot.Value / gcd) * (dSymbol.comboBoxSide.Text == "BUY" ? _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestAskPrice : _cProvider.MarketDataManager.GetMarketDepthEventMessage(dSymbol.selectedInstrument.ExchangeSegment, dSymbol.selectedInstrument.ExchangeInstrumentID).BestBidPrice * -1);
                     }
                     else
                     {
