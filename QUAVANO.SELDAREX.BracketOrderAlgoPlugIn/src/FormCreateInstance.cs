@@ -60,7 +60,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null && selectedInstrument != null)
+            if (selectedInstrument != null)
             {
                 _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
@@ -93,7 +93,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
                 // Field validation runs before the instrument check, so a bad field is reported
                 // even when no symbol is selected.
-                if (!validatePera()) return;
+                if (!validateParameters()) return;
 
                 if (selectedInstrument == null)
                 {
@@ -102,7 +102,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 }
 
 
-                // This rejects zero as a stop loss, a case validatePera lets through.
+                // This rejects zero as a stop loss, a case validateParameters lets through.
                 if (numericUpDownStoploss.Value == (decimal)0)
                 {
                     MessageBox.Show("Enter Stoploss value");
@@ -146,15 +146,15 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 int count = _cProvider.InstanceManager.GetMappedAlgoRegisteredInstanceInfo(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, out errorString).Count;
 
                 // Time tag built from unpadded parts. Day 45 at 09:05:07 gives "(45)9:5:7".
-                string str1 = "(" + DateTime.Now.DayOfYear + ")" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
+                string timeTag = "(" + DateTime.Now.DayOfYear + ")" + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
                 // Zero-pads the next sequence number to at least two digits, so a count of 4 gives
                 // "05" and a count of 11 gives "12". Numbers above 99 keep all their digits.
-                string str2 = ((count + 1).ToString().Length == 1 ? "0" : "") + (count + 1).ToString();
+                string sequenceNumber = ((count + 1).ToString().Length == 1 ? "0" : "") + (count + 1).ToString();
 
                 // Instance name joins sequence, portfolio text, instrument description, time tag
                 // and client. For example, sequence "05", portfolio "P1" and client "C1" give
                 // "05_BracketOrder:P1_<description>_(45)9:5:7_C1".
-                string algoInstanceSymbol = str2 + "_BracketOrder:" + textBoxPortfolio.Text + "_" + selectedInstrument.Description + "_" + str1 + "_" + comboBoxAccounts.Text;
+                string instanceName = sequenceNumber + "_BracketOrder:" + textBoxPortfolio.Text + "_" + selectedInstrument.Description + "_" + timeTag + "_" + comboBoxAccounts.Text;
                 List<IPlugInAlgoSymbolMap> algoSymbolMapList = new List<IPlugInAlgoSymbolMap>();
 
                 // The instrument is bound to the first registered symbol slot, so the algo must
@@ -209,7 +209,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
                 // errorString is passed by ref here and reused by SubscribeClient below. It holds
                 // only the last call's message.
-                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, algoInstanceSymbol, _cProvider.ClientManager.UserID, algoInstanceParamInfo.ToArray(), algoSymbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Automatic, ref errorString);
+                IPlugInCreateInstanceResponse response = _cProvider.InstanceManager.CreateAlgoInstanceRequest(_cProvider.PluginAlgoInfo.AlgoId, _cProvider.PortfolioID, instanceName, _cProvider.ClientManager.UserID, algoInstanceParamInfo.ToArray(), algoSymbolMapList.ToArray(), AlgoEnums.PlugInAlgoInstanceMode.Automatic, ref errorString);
                 if (!response.IsSuccess)
                 {
                     MessageBox.Show("Error while creating Instance " + response.ErrorString);
@@ -246,7 +246,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
         /// Checks run in a fixed order and stop at the first failure, so only one message is shown
         /// per click.
         /// </summary>
-        private bool validatePera()
+        private bool validateParameters()
         {
             if (!InputValidationHelper.isSide.IsMatch(this.comboBoxSide.Text))
             {
@@ -366,7 +366,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
                 // Series are sorted before filling. Setting index 0 below fires the segment
                 // handler, which fills the symbol list.
-                List<string> list = this._cProvider.SymbolContainer.GetAllSeries(exchange, default(SymbolSet)).ToList<string>();
+                List<string> list = this._cProvider.SymbolContainer.GetAllSeries(exchange, SymbolSet.All).ToList();
                 list.Sort();
                 this.comboBoxSegment.Items.AddRange((object[])list.ToArray());
                 if (this.comboBoxSegment.Items.Count != 0)
@@ -409,12 +409,12 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
 
                 // Names are de-duplicated because several instruments (expiries, strikes) can
                 // share one name within a series.
-                list = this._cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchange, default(SymbolSet), this.comboBoxSegment.Text).ToList<Symbol>().Select(p => p.Name).Distinct<string>();
+                list = this._cProvider.SymbolContainer.GetAllInstrumentsForSeries(exchange, SymbolSet.All, this.comboBoxSegment.Text).ToList().Select(p => p.Name).Distinct<string>();
 
 
                 if (list != null)
                 {
-                    List<string> stringList = list.ToList<string>();
+                    List<string> stringList = list.ToList();
 
                     stringList.Sort();
                     this.comboBoxSymbol.Items.AddRange((object[])stringList.ToArray());
@@ -448,7 +448,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                     comboBoxStrikePrice.Enabled = false;
                     // The equity instrument is matched on series and name. A match subscribes
                     // market data so the timer can show its price.
-                    selectedInstrument = this._cProvider.SymbolContainer.GetAllEquitySymbols(quavanoExchange).ToList<EquitySymbol>().Find((Predicate<EquitySymbol>)(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text));
+                    selectedInstrument = this._cProvider.SymbolContainer.GetAllEquitySymbols(quavanoExchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text);
                     if (selectedInstrument != null)
                     {
                         _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
@@ -464,14 +464,14 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                     {
                         // Expiries are ordered by parsed date, not by string, so the list runs
                         // chronologically. Parsing uses the current culture.
-                        IEnumerable<string> list = this._cProvider.SymbolContainer.GetAllFutureSymbols(quavanoExchange).ToList<FutureSymbol>().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct().OrderBy(expiry => DateTime.Parse(expiry));
+                        IEnumerable<string> list = this._cProvider.SymbolContainer.GetAllFutureSymbols(quavanoExchange).ToList().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct().OrderBy(expiry => DateTime.Parse(expiry));
                         comboBoxExpiry.Enabled = true;
                         this.comboBoxExpiry.Items.AddRange(list.ToArray());
 
                     }
                     else if (this.comboBoxSegment.Text.Contains("OPT") || (this.comboBoxSegment.Text.Length == 2 && this.comboBoxSegment.Text.Contains("O")))
                     {
-                        IEnumerable<string> list = this._cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList<OptionSymbol>().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct().OrderBy(expiry => DateTime.Parse(expiry));
+                        IEnumerable<string> list = this._cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text).Select(p => p.ContractExpirationString).Distinct().OrderBy(expiry => DateTime.Parse(expiry));
                         comboBoxExpiry.Enabled = true;
                         this.comboBoxExpiry.Items.AddRange(list.ToArray());
                     }
@@ -492,7 +492,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 if (this.comboBoxSegment.Text.Contains("FUT") || (this.comboBoxSegment.Text.Length == 2 && this.comboBoxSegment.Text.Contains("F")))
                 {
                     // A future is complete at expiry, so option type and strike stay disabled.
-                    selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(quavanoExchange).ToList<FutureSymbol>().Find((Predicate<FutureSymbol>)(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text));
+                    selectedInstrument = _cProvider.SymbolContainer.GetAllFutureSymbols(quavanoExchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text);
                     this.comboBoxOptionType.Enabled = false;
                     this.comboBoxStrikePrice.Enabled = false;
                     if (selectedInstrument != null)
@@ -504,7 +504,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
                 else if (this.comboBoxSegment.Text.Contains("OPT") || (this.comboBoxSegment.Text.Length == 2 && this.comboBoxSegment.Text.Contains("O")))
                 {
                     // Strikes are de-duplicated and sorted ascending by numeric value.
-                    IEnumerable<double> list = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList<OptionSymbol>().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text).Select(p => p.StrikePrice).Distinct().OrderBy(sp => sp);
+                    IEnumerable<double> list = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList().FindAll(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text).Select(p => p.StrikePrice).Distinct().OrderBy(sp => sp);
                     this.comboBoxOptionType.Enabled = true;
                     this.comboBoxStrikePrice.Enabled = true;
                     this.comboBoxOptionType.Items.Clear();
@@ -529,7 +529,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             {
                 Exchange quavanoExchange = getExchange(comboBoxExchange.Text);
 
-                this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList<OptionSymbol>().Find((Predicate<OptionSymbol>)(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text && x.OptionSymbolType == (this.comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(this.comboBoxStrikePrice.Text)));
+                this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text && x.OptionSymbolType == (this.comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(this.comboBoxStrikePrice.Text));
                 if (this.selectedInstrument != null)
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
@@ -542,7 +542,7 @@ namespace QUAVANO.SELDAREX.BracketOrderAlgoPlugIn
             {
 
                 Exchange quavanoExchange = getExchange(comboBoxExchange.Text);
-                this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList<OptionSymbol>().Find((Predicate<OptionSymbol>)(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text && x.OptionSymbolType == (this.comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(this.comboBoxStrikePrice.Text)));
+                this.selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(quavanoExchange).ToList().Find(x => x.Series == this.comboBoxSegment.Text && x.Name == this.comboBoxSymbol.Text && x.ContractExpirationString == this.comboBoxExpiry.Text && x.OptionSymbolType == (this.comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(this.comboBoxStrikePrice.Text));
                 if (this.selectedInstrument != null)
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
             }

@@ -108,7 +108,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null && selectedInstrument != null)
+            if (selectedInstrument != null)
             {
                 // The subscription is repeated every second for the current instrument, so a later
                 // pick is subscribed by the next tick even if its selection handler did not
@@ -162,7 +162,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             try
             {
 
-                if (!validatePera()) return;
+                if (!validateParameters()) return;
 
 
                 if (selectedInstrument == null)
@@ -229,7 +229,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 }
                 else
                 {
-                    // validatePera has already rejected "" and " ", so this holds for every click
+                    // validateParameters has already rejected "" and " ", so this holds for every click
                     // that reaches here.
                     if (comboBoxAccounts.Text.Length != 0)//mapping client
                     {
@@ -264,7 +264,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
             }
         }
 
-        private bool validatePera()
+        private bool validateParameters()
         {
             // The side and product boxes are editable, so typed text must match the helper's
             // pattern as well as the listed items.
@@ -296,8 +296,7 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                 return false;
             }
 
-            uint result1;
-            if (this.numericUpDownSliceLot.Value < 1 || !uint.TryParse(this.numericUpDownSliceLot.Value.ToString(), out result1))
+            if (this.numericUpDownSliceLot.Value < 1 || !uint.TryParse(this.numericUpDownSliceLot.Value.ToString(), out _))
             {
                 MessageBox.Show("Enter valid SliceLot", "ERROR");
                 return false;
@@ -305,15 +304,13 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
 
             // Any decimal value parses as a double, so zero passes this check.
-            double result3;
-            if (!Double.TryParse(this.numericUpDownTickSize.Value.ToString(), out result3))
+            if (!Double.TryParse(this.numericUpDownTickSize.Value.ToString(), out _))
             {
                 MessageBox.Show("Enter valid BiddingTick", "ERROR");
                 return false;
             }
 
-            double result4;
-            if (!double.TryParse(this.numericUpDownTimeout.Value.ToString(), out result4))
+            if (!double.TryParse(this.numericUpDownTimeout.Value.ToString(), out _))
             {
                 MessageBox.Show("Enter valid Timeout", "ERROR");
                 return false;

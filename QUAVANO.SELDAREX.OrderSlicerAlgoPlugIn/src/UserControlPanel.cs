@@ -163,19 +163,19 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                         // The contract's ddMMMyyyy expiry is reformatted to yyyyMMdd to compare
                         // with column 3.
                         symbol = _cProvider.SymbolContainer.GetAllFutureSymbols(ex).ToList().Find((iterator) => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
-                        && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd") as string).Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
+                        && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd")).Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
                        );
                     }
                     else
                     {
-                        var b1 = Enum.TryParse<OptionSymbolType>(symbolFileToken[4], true, out optType);
+                        var isOptionType = Enum.TryParse<OptionSymbolType>(symbolFileToken[4], true, out optType);
                         double sp;
                         // If the option type or the strike does not parse, symbol stays null and the
                         // row is reported as having no symbol data.
-                        if (b1 && Double.TryParse(symbolFileToken[5], out sp))
+                        if (isOptionType && Double.TryParse(symbolFileToken[5], out sp))
                         {
                             symbol = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find((iterator) => iterator.Name.Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)
-                               && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd") as string).Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
+                               && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd")).Equals(symbolFileToken[3], StringComparison.InvariantCultureIgnoreCase)
                                && iterator.OptionSymbolType == optType
                                && iterator.StrikePrice == sp
                                );

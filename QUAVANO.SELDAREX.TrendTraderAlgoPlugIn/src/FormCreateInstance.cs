@@ -97,7 +97,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             string[] clientNames = _cProvider.ClientManager.GetClientIDs();
             comboBoxAccounts.Items.AddRange(clientNames);
 
-            // With no clients the box stays unselected, and validatePera then rejects the empty
+            // With no clients the box stays unselected, and validateParameters then rejects the empty
             // text.
             if (comboBoxAccounts.Items.Count != 0)
             {
@@ -186,21 +186,17 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (this != null)
+            if (selectedInstrument != null)
             {
-                if (selectedInstrument != null)
+
+                //subscribe marketdata
+                _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+
+                var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+
+                if (marketDepth != null)
                 {
-
-                    //subscribe marketdata
-                    _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-
-                    var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
-
-                    if (marketDepth != null)
-                    {
-                        double ltp = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
-                        textBoxCurrentLtp.Text = ltp.ToString();
-                    }
+                    textBoxCurrentLtp.Text = marketDepth.LastPrice.ToString();
                 }
             }
         }
@@ -229,7 +225,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 string errorString;
                 // The parameter checks run first, then the instrument check. The first failure
                 // shows a message and stops, so nothing reaches the service.
-                if (!validatePera())
+                if (!validateParameters())
                 {
                     return;
                 }
@@ -323,7 +319,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         }
 
 
-        private bool validatePera()
+        private bool validateParameters()
         {
             try
             {
@@ -575,7 +571,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 comboBoxOptionType.Items.Clear();
                 comboBoxStrikePrice.Items.Clear();
 
-                QUAVANO.SELDAREX.PlugIn.Common.Exchange ex = getExchange(comboBoxExchange.Text);
+                Exchange ex = getExchange(comboBoxExchange.Text);
                 // Exchanges ending in "CM" are looked up as equities, with no expiry, type or
                 // strike. The instrument is resolved as soon as the symbol is chosen.
                 if (comboBoxExchange.Text.EndsWith("CM"))
@@ -625,7 +621,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                 selectedInstrument = null;
                 IEnumerable<double> StrikePrice = null;
                 IEnumerable<double> s_StrikePrice = null;
-                QUAVANO.SELDAREX.PlugIn.Common.Exchange ex = getExchange(comboBoxExchange.Text);
+                Exchange ex = getExchange(comboBoxExchange.Text);
 
                 if (comboBoxSegment.Text.Contains("FUT") || (comboBoxSegment.Text.Length == 2 && comboBoxSegment.Text.Contains("F")))
                 {
@@ -661,12 +657,12 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
 
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0 && comboBoxOptionType.SelectedIndex >= 0 && comboBoxStrikePrice.SelectedIndex >= 0)
             {
-                QUAVANO.SELDAREX.PlugIn.Common.Exchange ex = getExchange(comboBoxExchange.Text);
+                Exchange ex = getExchange(comboBoxExchange.Text);
                 // This lookup is the same as the one in comboBoxStrikePrice_SelectedIndexChanged.
                 // The option is resolved by whichever of the two boxes is set last, and both must
                 // match. The strike is matched by exact double equality with the parsed combo
                 // text.
-                selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && (int)x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? 3 : 4) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+                selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
                 if (selectedInstrument != null)
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
@@ -677,8 +673,8 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         {
             if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0 && comboBoxOptionType.SelectedIndex >= 0 && comboBoxStrikePrice.SelectedIndex >= 0)
             {
-                QUAVANO.SELDAREX.PlugIn.Common.Exchange ex = getExchange(comboBoxExchange.Text);
-                selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && (int)x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? 3 : 4) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
+                Exchange ex = getExchange(comboBoxExchange.Text);
+                selectedInstrument = _cProvider.SymbolContainer.GetAllOptionSymbols(ex).ToList().Find(x => x.Series == comboBoxSegment.Text && x.Name == comboBoxSymbol.Text && x.ContractExpirationString == comboBoxExpiry.Text && x.OptionSymbolType == (comboBoxOptionType.Text == "CE" ? OptionSymbolType.CE : OptionSymbolType.PE) && x.StrikePrice == Convert.ToDouble(comboBoxStrikePrice.Text));
 
                 if (selectedInstrument != null)
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
@@ -686,7 +682,7 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
         }
 
         /// <summary>
-        /// Blanking the text does not change Value, which validatePera and buttonCrt_Click read. An
+        /// Blanking the text does not change Value, which validateParameters and buttonCrt_Click read. An
         /// untouched field still holds its designer value: 0 for most of these, which validation
         /// rejects.
         /// </summary>

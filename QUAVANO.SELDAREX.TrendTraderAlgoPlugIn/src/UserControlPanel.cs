@@ -257,11 +257,11 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
                         _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => "Could not map client : " + plugInClient.ClientID + " Reason -" + errorString, "", "");
                     }
                 }
-                catch (Exception ex1)
+                catch (Exception exception)
                 {
                     errors += count + " ";
                     _cProvider.Logger.WriteAlgoLogLine(AlgoEnums.PlugInLogType.Error, () => "Error occured in FormCreateInstance.btnCreate_Click()", "", "");
-                    _cProvider.Logger.WriteAlgoLogLine(ex1, "", "");
+                    _cProvider.Logger.WriteAlgoLogLine(exception, "", "");
                 }
             }
             if (!errors.Equals("") && !errors.Equals(" "))
