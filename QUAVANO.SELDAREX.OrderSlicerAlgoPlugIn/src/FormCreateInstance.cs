@@ -117,9 +117,10 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
 
                 // There is no depth message until data for the instrument arrives. Until then the
                 // LTP box keeps its last text and the limits are left alone.
-                if (_cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID) != null)
+                var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                if (marketDepth != null)
                 {
-                    double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
+                    double LTP = marketDepth.LastPrice;
 
                     textBoxCurrentLtp.Text = LTP.ToString();
 
@@ -514,9 +515,10 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                         _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
                         // With no data yet the timer seeds the band once it arrives.
-                        if (this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID) != null)
+                        var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                        if (marketDepth != null)
                         {
-                            double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
+                            double LTP = marketDepth.LastPrice;
 
                             textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
                             textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();
@@ -586,9 +588,10 @@ namespace QUAVANO.SELDAREX.OrderSlicerAlgoPlugIn
                     _cProvider.MarketDataManager.SubScribeMarketData(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
 
                     // With no data yet the timer seeds the band once it arrives.
-                    if (this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID) != null)
+                    var marketDepth = _cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID);
+                    if (marketDepth != null)
                     {
-                        double LTP = this._cProvider.MarketDataManager.GetMarketDepthEventMessage(selectedInstrument.ExchangeSegment, selectedInstrument.ExchangeInstrumentID).LastPrice;
+                        double LTP = marketDepth.LastPrice;
 
                         textBoxLowerLimit.Text = (LTP - (LTP * 2 / 100)).ToString();
                         textBoxUpperLimit.Text = (LTP + (LTP * 2 / 100)).ToString();

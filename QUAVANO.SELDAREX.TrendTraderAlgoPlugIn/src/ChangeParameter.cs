@@ -40,8 +40,8 @@ namespace QUAVANO.SELDAREX.TrendTraderAlgoPlugIn
             // Times not in HH:mm:ss form are refused and nothing is sent.
             try
             {
-                var startTime = DateTime.ParseExact(textEntryStartTime.Text, "HH:mm:ss", null);
-                var endTime = DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
+                DateTime.ParseExact(textEntryStartTime.Text, "HH:mm:ss", null);
+                DateTime.ParseExact(textEntryEndTime.Text, "HH:mm:ss", null);
             }
             catch (FormatException)
             {
